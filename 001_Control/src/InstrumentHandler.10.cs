@@ -1,0 +1,9 @@
+namespace Control
+{
+    /// <summary>
+    /// SDKハンドラクラス
+    /// </summary>
+    public partial class InstrumentHandler
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+
+namespace UI
+{
+    /// <summary>
+    /// Interaction logic for appstyle.xaml
+    /// </summary>
+    public partial class App : Application
+    {
+        public App()
+        {
+            // Loads appstyle.xaml, whose resource dictionary is empty, as this application.
+            InitializeComponent();
+        }
+    }
+}

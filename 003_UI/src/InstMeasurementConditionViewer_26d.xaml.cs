@@ -1,0 +1,34 @@
+using System.Windows.Controls;
+
+namespace UI
+{
+    /// <summary>
+    /// Interaction logic for InstDisplayConditionViewer_26d.xaml
+    /// </summary>
+    public partial class InstMeasurementConditionViewer_26d : UserControl
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Bindings in the xaml resolve against the given view model, which is set as DataContext
+        /// only after InitializeComponent.
+        /// </summary>
+        public InstMeasurementConditionViewer_26d(InstMeasurementSettingsViewModel vm)
+        {
+            // store viewmodel
+            myViewModel = vm;
+            // initialize xaml
+            InitializeComponent();
+            // set datacontext for xaml
+            DataContext = myViewModel;
+        }
+
+        #endregion
+
+        #region Data members
+
+        private readonly InstMeasurementSettingsViewModel myViewModel;
+
+        #endregion
+    }
+}

@@ -1,0 +1,272 @@
+using System.Runtime;
+
+namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
+{
+    /// <summary>
+    /// Most enums here start at 1, so default(T) is 0 and names no member in them. A field that was
+    /// never set shows up as an unnamed value rather than a valid option.
+    /// </summary>
+    public class CM5Const
+    {
+        /// <summary>
+        /// This enum starts at 0, unlike most others here. Its zero value REFLECTANCE is what an
+        /// unset field of this type reads as.
+        /// </summary>
+        public enum CM5DataAttrEnum
+        {
+            REFLECTANCE = 0,
+            REFLECTANCE_WAVE = 1,
+            ABSORBANCE = 2,
+            ABSORBANCE_WAVE = 3,
+        }
+
+        /// <summary>
+        /// The values run contiguously from 1 to 21 with no gaps. Adding a member in the middle
+        /// would shift every later number.
+        /// </summary>
+        public enum CM5ColorValueEnum
+        {
+            XYZ_X = 1,
+            XYZ_Y = 2,
+            XYZ_Z = 3,
+            YXY_X = 4,
+            YXY_Y = 5,
+            LAB_L = 6,
+            LAB_A = 7,
+            LAB_B = 8,
+            LCH_C = 9,
+            LCH_H = 10,
+            HUNTER_L = 11,
+            HUNTER_A = 12,
+            HUNTER_B = 13,
+            WHITENESS_E313_73 = 14,
+            WHITENESS_E313_96 = 15,
+            YELLOWNESS_E313_73 = 16,
+            YELLOWNESS_D1925 = 17,
+            YELLOWNESS_E313_96 = 18,
+            BLUE_REFLECTANCE_WB_E313_73 = 19,
+            ISO_BRIGHTNESS = 20,
+            WHITENESS_HUNTER = 21,
+        }
+
+        public enum CM5EquationEnum
+        {
+            DE1976 = 1,
+            CMC = 2,
+            DE1994 = 3,
+            DE2000 = 4,
+            DE_HUNTER = 5,
+        }
+
+        public enum CM5DateFormatEnum
+        {
+            YYYYMMDD = 1,
+            MMDDYYYY = 2,
+            DDMMYYYY = 3,
+        }
+
+        public enum CM5MeasurementAreaEnum
+        {
+            LAV = 1,
+            MAV = 2,
+            SAV = 3,
+        }
+
+        public enum CM5FileFormatEnum
+        {
+            FILE_FORMAT_CSV = 1,
+            FILE_FORMAT_BDT = 2,
+        }
+
+        public enum CM5LanguageEnum
+        {
+            ENGLISH = 1,
+            JAPANESE = 2,
+            GERMAN = 3,
+            FRENCH = 4,
+            SPANISH = 5,
+            ITALIAN = 6,
+            CHINESE = 7,
+            PORTUGUESE = 8,
+        }
+
+        public enum CM5UserCalibrationModeEnum
+        {
+            WHITE = 1,
+            USER = 2,
+        }
+
+        /// <summary>
+        /// The 0/1 values line up with false/true, so a cast to or from an integer flag keeps its
+        /// meaning.
+        /// </summary>
+        public enum CM5ValidInvalidEnum
+        {
+            INVALID = 0,
+            VALID = 1,
+        }
+
+        public enum CM5CsvDelimiterEnum
+        {
+            DELIMITER_COMMA_PERIOD = 1,
+            DELIMITER_SEMICOLON_COMMA = 2,
+        }
+
+        /// <summary>
+        /// Every wavelength from 360 to 740 nm in 10 nm steps gets a member, 39 in all. The value
+        /// follows (nm - 350) / 10. For example, 550 nm gives (550 - 350) / 10 = 20, which is
+        /// WAVE_550.
+        /// </summary>
+        public enum CM5WavelengthEnum
+        {
+            /// <summary>
+            /// Zero is kept for "no wavelength", so the numbering of real bands starts at 1.
+            /// </summary>
+            NONE = 0,
+            WAVE_360 = 1,
+            WAVE_370 = 2,
+            WAVE_380 = 3,
+            WAVE_390 = 4,
+            WAVE_400 = 5,
+            WAVE_410 = 6,
+            WAVE_420 = 7,
+            WAVE_430 = 8,
+            WAVE_440 = 9,
+            WAVE_450 = 10,
+            WAVE_460 = 11,
+            WAVE_470 = 12,
+            WAVE_480 = 13,
+            WAVE_490 = 14,
+            WAVE_500 = 15,
+            WAVE_510 = 16,
+            WAVE_520 = 17,
+            WAVE_530 = 18,
+            WAVE_540 = 19,
+            WAVE_550 = 20,
+            WAVE_560 = 21,
+            WAVE_570 = 22,
+            WAVE_580 = 23,
+            WAVE_590 = 24,
+            WAVE_600 = 25,
+            WAVE_610 = 26,
+            WAVE_620 = 27,
+            WAVE_630 = 28,
+            WAVE_640 = 29,
+            WAVE_650 = 30,
+            WAVE_660 = 31,
+            WAVE_670 = 32,
+            WAVE_680 = 33,
+            WAVE_690 = 34,
+            WAVE_700 = 35,
+            WAVE_710 = 36,
+            WAVE_720 = 37,
+            WAVE_730 = 38,
+            WAVE_740 = 39,
+        }
+
+        public enum CM5WhiteCalPlateTypeEnum
+        {
+            BUILT_IN_WHITECAL_PLATE = 1,
+            USERCAL_WHITECAL_PLATE = 2,
+        }
+
+        public enum CM5HueModeEnum
+        {
+            AUTO = 1,
+            B_FIXED = 2,
+            BY_FIXED = 3,
+            Y_FIXED = 4,
+            GY_FIXED = 5,
+            R_FIXED = 6,
+        }
+
+        public enum CM5MeasCondModeEnum
+        {
+            REFLECTANCE = 1,
+            TRANSMITTANCE = 2,
+            REFLECTANCE_PLATE = 3,
+            TRANSMITTANCE_LIQUID = 4,
+            OPACITY = 5,
+            HAZE = 6,
+            OPACITY_PLATE = 7,
+            HAZE_LIQUID = 8,
+        }
+
+        /// <summary>
+        /// The members are ordinal codes, not bit rates. BAUDRATE_9600BPS is 2, not 9600.
+        /// </summary>
+        public enum CM5BaudrateEnum
+        {
+            BAUDRATE_4800BPS = 1,
+            BAUDRATE_9600BPS = 2,
+            BAUDRATE_19200BPS = 3,
+        }
+
+        public enum CM5KeyTypeEnum
+        {
+            MEASUREMENT = 1,
+            PRINT = 2,
+            CALIBRATION = 3,
+            STANDARD_COLOR_MEASURED_VALUE = 4,
+            DETAIL_DISPLAY_LIST = 5,
+            MENU = 6,
+            MOVE = 7,
+            DECISION_EDIT = 8,
+            RETURN = 9,
+        }
+
+        public enum CM5ShutterStatusEnum
+        {
+            CLOSE = 1,
+            OPEN = 2,
+        }
+
+        public enum CM5ColorAbsoluteEnum
+        {
+            GARDNER = 1,
+            IODINE = 2,
+            HAZEN_APHA = 3,
+            PHAMA_EU = 4,
+            US_PHAMA = 5,
+        }
+
+        public enum CM5ToleranceTypeEnum
+        {
+            COLOR_VALUE = 1,
+            COLOR_EQUATION = 2,
+        }
+
+        public enum CM5WhiteCalTypeEnum
+        {
+            WHITE_CALIBRATION = 1,
+            USER_CALIBRATION = 2,
+        }
+
+        /// <summary>
+        /// This enum also uses 0 for OFF, so an unset field reads as OFF.
+        /// </summary>
+        public enum CM5OnOffAttributeEnum
+        {
+            OFF = 0,
+            ON = 1,
+        }
+
+        /// <summary>
+        /// Its values are deliberately the same numbers as REFLECTANCE and REFLECTANCE_PLATE in
+        /// CM5MeasCondModeEnum, so a cast between the two enums keeps the meaning. Do not renumber
+        /// one without the other.
+        /// </summary>
+        public enum CM5SameMeasCondModeEnum
+        {
+            REFLECTANCE = 1,
+            REFLECTANCE_PLATE = 3,
+        }
+
+        public enum CM5SpecularComponentEnum
+        {
+            SCI = 1,
+            SCE = 2,
+            SCI_SCE = 3,
+        }
+    }
+}

@@ -1,0 +1,624 @@
+using DradeVio.Hathor.Libs.Core;
+using System;
+using System.Collections.Generic;
+
+namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
+{
+    /// <summary>
+    /// Values 8–10 and 12–18 are user indexes while 11 is HUNTER_WI, so the numbers are not in name
+    /// order; keep each value as it is, because it is the code sent to or read from the device.
+    /// </summary>
+    public enum ColorimetricConditionColorIndexEnum : int
+    {
+        NONE                        = 0
+    ,   WHITENESS_E313_73           = 1
+    ,   WHITENESS_E313_96           = 2
+    ,   YELLOWNESS_E313_73          = 3
+    ,   YELLOWNESS_D1925            = 4
+    ,   YELLOWNESS_E313_96          = 5
+    ,   BLUE_REFLECTANCE_WB_E313_73 = 6
+    ,   ISO_BRIGHTNESS              = 7
+    ,   USER_INDEX1                 = 8
+    ,   USER_INDEX2                 = 9
+    ,   USER_INDEX3                 = 10
+    ,   HUNTER_WI                   = 11
+    ,   USER_INDEX4                 = 12
+    ,   USER_INDEX5                 = 13
+    ,   USER_INDEX6                 = 14
+    ,   USER_INDEX7                 = 15
+    ,   USER_INDEX8                 = 16
+    ,   USER_INDEX9                 = 17
+    ,   USER_INDEX10                = 18
+    };
+
+    /// <summary>
+    /// Starts at 1 with no NONE member, so default(int) 0 does not name a valid colour space.
+    /// </summary>
+    public enum ColorimetricConditionColorSpaceEnum : int
+    {
+        LAB             = 1
+    ,   LCH             = 2
+    ,   HUNTER_LAB      = 3
+    ,   YXY             = 4
+    ,   XYZ             = 5
+    ,   MANCEL_G        = 6
+    ,   MANCEL_D65      = 7
+    ,   GARDNER         = 8
+    ,   IODINE          = 9
+    ,   HAZEN_APHA      = 10
+    ,   PHAMA_EU        = 11
+    ,   US_PHAMA        = 12
+    };
+
+    /// <summary>
+    /// 0 means no colour-difference equation is selected.
+    /// </summary>
+    public enum ColorimetricConditionEquationEnum : int
+    {
+        NONE            = 0
+    ,   DE1976          = 1
+    ,   CMC             = 2
+    ,   DE1994          = 3
+    ,   DE2000          = 4
+    ,   HUNTER_LAB_DE   = 5
+    };
+
+    /// <summary>
+    /// Numbers are device codes: ID50 and ID65 follow F12 at 12 and 13, so they cannot be
+    /// reordered.
+    /// </summary>
+    public enum ColorimetricConditionIlluminantEnum : int
+    {
+        NONE    = 0
+    ,   A       = 1
+    ,   C       = 2
+    ,   D50     = 3
+    ,   D65     = 4
+    ,   F2      = 5
+    ,   F6      = 6
+    ,   F7      = 7
+    ,   F8      = 8
+    ,   F10     = 9
+    ,   F11     = 10
+    ,   F12     = 11
+    ,   ID50    = 12
+    ,   ID65    = 13
+    };
+
+    /// <summary>
+    /// No zero member; 1 and 2 are the device codes for the 2- and 10-degree observers.
+    /// </summary>
+    public enum ColorimetricConditionObserverEnum : int
+    {
+        ANGLE2  = 1
+    ,   ANGLE10 = 2
+    };
+
+    /// <summary>
+    /// Items 1–3 refer to the first illuminant and 4–6 to the second, in measured, standard,
+    /// equation order.
+    /// </summary>
+    public enum CustomDiplayDispCondItemEnum : int
+    {
+        NONE                            = 0
+    ,   ILLUMINANT1_MEASURED_VALUE      = 1
+    ,   ILLUMINANT1_STANDARD_VALUE      = 2
+    ,   ILLUMINANT1_COLOR_EQUATION      = 3
+    ,   ILLUMINANT2_MEASURED_VALUE      = 4
+    ,   ILLUMINANT2_STANDARD_VALUE      = 5
+    ,   ILLUMINANT2_COLOR_EQUATION      = 6
+    };
+
+    // These enums are defined by CM-5 or CR-5/CR-5i Command List
+
+    #region CR5 Enum (runtime)
+    internal enum CRR_DispCondColorSpaceEnum : int
+    {
+        /// <summary>
+        /// The runtime (CRR) and custom (CRS) sets below repeat the public ColorimetricCondition
+        /// values one to one, so a cast by number between them keeps meaning only while all of them
+        /// stay identical.
+        /// </summary>
+        LAB = 1,
+        LCH = 2,
+        HUNTER_LAB = 3,
+        YXY = 4,
+        XYZ = 5,
+        MANCEL_G = 6,
+        MANCEL_D65 = 7,
+        GARDNER = 8,
+        IODINE = 9,
+        HAZEN_APHA = 10,
+        PHAMA_EU = 11,
+        US_PHAMA = 12,
+    };
+
+    internal enum CRR_DispCondIllEnum : int
+    {
+        /// <summary>
+        /// Must match ColorimetricConditionIlluminantEnum value for value.
+        /// </summary>
+        NONE = 0,
+        A = 1,
+        C = 2,
+        D50 = 3,
+        D65 = 4,
+        F2 = 5,
+        F6 = 6,
+        F7 = 7,
+        F8 = 8,
+        F10 = 9,
+        F11 = 10,
+        F12 = 11,
+        ID50 = 12,
+        ID65 = 13,
+    };
+
+    internal enum CRR_DispCondIndexEnum : int
+    {
+        /// <summary>
+        /// Must match ColorimetricConditionColorIndexEnum value for value, including HUNTER_WI at
+        /// 11 between user indexes 3 and 4.
+        /// </summary>
+        NONE = 0,
+        WHITENESS_E313_73 = 1,
+        WHITENESS_E313_96 = 2,
+        YELLOWNESS_E313_73 = 3,
+        YELLOWNESS_D1925 = 4,
+        YELLOWNESS_E313_96 = 5,
+        BLUE_REFLECTANCE_WB_E313_73 = 6,
+        ISO_BRIGHTNESS = 7,
+        USER_INDEX1 = 8,
+        USER_INDEX2 = 9,
+        USER_INDEX3 = 10,
+        HUNTER_WI = 11,
+        USER_INDEX4 = 12,
+        USER_INDEX5 = 13,
+        USER_INDEX6 = 14,
+        USER_INDEX7 = 15,
+        USER_INDEX8 = 16,
+        USER_INDEX9 = 17,
+        USER_INDEX10 = 18,
+    };
+
+    internal enum CRR_DispCondObsEnum : int
+    {
+        ANGLE2 = 1,
+        ANGLE10 = 2,
+    };
+
+    internal enum CRR_DispCondEquationEnum : int
+    {
+        NONE = 0,
+        DE1976 = 1,
+        CMC = 2,
+        DE1994 = 3,
+        DE2000 = 4,
+        HUNTER_LAB_DE = 5,
+    };
+    #endregion
+    #region CR5 Enum (custom)
+    /// <summary>
+    /// The custom set duplicates the runtime set; any change must be made in both.
+    /// </summary>
+    internal enum CRS_DispCondColorSpaceEnum : int
+    {
+        LAB = 1,
+        LCH = 2,
+        HUNTER_LAB = 3,
+        YXY = 4,
+        XYZ = 5,
+        MANCEL_G = 6,
+        MANCEL_D65 = 7,
+        GARDNER = 8,
+        IODINE = 9,
+        HAZEN_APHA = 10,
+        PHAMA_EU = 11,
+        US_PHAMA = 12,
+    };
+
+    internal enum CRS_DispCondIllEnum : int
+    {
+        NONE = 0,
+        A = 1,
+        C = 2,
+        D50 = 3,
+        D65 = 4,
+        F2 = 5,
+        F6 = 6,
+        F7 = 7,
+        F8 = 8,
+        F10 = 9,
+        F11 = 10,
+        F12 = 11,
+        ID50 = 12,
+        ID65 = 13,
+    };
+
+    internal enum CRS_DispCondIndexEnum : int
+    {
+        NONE = 0,
+        WHITENESS_E313_73 = 1,
+        WHITENESS_E313_96 = 2,
+        YELLOWNESS_E313_73 = 3,
+        YELLOWNESS_D1925 = 4,
+        YELLOWNESS_E313_96 = 5,
+        BLUE_REFLECTANCE_WB_E313_73 = 6,
+        ISO_BRIGHTNESS = 7,
+        USER_INDEX1 = 8,
+        USER_INDEX2 = 9,
+        USER_INDEX3 = 10,
+        HUNTER_WI = 11,
+        USER_INDEX4 = 12,
+        USER_INDEX5 = 13,
+        USER_INDEX6 = 14,
+        USER_INDEX7 = 15,
+        USER_INDEX8 = 16,
+        USER_INDEX9 = 17,
+        USER_INDEX10 = 18,
+    };
+
+    internal enum CRS_DispCondObsEnum : int
+    {
+        ANGLE2 = 1,
+        ANGLE10 = 2,
+    };
+
+    internal enum CRS_DispCondEquationEnum : int
+    {
+        NONE = 0,
+        DE1976 = 1,
+        CMC = 2,
+        DE1994 = 3,
+        DE2000 = 4,
+        HUNTER_LAB_DE = 5,
+    };
+    #endregion
+    #region CM5 Enum (runtime)
+    internal enum CDR_MeasCondModeEnum : int
+    {
+        /// <summary>
+        /// Value 2 is absent in the CDR and CDS sets while CPR and CPS use it for TRANSMITTANCE, so
+        /// the codes are shared but not every device mode is listed in every set.
+        /// </summary>
+        REFLECTANCE = 1,
+        REFLECTANCE_PLATE = 3,
+    };
+
+    internal enum CDR_MeasCondAreaEnum : int
+    {
+        /// <summary>
+        /// Area codes 1–3 are the same in every CM5 area enum.
+        /// </summary>
+        LAV = 1,
+        MAV = 2,
+        SAV = 3,
+    };
+
+    internal enum CDR_SpecularComponentEnum : int
+    {
+        /// <summary>
+        /// SCI is 1 and SCE is 2 in every specular enum, whatever order the members are written in.
+        /// </summary>
+        SCI = 1,
+        SCE = 2,
+    };
+    #endregion
+    #region CM5 Enum (custom)
+    internal enum CDS_MeasCondModeEnum : int
+    {
+        REFLECTANCE = 1,
+        REFLECTANCE_PLATE = 3,
+    };
+
+    internal enum CDS_MeasCondAreaEnum : int
+    {
+        LAV = 1,
+        MAV = 2,
+        SAV = 3,
+    };
+
+    internal enum CDS_SpecularComponentEnum : int
+    {
+        SCI = 1,
+        SCE = 2,
+    };
+    #endregion
+    #region CM5 Enum (runtime)
+    internal enum CMR_WhiteCalTypeEnum : int
+    {
+        /// <summary>
+        /// CMR and CMS use the same codes, 1 for white and 2 for user calibration; CMS lists them
+        /// in the other order, which does not change the values.
+        /// </summary>
+        WHITE_CALIBRATION = 1,
+        USER_CALIBRATION = 2
+    }
+
+    internal enum CIR_WhiteCalTypeEnum : int
+    {
+        BUILT_IN_WHITECAL_PLATE = 1,
+        USERCAL_WHITECAL_PLATE = 2,
+    }
+
+    internal enum CPR_MeasCondModeEnum : int
+    {
+        /// <summary>
+        /// The CPR and CPS sets use all four modes, 1 to 4, including the transmittance modes.
+        /// </summary>
+        REFLECTANCE = 1,
+        TRANSMITTANCE = 2,
+        REFLECTANCE_PLATE = 3,
+        TRANSMITTANCE_LIQUID = 4,
+    }
+
+    internal enum CPR_MeasCondAreaEnum : int
+    {
+        LAV = 1,
+        MAV = 2,
+        SAV = 3,
+    }
+
+
+    internal enum CPR_SpecularComponentEnum : int
+    {
+        SCI = 1,
+        SCE = 2,
+    }
+    #endregion
+    #region CM5 Enum (custom)
+    internal enum CIS_WhiteCalTypeEnum : int
+    {
+        BUILT_IN_WHITECAL_PLATE = 1,
+        USERCAL_WHITECAL_PLATE = 2,
+    }
+
+    internal enum CMS_WhiteCalTypeEnum : int
+    {
+        /// <summary>
+        /// Written in the other order from CMR, but the values are identical; keep them equal.
+        /// </summary>
+        USER_CALIBRATION = 2,
+        WHITE_CALIBRATION = 1,
+    }
+
+    internal enum CPS_MeasCondModeEnum : int
+    {
+        REFLECTANCE = 1,
+        TRANSMITTANCE = 2,
+        REFLECTANCE_PLATE = 3,
+        TRANSMITTANCE_LIQUID = 4,
+    }
+
+    internal enum CPS_MeasCondAreaEnum : int
+    {
+        LAV = 1,
+        MAV = 2,
+        SAV = 3,
+    }
+
+    internal enum CPS_SpecularComponentEnum : int
+    {
+        /// <summary>
+        /// Listed SCE first, yet SCE is still 2 and SCI still 1.
+        /// </summary>
+        SCE = 2,
+        SCI = 1,
+    }
+    #endregion
+    #region CM5 Enum (runtime)
+    internal enum APR_OnOffAttributeEnum : int
+    {
+        /// <summary>
+        /// The on/off enums all use 0 for off and 1 for on, so a bool converts to the device code
+        /// as false→0 and true→1.
+        /// </summary>
+        OFF = 0,
+        ON = 1,
+    }
+
+    internal enum APS_OnOffAttributeEnum : int
+    {
+        OFF = 0,
+        ON = 1,
+    }
+
+    internal enum CER_OnOffAttributeEnum : int
+    {
+        OFF = 0,
+        ON = 1,
+    }
+
+    internal enum AWR_OnOffAttributeEnum : int
+    {
+        /// <summary>
+        /// AWR and AWS use INVALID/VALID with the same 0/1 codes as off/on.
+        /// </summary>
+        INVALID = 0,
+        VALID = 1,
+    }
+
+    internal enum CAR_OnOffAttributeEnum : int
+    {
+        OFF = 0,
+        ON = 1,
+    }
+
+    internal enum ATR_OnOffAttributeEnum : int
+    {
+        OFF = 0,
+        ON = 1,
+    }
+
+    internal enum CUR_DispCondItemEnum : int
+    {
+        NONE = 0,
+        ILLUMINANT1_MEASURED_VALUE = 1,
+        ILLUMINANT1_STANDARD_VALUE = 2,
+        ILLUMINANT1_COLOR_EQUATION = 3,
+        ILLUMINANT2_MEASURED_VALUE = 4,
+        ILLUMINANT2_STANDARD_VALUE = 5,
+        ILLUMINANT2_COLOR_EQUATION = 6,
+    }
+
+    internal enum CUR_ColorValueEnum : int
+    {
+        /// <summary>
+        /// Codes 1–47 pick individual result values; 0 means none, as in CUR_DispCondItemEnum.
+        /// </summary>
+        NONE = 0,
+        XYZ_X = 1,
+        XYZ_Y = 2,
+        XYZ_Z = 3,
+        YXY_X = 4,
+        YXY_Y = 5,
+        LAB_L = 6,
+        LAB_A = 7,
+        LAB_B = 8,
+        LCH_C = 9,
+        LCH_H = 10,
+        HUNTER_L = 11,
+        HUNTER_A = 12,
+        HUNTER_B = 13,
+        MUNSELL_HUE_ANGLE2_C = 14,
+        MUNSELL_VALUE_ANGLE2_C = 15,
+        MUNSELL_CHROMA_ANGLE2_C = 16,
+        MUNSELL_HUE_ANGLE2_D65 = 17,
+        MUNSELL_VALUE_ANGLE2_D65 = 18,
+        MUNSELL_CHROMA_ANGLE2_D65 = 19,
+        /// <summary>
+        /// From 20 on, the index entries follow a different numbering than
+        /// ColorimetricConditionColorIndexEnum, for example WHITENESS_E313_73 is 20 here but 1
+        /// there, so do not cast between the two.
+        /// </summary>
+        WHITENESS_E313_73 = 20,
+        WHITENESS_E313_96 = 21,
+        YELLOWNESS_E313_73 = 22,
+        YELLOWNESS_D1925 = 23,
+        YELLOWNESS_E313_96 = 24,
+        BLUE_REFLECTANCE_WB_E313_73 = 25,
+        ISO_BRIGHTNESS = 26,
+        GARDNER = 27,
+        IODINE = 28,
+        HAZEN_APHA = 29,
+        PHAMA_EU = 30,
+        US_PHAMA = 31,
+        USER_INDEX1 = 32,
+        USER_INDEX2 = 33,
+        USER_INDEX3 = 34,
+        /// <summary>
+        /// Colour-difference codes 35–39 also differ from ColorimetricConditionEquationEnum, where
+        /// DE1976 is 1.
+        /// </summary>
+        DE1976 = 35,
+        CMC = 36,
+        DE1994 = 37,
+        DE2000 = 38,
+        DE_HUNTER = 39,
+        HUNTER_WI = 40,
+        USER_INDEX4 = 41,
+        USER_INDEX5 = 42,
+        USER_INDEX6 = 43,
+        USER_INDEX7 = 44,
+        USER_INDEX8 = 45,
+        USER_INDEX9 = 46,
+        USER_INDEX10 = 47,
+    }
+
+    internal enum ATS_OnOffAttributeEnum : int
+    {
+        OFF = 0,
+        ON = 1,
+    }
+
+    internal enum AWS_OnOffAttributeEnum : int
+    {
+        /// <summary>
+        /// Same values as AWR despite the member order; VALID stays 1.
+        /// </summary>
+        VALID = 1,
+        INVALID = 0,
+    }
+
+    internal enum CAS_OnOffAttributeEnum : int
+    {
+        OFF = 0,
+        ON = 1,
+    }
+
+    internal enum CES_OnOffAttributeEnum : int
+    {
+        /// <summary>
+        /// Same values as CER despite the member order; ON stays 1.
+        /// </summary>
+        ON = 1,
+        OFF = 0,
+    }
+
+    internal enum CUS_DispCondItemEnum : int
+    {
+        NONE = 0,
+        ILLUMINANT1_MEASURED_VALUE = 1,
+        ILLUMINANT1_STANDARD_VALUE = 2,
+        ILLUMINANT1_COLOR_EQUATION = 3,
+        ILLUMINANT2_MEASURED_VALUE = 4,
+        ILLUMINANT2_STANDARD_VALUE = 5,
+        ILLUMINANT2_COLOR_EQUATION = 6,
+    }
+
+    internal enum CUS_ColorValueEnum : int
+    {
+        /// <summary>
+        /// Must match CUR_ColorValueEnum value for value.
+        /// </summary>
+        NONE = 0,
+        XYZ_X = 1,
+        XYZ_Y = 2,
+        XYZ_Z = 3,
+        YXY_X = 4,
+        YXY_Y = 5,
+        LAB_L = 6,
+        LAB_A = 7,
+        LAB_B = 8,
+        LCH_C = 9,
+        LCH_H = 10,
+        HUNTER_L = 11,
+        HUNTER_A = 12,
+        HUNTER_B = 13,
+        MUNSELL_HUE_ANGLE2_C = 14,
+        MUNSELL_VALUE_ANGLE2_C = 15,
+        MUNSELL_CHROMA_ANGLE2_C = 16,
+        MUNSELL_HUE_ANGLE2_D65 = 17,
+        MUNSELL_VALUE_ANGLE2_D65 = 18,
+        MUNSELL_CHROMA_ANGLE2_D65 = 19,
+        WHITENESS_E313_73 = 20,
+        WHITENESS_E313_96 = 21,
+        YELLOWNESS_E313_73 = 22,
+        YELLOWNESS_D1925 = 23,
+        YELLOWNESS_E313_96 = 24,
+        BLUE_REFLECTANCE_WB_E313_73 = 25,
+        ISO_BRIGHTNESS = 26,
+        GARDNER = 27,
+        IODINE = 28,
+        HAZEN_APHA = 29,
+        PHAMA_EU = 30,
+        US_PHAMA = 31,
+        USER_INDEX1 = 32,
+        USER_INDEX2 = 33,
+        USER_INDEX3 = 34,
+        DE1976 = 35,
+        CMC = 36,
+        DE1994 = 37,
+        DE2000 = 38,
+        DE_HUNTER = 39,
+        HUNTER_WI = 40,
+        USER_INDEX4 = 41,
+        USER_INDEX5 = 42,
+        USER_INDEX6 = 43,
+        USER_INDEX7 = 44,
+        USER_INDEX8 = 45,
+        USER_INDEX9 = 46,
+        USER_INDEX10 = 47,
+    }
+    #endregion
+}
