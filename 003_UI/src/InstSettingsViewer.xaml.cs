@@ -9,7 +9,7 @@ using DradeVio.Hathor.Libs.Infrastructure;
 
 using Control;
 
-using Licensing;
+using DradeVio.Hathor.Libs.Gui.Licensing;
 using Runtime;
 using System.Text;
 

@@ -448,7 +448,7 @@ namespace UI
                 // propagates, at construction time out of the constructor.
                 return DradeVio.Hathor.Libs.Gui.Licensing.HathorLicenseService.GetInstance().CheckValidLicense();
             }
-            catch (DradeVio.Hathor.Libs.Runtime.HathorlLicenseException)
+            catch (Runtime.HathorlLicenseException)
             {
                 // ライセンスチェックでエラーが発生したらライセンス無し扱いで進める。
                 return false;

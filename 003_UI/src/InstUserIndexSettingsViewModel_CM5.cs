@@ -107,7 +107,7 @@ namespace UI
             {
                 // Handler data is replaced only with a valid licence. A licence exception leaves
                 // it as it was.
-                if (Licensing.HathorLicenseService.GetInstance().CheckValidLicense())
+                if (DradeVio.Hathor.Libs.Gui.Licensing.HathorLicenseService.GetInstance().CheckValidLicense())
                 {
                     List<UserIndexTable> ueData;
                     IList<CM5ModifiedUserIndexData> modifiedData;

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Collections.Generic;
-using Licensing;
+using DradeVio.Hathor.Libs.Gui.Licensing;
 using DradeVio.Hathor.Libs.Infrastructure;
 
 

@@ -11,7 +11,7 @@ namespace DradeVio.Hathor.Libs.Infrastructure
 
         public string Id { get; }
 
-        public static explicit operator IDString(string id)
+        public static implicit operator IDString(string id)
         {
             return new IDString(id);
         }
