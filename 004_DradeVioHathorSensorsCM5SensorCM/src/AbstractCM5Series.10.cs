@@ -1,22 +1,13 @@
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 {
     using System;
-    using System.IO.Ports;
     using DradeVio.Hathor.Libs.Core;
     using DradeVio.Hathor.Libs.Core.DataBuilder;
     using DradeVio.Hathor.Libs.Core.QC;
-    using DradeVio.Hathor.Libs.Core.Resources;
     using DradeVio.Hathor.Libs.Infrastructure;
-    using DradeVio.Hathor.Libs.Infrastructure.Utility;
-    using DradeVio.Hathor.Libs.Infrastructure.Utility.Logging;
-    using DradeVio.Hathor.Libs.Infrastructure.Utility.QC10StandardExp;
     using DradeVio.Hathor.Libs.Sensor;
     using DradeVio.Hathor.Libs.Sensor.SerialCommand;
-    using DradeVio.Hathor.Libs.Sensor.SpectroPhotometer;
-    using Prism.Commands;
     using Prism.Mvvm;
-    using Prism.Services;
-    using DradeVio.Hathor.Sensors.CM5Sensor.CM5.Resources;
 
     public abstract partial class AbstractCM5Series : BindableBase, ISensor, IDisposable
     {

@@ -6,8 +6,6 @@ using DradeVio.Hathor.Libs.Core.QC;
 using DradeVio.Hathor.Libs.Infrastructure;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.Dialogs;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.Localization;
 using Prism.Mvvm;
 
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5

@@ -517,9 +517,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5 {
         /// </summary>
         private static readonly Dictionary<SPR_MeasCondAreaEnum, MeasurementArea> _sprMeasCondAreaToMeasurementArea = new Dictionary<SPR_MeasCondAreaEnum, MeasurementArea>()
         {
-            { SPR_MeasCondAreaEnum.LAV, MeasurementArea.LAV_30mm},
-            { SPR_MeasCondAreaEnum.MAV, MeasurementArea.MAV_8mm},
-            { SPR_MeasCondAreaEnum.SAV, MeasurementArea.SAV_3mm},
+            { SPR_MeasCondAreaEnum.LAV, Libs.Core.Property.MeasurementArea.LAV_30mm},
+            { SPR_MeasCondAreaEnum.MAV, Libs.Core.Property.MeasurementArea.MAV_8mm},
+            { SPR_MeasCondAreaEnum.SAV, Libs.Core.Property.MeasurementArea.SAV_3mm},
         };
         /// <summary>
         /// This table is internal rather than private, so other types in the same assembly may read

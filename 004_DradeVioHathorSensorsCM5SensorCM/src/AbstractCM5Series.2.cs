@@ -1,4 +1,3 @@
-using DradeVio.Hathor.Libs;
 using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Core.Property;
 using DradeVio.Hathor.Libs.Core.QC;
@@ -6,8 +5,6 @@ using DradeVio.Hathor.Libs.Infrastructure;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.Atrributes;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.Cau;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.SerialCommand;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using Prism.Mvvm;
-using DradeVio.Hathor.Sensors.CM5Sensor.CommandParameters;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
 

@@ -2,8 +2,6 @@ using System;
 using Prism.Mvvm;
 using MethodDecorator.Fody.Interfaces;
 using DradeVio.Hathor.Libs.Core;
-using DradeVio.Hathor.Libs.Core.Logging;
-using DradeVio.Hathor.Libs.Core.Util;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.Exceptions;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;

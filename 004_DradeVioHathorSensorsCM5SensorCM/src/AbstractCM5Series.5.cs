@@ -2,12 +2,9 @@ using MethodDecorator.Fody.Interfaces;
 using System;
 using System.Linq;
 using System.Text;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.CM5SerialCommand;
 using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Sensor;
-using DradeVio.Hathor.Libs.Sensor.Serial;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.AOP;
 using Prism.Mvvm;
 
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5

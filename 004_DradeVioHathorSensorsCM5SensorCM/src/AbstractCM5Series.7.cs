@@ -5,19 +5,17 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using CM5Const;
+using static DradeVio.Hathor.Sensors.CM5Sensor.CM5.CM5Const;
 using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Core.Colorimetric;
 using DradeVio.Hathor.Libs.Core.DataBuilder;
 using DradeVio.Hathor.Libs.Core.Property;
 using DradeVio.Hathor.Libs.Core.QC;
 using DradeVio.Hathor.Libs.Infrastructure;
-using DradeVio.Hathor.Libs.Infrastructure.aspect;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.Exceptions;
 using DradeVio.Hathor.Libs.Sensor.Extension;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.Converter;
 using Prism.Mvvm;
 
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5

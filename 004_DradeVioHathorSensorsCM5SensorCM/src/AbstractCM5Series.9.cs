@@ -1,13 +1,8 @@
 using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Core.DataBuilder;
-using DradeVio.Hathor.Libs.Core.Factory;
 using DradeVio.Hathor.Libs.Core.QC;
-using DradeVio.Hathor.Libs.Infrastructure.Diagnostics;
-using DradeVio.Hathor.Libs.Infrastructure.Utility;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.Extension;
-using DradeVio.Hathor.Libs.Sensor.SensorIdentify;
-using DradeVio.Hathor.Libs.Sensor.SensorSpecification;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
 using DradeVio.Hathor.Libs.Sensor.SerialCommandRunner;
 using Newtonsoft.Json;

@@ -267,6 +267,24 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             SCI = 1,
             SCE = 2,
             SCI_SCE = 3,
+            SpecularComponentIncluded = SCI,
+            SpecularComponentExcluded = SCE,
+        }
+
+        public enum CM5DataTypeEnum
+        {
+            Spectral = 0,
+            Color = 1,
+        }
+
+        public enum CM5DateIndex
+        {
+            YEAR = 0,
+            MONTH = 1,
+            DAY = 2,
+            HOUR = 3,
+            MINUTE = 4,
+            SECOND = 5,
         }
     }
 }

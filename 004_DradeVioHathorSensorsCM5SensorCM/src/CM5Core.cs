@@ -10,8 +10,6 @@ using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.Exceptions;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
 using DradeVio.Hathor.Libs.Sensor.SerialCommandRunner;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.Before;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.Before.SerialCommand;
 
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 {
@@ -195,10 +193,10 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 
         protected override IEnumerable<MeasurementArea> GetUsableMeasurementAreas()
         {
-            yield return MeasurementArea.LAV_30mm;
-            yield return MeasurementArea.MAV_8mm;
-            yield return MeasurementArea.SAV_3mm;
-            yield return MeasurementArea._20mm;
+            yield return Libs.Core.Property.MeasurementArea.LAV_30mm;
+            yield return Libs.Core.Property.MeasurementArea.MAV_8mm;
+            yield return Libs.Core.Property.MeasurementArea.SAV_3mm;
+            yield return Libs.Core.Property.MeasurementArea._20mm;
         }
 
         protected override IEnumerable<Geometry> GetUsableGeometries()

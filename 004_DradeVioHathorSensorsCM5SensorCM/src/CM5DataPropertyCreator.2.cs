@@ -134,12 +134,12 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         /// The six values are packed in the fixed order X, Y, Z for the first illuminant followed
         /// by X, Y, Z for the second; readers of DataValue rely on indices 0 to 2 and 3 to 5.
         /// </summary>
-        public DataPropertyDataColor(CM5Const.CM5SpecularComponentEnum specularComponent, int colorSpace, ObserverEnum observer, IlluminantEnum illuminant, double dataX, double dataY, double dataZ, IlluminantEnum illuminant2, double dataX2, double dataY2, double dataZ2, bool isOutOfRange = false) : base(specularComponent, new double[] { dataX, dataY, dataZ, dataX2, dataY2, dataZ2 }, isOutOfRange)
+        public DataPropertyDataColor(CM5Const.CM5SpecularComponentEnum specularComponent, int dispColorSpace, ObserverEnum observer1Of2, IlluminantEnum illuminant1Of2, double light1ValueOf2_1, double light1ValueOf2_2, double light1ValueOf2_3, IlluminantEnum illuminant2Of2, double light2ValueOf2_1, double light2ValueOf2_2, double light2ValueOf2_3, bool isError = false) : base(specularComponent, new double[] { light1ValueOf2_1, light1ValueOf2_2, light1ValueOf2_3, light2ValueOf2_1, light2ValueOf2_2, light2ValueOf2_3 }, isError)
         {
-            ColorSpace = colorSpace;
-            Observer = observer;
-            Illuminant = illuminant;
-            Illuminant2 = illuminant2;
+            ColorSpace = dispColorSpace;
+            Observer = observer1Of2;
+            Illuminant = illuminant1Of2;
+            Illuminant2 = illuminant2Of2;
         }
 
 

@@ -6,8 +6,8 @@ using DradeVio.Hathor.Libs.Infrastructure;
 using DradeVio.Hathor.Libs.Core.Colorimetric;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Core.DataBuilder;
-using DradeVio.Hathor.Libs.Core.Color;
 using DradeVio.Hathor.Libs.Core.CalibrationHistory;
+using DradeVio.Hathor.Libs.Core.Color;
 
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 {

@@ -1,4 +1,3 @@
-using DradeVio.Hathor.Libs.Core.Log;
 using DradeVio.Hathor.Libs.Core.Property;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
 

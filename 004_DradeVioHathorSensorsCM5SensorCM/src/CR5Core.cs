@@ -8,7 +8,6 @@ using DradeVio.Hathor.Libs.Sensor.Exceptions;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
 using DradeVio.Hathor.Libs.Sensor.SerialCommandRunner;
 using DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows;
-using DradeVio.Hathor.Sensors.CM5Sensor.CM5.Capn.Manager.Implement;
 using DradeVio.Hathor.Libs.Infrastructure;
 using DradeVio.Hathor.Libs.Core.Colorimetric;
 using DradeVio.Hathor.Libs.Core.DataBuilder;

@@ -1,4 +1,3 @@
-using DradeVio.Hathor.Libs.Core.Log;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
 
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5

@@ -6,17 +6,13 @@ using DradeVio.Hathor.Libs.Core.Property;
 using DradeVio.Hathor.Libs.Core.QC;
 using DradeVio.Hathor.Libs.DemoLegacySDK;
 using DradeVio.Hathor.Libs.Infrastructure;
-using DradeVio.Hathor.Libs.Infrastructure.Log;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.Exceptions;
 using DradeVio.Hathor.Libs.Sensor.Extension;
 using Prism.Mvvm;
 using DradeVio.Hathor.Libs.Sensor.Atrributes;
-using CM5CalibrationDateTable = DradeVio.Hathor.Sensors.CM5Sensor.CM5.CM5TableManagers.CM5CalibrationDateTable;
 using System.Runtime.CompilerServices;
 using System.Drawing;
-using DradeVio.Hathor.Libs.Sensor.Comparison;
-using DradeVio.Hathor.Libs.Core.Comparison;
 
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 {

@@ -65,6 +65,14 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         USER_INDEX8 = 45,
         USER_INDEX9 = 46,
         USER_INDEX10 = 47,
+        XYZ_xy_Y = YXY_Y,
+        L_star = LAB_L,
+        C_star_H = LCH_H,
+        COLOR_FASTENESS_GREY_SCALE = DE1976,
+        SIGNIFICANCE = CMC,
+        ACCEPTANCE_OR_REJECTION = DE1994,
+        E_RELATIVE_COLOR_STRENGTH = DE2000,
+        FILE_NAME = DE_HUNTER,
     }
 
     /// <summary>
@@ -266,6 +274,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         OFF = 0,
         ON = 1,
+        OPENED = OFF,
     }
 
     enum PRS_ProtectStatusEnum
@@ -571,6 +580,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         REFLECTIVITY = 0,
         COLORIMETRIC = 1,
+        REF = REFLECTIVITY,
+        SPECTRUM = REFLECTIVITY,
     }
 
     enum TPR_MeasCondAreaEnum
@@ -684,6 +695,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         UNUSED = 0,
         USE = 1,
+        ABSENCE = UNUSED,
+        PRESENCE = USE,
     }
 
     enum UCR_MeasCondAreaEnum

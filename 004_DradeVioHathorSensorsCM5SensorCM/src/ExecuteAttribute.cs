@@ -1,8 +1,6 @@
-using DradeVio.Hathor.Libs.Sensor.Exception;
 
 using MethodDecorator.Fody.Interfaces;
 
-using Prism.Ioc;
 
 using System;
 using System.Reflection;

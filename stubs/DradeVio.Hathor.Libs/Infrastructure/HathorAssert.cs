@@ -18,6 +18,11 @@ namespace DradeVio.Hathor.Libs.Infrastructure
             Assert2(condition, "Assertion failed");
         }
 
+        public static void Assert(bool condition, string message)
+        {
+            Assert2(condition, message);
+        }
+
         public static void Assert2(bool condition, string message)
         {
             if (!condition)

@@ -23,13 +23,23 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
             {
                 throw new HathorSensorException(string.Format("Parameter {0} lies outside the packet.", Name));
             }
-            Parse(Encoding.ASCII.GetString(packet, index, length));
+            var field = new byte[length];
+            Array.Copy(packet, index, field, 0, length);
+            Parse(field);
             return index + length;
         }
 
-        /// <summary>Sets the value from the field's text; throws HathorSensorException when the text is malformed
+        /// <summary>Sets the value from the field's bytes; throws HathorSensorException when the field is malformed
         /// and ArgumentOutOfRangeException when the value lies outside Min..Max.</summary>
-        protected abstract void Parse(string text);
+        protected virtual void Parse(byte[] field)
+        {
+            Parse(Encoding.ASCII.GetString(field));
+        }
+
+        protected virtual void Parse(string text)
+        {
+            throw new NotSupportedException();
+        }
 
         protected HathorSensorException Malformed(string text)
         {

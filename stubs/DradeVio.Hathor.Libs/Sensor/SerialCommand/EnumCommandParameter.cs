@@ -1,11 +1,12 @@
 // Stand-in for the vendor framework's enum field (DradeVio.Hathor.Libs.Sensor.SerialCommand.EnumCommandParameter<T>).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 
 namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
 {
-    /// <summary>An enum member sent as its number in decimal; only Min..Max (by number) is accepted.</summary>
+    /// <summary>An enum member sent as its number in decimal; only Min..Max (by number), and AvailableValueList when set, is accepted.</summary>
     public class EnumCommandParameter<T> : CommandParameterBase where T : struct, Enum
     {
         private EnumCommandParameter(string name) : base(name)
@@ -22,6 +23,9 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
         public T? Min { get; set; }
 
         public T? Max { get; set; }
+
+        /// <summary>When set, only these values are accepted (besides the Min..Max range).</summary>
+        public List<T> AvailableValueList { get; set; }
 
         public override byte[] ToPacket()
         {
@@ -44,7 +48,8 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
         private void CheckRange(T value)
         {
             var number = Convert.ToInt64(value);
-            if ((Min.HasValue && number < Convert.ToInt64(Min.Value)) || (Max.HasValue && number > Convert.ToInt64(Max.Value)))
+            if ((Min.HasValue && number < Convert.ToInt64(Min.Value)) || (Max.HasValue && number > Convert.ToInt64(Max.Value))
+                || (AvailableValueList != null && !AvailableValueList.Contains(value)))
             {
                 throw OutOfRange(value);
             }

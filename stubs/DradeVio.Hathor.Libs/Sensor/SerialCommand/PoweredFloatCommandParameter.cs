@@ -6,7 +6,7 @@ using System.Text;
 namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
 {
     /// <summary>A decimal number sent as a fixed-width integer of value x 10^power (e.g. length 5, power 2: 12.34 is "01234").</summary>
-    public class PoweredFloatCommandParameter : CommandParameterBase
+    public class PoweredFloatCommandParameter : SerialCommandParameter_t<double>
     {
         public PoweredFloatCommandParameter(int length, int power, string name = "") : base(name)
         {
@@ -17,8 +17,6 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
         public int Length { get; }
 
         public int Power { get; }
-
-        public double Value { get; set; }
 
         public double? Min { get; set; }
 

@@ -4,6 +4,5 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
     public enum SensorStringCharSet
     {
         ASCII,
-        ShiftJIS,
     }
 }

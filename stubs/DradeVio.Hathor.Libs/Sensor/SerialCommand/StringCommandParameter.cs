@@ -1,9 +1,10 @@
 // Stand-in for the vendor framework's fixed-width text field (DradeVio.Hathor.Libs.Sensor.SerialCommand.StringCommandParameter).
+using System;
 using System.Text;
 
 namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
 {
-    /// <summary>Text of at most Length characters, sent padded with spaces to Length; read back without the padding.</summary>
+    /// <summary>Text bytes in a field of Length bytes, sent padded with NUL bytes to Length.</summary>
     public class StringCommandParameter : CommandParameterBase
     {
         public StringCommandParameter(int length, string name = "") : base(name)
@@ -13,30 +14,32 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
 
         public int Length { get; }
 
-        public string Value { get; set; } = string.Empty;
+        public byte[] Value { get; set; } = new byte[0];
 
         public override byte[] ToPacket()
         {
-            var value = Value ?? string.Empty;
+            var value = Value ?? new byte[0];
             if (value.Length > Length)
             {
-                throw OutOfRange(value);
+                throw OutOfRange(Encoding.ASCII.GetString(value));
             }
-            return Encoding.ASCII.GetBytes(value.PadRight(Length, ' '));
+            var packet = new byte[Length];
+            Array.Copy(value, packet, value.Length);
+            return packet;
         }
 
-        protected override void Parse(string text)
+        protected override void Parse(byte[] field)
         {
-            if (text.Length > Length)
+            if (field.Length > Length)
             {
-                throw Malformed(text);
+                throw Malformed(Encoding.ASCII.GetString(field));
             }
-            Value = text.TrimEnd(' ');
+            Value = field;
         }
 
         public string AsString(SensorStringCharSet charSet = SensorStringCharSet.ASCII)
         {
-            return Value;
+            return Encoding.ASCII.GetString(Value ?? new byte[0]);
         }
     }
 }

@@ -1,9 +1,10 @@
 // Stand-in for the vendor framework's variable-length text field (DradeVio.Hathor.Libs.Sensor.SerialCommand.VariableLengthStringCommandParameter).
+using System;
 using System.Text;
 
 namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
 {
-    /// <summary>Text of up to Length characters, sent and read as it is.</summary>
+    /// <summary>Text bytes of up to Length bytes, sent and read as they are.</summary>
     public class VariableLengthStringCommandParameter : CommandParameterBase
     {
         public VariableLengthStringCommandParameter(int length, string name = "") : base(name)
@@ -14,30 +15,32 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
         /// <summary>The longest text the field takes.</summary>
         public int Length { get; }
 
-        public string Value { get; set; } = string.Empty;
+        public byte[] Value { get; set; } = new byte[0];
 
         public override byte[] ToPacket()
         {
-            var value = Value ?? string.Empty;
+            var value = Value ?? new byte[0];
             if (value.Length > Length)
             {
-                throw OutOfRange(value);
+                throw OutOfRange(Encoding.ASCII.GetString(value));
             }
-            return Encoding.ASCII.GetBytes(value);
+            var packet = new byte[value.Length];
+            Array.Copy(value, packet, value.Length);
+            return packet;
         }
 
-        protected override void Parse(string text)
+        protected override void Parse(byte[] field)
         {
-            if (text.Length > Length)
+            if (field.Length > Length)
             {
-                throw Malformed(text);
+                throw Malformed(Encoding.ASCII.GetString(field));
             }
-            Value = text;
+            Value = field;
         }
 
         public string AsString(SensorStringCharSet charSet = SensorStringCharSet.ASCII)
         {
-            return Value;
+            return Encoding.ASCII.GetString(Value ?? new byte[0]);
         }
     }
 }

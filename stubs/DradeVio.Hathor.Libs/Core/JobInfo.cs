@@ -1,0 +1,10 @@
+// Stand-in for the vendor framework's job header (DradeVio.Hathor.Libs.Core.JobInfo).
+namespace DradeVio.Hathor.Libs.Core
+{
+    public class JobInfo
+    {
+        public int JobNumber { get; set; }
+
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the vendor framework's measured-data property DeviceModel (DradeVio.Hathor.Libs.Core.Property.DeviceModel).
+namespace DradeVio.Hathor.Libs.Core.Property
+{
+    public class DeviceModel : PropertyBase<string>
+    {
+        public DeviceModel(string value) : base(PropertyCode.DeviceModel, value)
+        {
+        }
+    }
+}
