@@ -1,8 +1,3 @@
-using System.Runtime.Remoting.Contexts;
-using CMMISDK;
-using jp.dradevio.Hathor.Libs.Core.Data.StructuredData;
-using static CMMISDK.DefineSCMIF;
-
 namespace Control
 {
     /// <summary>

@@ -3,7 +3,7 @@ using DradeVio.Hathor.Libs.Core.Property;
 using DradeVio.Hathor.Libs.Infrastructure;
 using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.Exceptions;
-using DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows.Serial;
+using static DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows.Serial;
 using DradeVio.Hathor.Sensors.CM700dSensor.CM700d;
 using System;
 using System.Collections.Generic;

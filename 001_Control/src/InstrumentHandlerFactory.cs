@@ -21,7 +21,9 @@ namespace Control
             /// ILegacyInstrumentHandler created by Create.
             /// </summary>
             Cmmisdk,
-            Legacy
+            Legacy,
+            NEW = Cmmisdk,
+            LEGACY = Legacy
         }
 
         /// <summary>

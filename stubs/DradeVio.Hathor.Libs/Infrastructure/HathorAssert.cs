@@ -26,5 +26,11 @@ namespace DradeVio.Hathor.Libs.Infrastructure
                 _assertAction?.Invoke(message);
             }
         }
+
+        /// <summary>As Assert2, with the place of the check added to the message.</summary>
+        public static void Assert2(bool condition, string message, string methodName, string fileName, int lineNumber)
+        {
+            Assert2(condition, message + " (" + methodName + ", " + fileName + ":" + lineNumber + ")");
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
             Odd = 1,
             Even = 2,
             NoParity = None,
+            NOPARITY = None,
         }
 
         public enum StopBits
@@ -25,6 +26,7 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
             One = 1,
             Two = 2,
             OnestopBit = One,
+            ONESTOPBIT = One,
         }
 
         public enum Handshake
@@ -33,6 +35,7 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
             XOnXOff = 1,
             RequestToSend = 2,
             noHandshake = None,
+            NONE = None,
         }
 
         private readonly string _port;
