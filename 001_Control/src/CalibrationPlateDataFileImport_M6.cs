@@ -2,16 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Control.CommonDataClasses;
-using DradeVio.MIS.Common.Util;
-using DradeVio.MIS.F4040.Enum;
-using DradeVio.MIS.F4040.InstrumentDriver;
-using DradeVio.MIS.F4040.InstrumentDriver.Instrument.CMS;
-using DradeVio.MIS.F4040.Logic.ViewModel;
-using DradeVio.MIS.Facility.DataConverter;
-using DradeVio.MIS.Facility.ExceptionHandling;
-using DradeVio.Shared.Facility.DataConverter;
-using MIS.F4040_CS_ODP.Control.XYZConverter;
 
 namespace Control
 {

@@ -1,4 +1,3 @@
-using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Infrastructure;
 using System.Collections.Generic;
 using System.Linq;

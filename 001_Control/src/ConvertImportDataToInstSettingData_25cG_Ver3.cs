@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DradeVio.Hathor.Libs.Infrastructure;
-using DradeVio.Hathor.Libs.Sensors.Common;
 
 namespace Control
 {

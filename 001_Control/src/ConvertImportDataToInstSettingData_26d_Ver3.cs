@@ -144,11 +144,10 @@ namespace Control
                 instSettingsData2.SCEParametricE00l = ascondata.SCEParametricE00l;
                 instSettingsData2.SCEParametricE00h = ascondata.SCEParametricE00h;
                 instSettingsData2.WarningLevel = ascondata.WarningLevel;
-                // Tolerance selection is copied only when the instrument supports it; the short
-                // cast assumes the imported ID lies in that range.
+                // Tolerance selection is copied only when the instrument supports it.
                 if (capabilityofFunctionList.Contains(FunctionID.FUNCID_DATA_TOLERANCE_SEL))
                 {
-                    instSettingsData2.DefaultToreranceId = (short)ascondata.DefaultToreranceId;
+                    instSettingsData2.DefaultToreranceId = ascondata.DefaultToreranceId;
                 }
 
                 // User equations go through the validator, which may remove entries the instrument

@@ -154,11 +154,10 @@ namespace Control
                 instSettingsData2.SCEParametricE00h = ascondata.SCEParametricE00h;
                 instSettingsData2.WarningLevel = ascondata.WarningLevel;
                 // The default tolerance selection is copied only when the instrument supports
-                // tolerance selection. The cast to short assumes the imported ID fits in that
-                // range.
+                // tolerance selection.
                 if (capabilityofFunctionList.Contains(FunctionID.FUNCID_DATA_TOLERANCE_SEL))
                 {
-                    instSettingsData2.DefaultToreranceId = (short)ascondata.DefaultToreranceId;
+                    instSettingsData2.DefaultToreranceId = ascondata.DefaultToreranceId;
                 }
 
                 // User equations are passed through the validator, which may drop or replace

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using DradeVio.Hathor.Utils;
 using DradeVio.Hathor.Libs.Infrastructure;
 
 namespace Control

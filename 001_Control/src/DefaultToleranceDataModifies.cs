@@ -1,8 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using CMMISDK;
-using jp.dradevio.Hathor.Libs.Core.Data.StructuredData;
-using static CMMISDK.DefineSCMIF;
 
 namespace Control
 {

@@ -1,4 +1,3 @@
-using ResourceControl;
 using System;
 using System.Collections.Generic;
 using System.IO;

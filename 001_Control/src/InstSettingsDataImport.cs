@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Reflection;
 using DradeVio.Hathor.Libs.Infrastructure;
-using DradeVio.Hathor.Libs.ID;
 
 namespace Control
 {

@@ -40,7 +40,7 @@ namespace Control
         /// <param name="connectedInstInfo">接続中機器の情報</param>
         /// <param name="capabilityofFunctionList">接続中機器が保有する機能のリスト</param>
         /// <param name="instSettingsData">機器設定AppData</param>
-        public void SetExportData(ConnectedInstInfo connectedInstInfo, List<Dradevio.FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
+        public void SetExportData(ConnectedInstInfo connectedInstInfo, List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
 
             // The file version is the class constant, not anything read from the instrument. Every
@@ -134,7 +134,7 @@ namespace Control
             // This is the pattern used by almost every setter. If the instrument reports the
             // function, the application's value and its admin flag are copied. If not, a fixed
             // default is written and the flag is forced to 1.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_USERTYPE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_USERTYPE))
             {
                 // The value is copied as the string already held in the application data. It is
                 // not passed through the resource table.
@@ -160,7 +160,7 @@ namespace Control
         {
             // The password has no admin-check flag, and its fallback is a value only, with no flag
             // to set.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_ADMIN_PASSWORD))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_ADMIN_PASSWORD))
             {
                 Password = instSettingsData.Password;
             }
@@ -181,7 +181,7 @@ namespace Control
         {
 
 
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_SCREEN_DIRECTION))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_SCREEN_DIRECTION))
             {
                 DisplayDir = instSettingsData.DisplayDir;
                 IsCheckedAdminDisplayDir = instSettingsData.IsCheckedAdminDisplayDir == true ? (byte)1 : (byte)0;
@@ -218,7 +218,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetLanguage(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_LANGUAGE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_LANGUAGE))
             {
                 Language = instSettingsData.Language;
                 IsCheckedAdminLanguage = instSettingsData.IsCheckedAdminLanguage == true ? (byte)1 : (byte)0;
@@ -240,7 +240,7 @@ namespace Control
         private void SetDate(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // Only the admin flag is exported for the date. No date value is part of this bundle.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_DATE_SET))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_DATE_SET))
             {
                 IsCheckedAdminDate = instSettingsData.IsCheckedAdminDate == true ? (byte)1 : (byte)0;
             }
@@ -259,7 +259,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetDateFormat(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_DATE_FORMAT))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_DATE_FORMAT))
             {
                 DateFormat = instSettingsData.DateFormat;
                 IsCheckedAdminDateFormat = instSettingsData.IsCheckedAdminDateFormat == true ? (byte)1 : (byte)0;
@@ -279,7 +279,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetBrightness(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_SCREEN_BRIGHT))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_SCREEN_BRIGHT))
             {
                 // The property comment gives the valid range as the instrument's minimum
                 // brightness up to 10. The copied value is not clamped here.
@@ -305,7 +305,7 @@ namespace Control
 
             // Auto power-off is keyed on the standby function, not on a function named after
             // power-off.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_STANDBY))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_STANDBY))
             {
                 AutoPowerOffMin = instSettingsData.AutoPowerOffMin;
                 IsCheckedAdminAutoPowerOff = instSettingsData.IsCheckedAdminAutoPowerOff == true ? (byte)1 : (byte)0;
@@ -328,7 +328,7 @@ namespace Control
         {
 
             // The calibration interval is keyed on the white-calibration warning function.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_WRN_WHITE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_WRN_WHITE))
             {
                 CalIntervalHour = instSettingsData.CalIntervalHour;
                 IsCheckedAdminCalInterval = instSettingsData.IsCheckedAdminCalInterval == true ? (byte)1 : (byte)0;
@@ -349,7 +349,7 @@ namespace Control
         private void SetIsAnualCalOn(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // The annual calibration prompt is keyed on the annual warning function.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_WRN_ANNUAL))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_WRN_ANNUAL))
             {
                 // The on/off value is stored as a byte, 1 or 0, not as a bool.
                 IsAnualCalOn = instSettingsData.IsAnualCalOn == true ? (byte)1 : (byte)0;
@@ -371,7 +371,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetZeroCalSkip(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_ZERO_CAL_SKIP))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_ZERO_CAL_SKIP))
             {
                 IsZeroCalSkipOn = instSettingsData.IsZeroCalSkipOn == true ? (byte)1 : (byte)0;
                 IsCheckedAdminZeroCalSkip = instSettingsData.IsCheckedAdminZeroCalSkip == true ? (byte)1 : (byte)0;
@@ -395,7 +395,7 @@ namespace Control
         {
 
             // 90F2	Real 	User Calibration^
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_USER_ENABLE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_USER_ENABLE))
             {
                 // User calibration is keyed on the user-enable function.
                 IsUserCalOn = instSettingsData.IsUserCalOn == true ? (byte)1 : (byte)0;
@@ -418,7 +418,7 @@ namespace Control
         private void SetAutoPrint(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // 70F2	Real 	Auto Print
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COM_AUTOPRINT))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COM_AUTOPRINT))
             {
                 // Auto print is keyed on the communication auto-print function.
                 IsAutoPrint = instSettingsData.IsAutoPrint == true ? (byte)1 : (byte)0;
@@ -439,7 +439,7 @@ namespace Control
         private void SetBeep(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // 9004	Real 	SOUND^
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_SOUND))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_SOUND))
             {
                 IsBeepOn = instSettingsData.IsBeepOn == true ? (byte)1 : (byte)0;
                 IsCheckedAdminBeep = instSettingsData.IsCheckedAdminBeep == true ? (byte)1 : (byte)0;
@@ -462,7 +462,7 @@ namespace Control
         {
 
             // 4FE6	Int 	Target Protect^
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_TARGET_PROTECT))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_TARGET_PROTECT))
             {
                 // The source property is named IsTargetProtectOn, while the exported one is
                 // IsTargetProtected. Only the target name appears in the serialized bundle.
@@ -484,7 +484,7 @@ namespace Control
         private void SetWakeOnMode(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // 9002	Real/Compare 	WakeOn Mode
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_WAKE_ON_MODE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_WAKE_ON_MODE))
             {
                 // The source is IsWakeOnModeOn and the target is IsWakeOnMode.
                 IsWakeOnMode = instSettingsData.IsWakeOnModeOn == true ? (byte)1 : (byte)0;
@@ -505,7 +505,7 @@ namespace Control
         private void SetMeasMode(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // 8F08	Real 	Meas Mode^
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_MODE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_MODE))
             {
                 MeasMode = instSettingsData.MeasMode;
                 IsCheckedAdminMeasMode = instSettingsData.IsCheckedAdminMeasMode == true ? (byte)1 : (byte)0;
@@ -527,7 +527,7 @@ namespace Control
         private void SetSpecComp(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // 8FDA	Real 	Spec/Com
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COND_SCIE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COND_SCIE))
             {
                 SpecComp = instSettingsData.SpecComp;
                 IsCheckedAdminSpecComp = instSettingsData.IsCheckedAdminSpecComp == true ? (byte)1 : (byte)0;
@@ -567,7 +567,7 @@ namespace Control
         private void SetSMC(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // 8FC5	Int 	SMC
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_MANUAVE_SMC))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_MANUAVE_SMC))
             {
                 // SMC mode, its count and its threshold share one capability and one admin flag.
                 IsSMCMode = instSettingsData.IsSMCMode == true ? (byte)0x01 : (byte)0x00;
@@ -594,7 +594,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetObsIllmi1(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COND_OBSILL1))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COND_OBSILL1))
             {
                 // The illuminant and the observer for condition 1 share one capability and one
                 // admin flag.
@@ -622,7 +622,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetObsIllmi2(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COND_OBSILL2))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COND_OBSILL2))
             {
                 Illminant2 = instSettingsData.Illminant2;
                 Observer2 = instSettingsData.Observer2;
@@ -645,7 +645,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetColorSpace(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COND_COLOR))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COND_COLOR))
             {
                 ColorSpace = instSettingsData.ColorSpace;
                 IsCheckedAdminColorSpace = instSettingsData.IsCheckedAdminColorSpace == true ? (byte)1 : (byte)0;
@@ -665,7 +665,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetEquation(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {   
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COND_EQUATION))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COND_EQUATION))
             {
                 Equation = instSettingsData.Equation;
                 IsCheckedAdminEquation = instSettingsData.IsCheckedAdminEquation == true ? (byte)1 : (byte)0;
@@ -687,7 +687,7 @@ namespace Control
         {
             // All fourteen custom items move together under one capability and one flag. Adding an
             // item means adding it to both branches and adding a new DataMember.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COND_CUSTOM))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COND_CUSTOM))
             {
                 CustomItem1 = instSettingsData.CustomItem1;
                 CustomItem2 = instSettingsData.CustomItem2;
@@ -734,7 +734,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetAutoAverage(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_AUTOAVE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_AUTOAVE))
             {
                 AutoAverageNum = instSettingsData.AutoAverageNum;
                 IsCheckedAdminAutoAveNum = instSettingsData.IsCheckedAdminAutoAveNum == true ? (byte)1 : (byte)0;
@@ -755,7 +755,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetManualAverage(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_MANUAVE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_MANUAVE))
             {
                 ManualAverageNum = instSettingsData.ManualAverageNum;
                 IsCheckedAdminManAveNum = instSettingsData.IsCheckedAdminManAveNum == true ? (byte)1 : (byte)0;
@@ -775,7 +775,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetManualSave(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_MANUAVE_SAVE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_MANUAVE_SAVE))
             {
                 IsManualSave = instSettingsData.IsManualSave == true ? (byte)1 : (byte)0;
                 IsCheckedAdminIsManualSave = instSettingsData.IsCheckedAdminIsManualSave == true ? (byte)1 : (byte)0;
@@ -798,7 +798,7 @@ namespace Control
         {
 
             // All eight display switches share one capability and one admin flag.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COND_DISPTYPE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COND_DISPTYPE))
             {
                 IsDisplayDif = instSettingsData.IsDisplayDif == true ? (byte)1 : (byte)0;
                 IsDisplayAbsDif = instSettingsData.IsDisplayAbsDif == true ? (byte)1 : (byte)0;
@@ -832,7 +832,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetAutoTarget(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_AUTOTARGET))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_AUTOTARGET))
             {
                 // The on/off value and the threshold share one capability and one flag.
                 IsAutoTargetOn = instSettingsData.IsAutoTargetOn == true ? (byte)0x01 : (byte)0x00;
@@ -855,7 +855,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetGroupName(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_GROUP))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_GROUP))
             {
                 // The group names come from the application data. The property comment describes
                 // the table as 50 groups, but this code does not check the count.
@@ -878,7 +878,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetTargetFilter(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_TARGET_FILTER))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_TARGET_FILTER))
             {
                 // The source is named SelectGroupFilterTable and the target
                 // SelectedGroupForFilter.
@@ -909,7 +909,7 @@ namespace Control
         private void SetUserEquation(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // User equations carry no admin-check flag.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_COND_USEREQU))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_COND_USEREQU))
             {
                 // The table is copied as given. Its size is not checked against the 3 entries
                 // built by the fallback.
@@ -936,7 +936,7 @@ namespace Control
         private void SetDefaultTorerance(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
             // The SCI and SCE tolerance lists, 1 and 2 each, share one capability and one flag.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_DATA_TOLERANCE))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_DATA_TOLERANCE))
             {
                 SCIDefaultTorerance1 = instSettingsData.SCIDefaultTorerance1;
                 SCIDefaultTorerance2 = instSettingsData.SCIDefaultTorerance2;
@@ -965,7 +965,7 @@ namespace Control
         /// <param name="instSettingsData">機器設定AppData</param>
         private void SetParametric(List<FunctionID> capabilityofFunctionList, InstSettingsData instSettingsData)
         {
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_DATA_PARAMETRIC))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_DATA_PARAMETRIC))
             {
                 SCIParametricCMCc = instSettingsData.SCIParametricCMCc;
                 SCIParametricCMCl = instSettingsData.SCIParametricCMCl;
@@ -1032,7 +1032,7 @@ namespace Control
         {
             // The warning level is a whole number. The property comment lists 50, 80 and 100 as
             // its uses.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_DATA_WARNING_LEVEL))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_DATA_WARNING_LEVEL))
             {
                 WarningLevel = instSettingsData.WarningLevel;
                 IsCheckedAdminWarning = instSettingsData.IsCheckedAdminWarning == true ? (byte)1 : (byte)0;
@@ -1054,7 +1054,7 @@ namespace Control
         {
             // This capability is separate from the data-tolerance one checked in
             // SetDefaultTorerance, so an instrument can have either without the other.
-            if (capabilityofFunctionList.Contains(Dradevio.FunctionID.FUNCID_DATA_TOLERANCE_SEL))
+            if (capabilityofFunctionList.Contains(FunctionID.FUNCID_DATA_TOLERANCE_SEL))
             {
                 DefaultToreranceId = instSettingsData.DefaultToreranceId;
             }

@@ -469,10 +469,10 @@ namespace Control
                     if (modifiedTable[i])
                     {
                         equationModifiedData = new ModifiedUserIndexData(
-                            isModifiedEquation: true,
-                            isModifiedConvert: true,
-                            isModifiedNumber: true,
-                            isModifiedName: true,
+                            isModifiedUserEquationName: true,
+                            isModifiedUserIndexFormula: true,
+                            isModifieUserClassName: true,
+                            isModifieUserClassNum: true,
                             isModifieUserClassTable: new List<bool>());
                     }
                     else

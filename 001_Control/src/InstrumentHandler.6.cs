@@ -905,7 +905,7 @@ namespace Control
                     errorCode = ExecuteSdkGetApi(theSdk.GetUserEquation(i, out formula, out userClass, out formulaName, out userClassName, connectedInstInfo.ComPort),
                                                 () =>
                                                 {
-                                                    tmp.Add(new UserEquationInfo(formula, userClass));
+                                                    tmp.Add(new UserEquationInfo(i + 1, formula, userClass));
                                                     tmpIsModified.Add(true);
                                                 },
                                                 () =>
@@ -921,12 +921,12 @@ namespace Control
                     errorCode = ExecuteSdkGetApi(theSdk.GetUserEquation(i, out formula, out userClass, connectedInstInfo.ComPort),
                                                 () =>
                                                 {
-                                                    tmp.Add(new UserEquationInfo(formula, userClass));
+                                                    tmp.Add(new UserEquationInfo(i + 1, formula, userClass));
                                                     tmpIsModified.Add(true);
                                                 },
                                                 () =>
                                                 {
-                                                    tmp.Add(new UserEquationInfo(formula, userClass));
+                                                    tmp.Add(new UserEquationInfo(i + 1, formula, userClass));
                                                     tmpIsModified.Add(false);
                                                 },
                                                 "GetUserEquation");

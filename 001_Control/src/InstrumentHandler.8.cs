@@ -780,7 +780,7 @@ namespace Control
 		/// <param name="to">
 		///  コンバート後の情報
 		/// </param>
-		private static void ConvertParamIntToString<T>(
+		private void ConvertParamIntToString<T>(
 			Dictionary<T, string> converter,
 			List<int> from,
 			out List<string> to)
@@ -842,10 +842,10 @@ namespace Control
 		///     サポートしていない設定項目を表示する一覧に、追加する
 		/// </summary>
 		/// <param name="pItem">サポートしていない設定項目名</param>
-		private void AddNotSupportItemList(string pItem)
+		private void AddNotSupportItemList(string item)
 		{
 			// サポートしていないアイテムリストに、追加
-			NotSupportItemList.Add(pItem);
+			NotSupportItemList.Add(item);
 		}
 
 		/// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using Dradevio;
 using DradeVio.Hathor.Libs.Infrastructure;
-using DradeVio.Hathor.Libs.Sensor;
 
 namespace Control
 {

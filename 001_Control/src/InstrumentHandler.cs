@@ -35,7 +35,7 @@ namespace Control
 
         private static ColorManagementMISDK theSdk = ColorManagementMISDK.GetInstance();
         private static SDKFunctionIdConverter sDKFunctionIDConverter = new SDKFunctionIdConverter();
-        private static IDResourceConverter myIDConverter = new IDResourceConverter();
+        private IDResourceConverter myIDConverter = new IDResourceConverter();
 
         #endregion
 

@@ -18,6 +18,16 @@ namespace DradeVio.Hathor.Libs.Infrastructure
             Assert2(condition, "Assertion failed");
         }
 
+        public static void Assert2(bool condition, string message, string method)
+        {
+            Assert2(condition, $"{message} [{method}]");
+        }
+
+        public static void Assert2(bool condition, string message, string method, string file, int line)
+        {
+            Assert2(condition, $"{message} [{method}] {file}({line})");
+        }
+
         public static void Assert2(bool condition, string message)
         {
             if (!condition)
