@@ -18,6 +18,16 @@ namespace DradeVio.Hathor.Libs.Infrastructure
             Assert2(condition, "Assertion failed");
         }
 
+        public static void Assert2(bool condition, string message, string method)
+        {
+            Assert2(condition, $"{message} [{method}]");
+        }
+
+        public static void Assert2(bool condition, string message, string method, string file, int line)
+        {
+            Assert2(condition, $"{message} [{method}] {file}({line})");
+        }
+
         public static void Assert2(bool condition, string message)
         {
             if (!condition)
@@ -25,12 +35,6 @@ namespace DradeVio.Hathor.Libs.Infrastructure
                 TheLogger.Error(message);
                 _assertAction?.Invoke(message);
             }
-        }
-
-        /// <summary>As Assert2, with the place of the check added to the message.</summary>
-        public static void Assert2(bool condition, string message, string methodName, string fileName, int lineNumber)
-        {
-            Assert2(condition, message + " (" + methodName + ", " + fileName + ":" + lineNumber + ")");
         }
     }
 }
