@@ -1,4 +1,3 @@
-using CMMISDK.NET;
 using DradeVio.Hathor.Sensors.CM5Sensor.CM5;
 using System;
 using System.Collections.Generic;

@@ -18,6 +18,10 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             REFLECTANCE_WAVE = 1,
             ABSORBANCE = 2,
             ABSORBANCE_WAVE = 3,
+            Reflectance = REFLECTANCE,
+            ReflectanceWithWL = REFLECTANCE_WAVE,
+            Absorbance = ABSORBANCE,
+            AbsorbanceWithWL = ABSORBANCE_WAVE,
         }
 
         /// <summary>
@@ -63,6 +67,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             YYYYMMDD = 1,
             MMDDYYYY = 2,
             DDMMYYYY = 3,
+            YMD = YYYYMMDD,
+            MDY = MMDDYYYY,
+            DMY = DDMMYYYY,
         }
 
         public enum CM5MeasurementAreaEnum
@@ -76,6 +83,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         {
             FILE_FORMAT_CSV = 1,
             FILE_FORMAT_BDT = 2,
+            CM5_CSV_STYLE_1_FILE = FILE_FORMAT_CSV,
+            CM_S100W_FILE_FORMAT = FILE_FORMAT_BDT,
         }
 
         public enum CM5LanguageEnum
@@ -88,6 +97,14 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             ITALIAN = 6,
             CHINESE = 7,
             PORTUGUESE = 8,
+            US = ENGLISH,
+            JP = JAPANESE,
+            DE = GERMAN,
+            FR = FRENCH,
+            ES = SPANISH,
+            IT = ITALIAN,
+            CH = CHINESE,
+            PT = PORTUGUESE,
         }
 
         public enum CM5UserCalibrationModeEnum
@@ -104,12 +121,16 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         {
             INVALID = 0,
             VALID = 1,
+            Valid = VALID,
+            Invalid = INVALID,
         }
 
         public enum CM5CsvDelimiterEnum
         {
             DELIMITER_COMMA_PERIOD = 1,
             DELIMITER_SEMICOLON_COMMA = 2,
+            CM5_COMMA_DELI_FILE = DELIMITER_COMMA_PERIOD,
+            CM5_SEMICOLON_DELI_FILE = DELIMITER_SEMICOLON_COMMA,
         }
 
         /// <summary>
@@ -162,6 +183,45 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             WAVE_720 = 37,
             WAVE_730 = 38,
             WAVE_740 = 39,
+            Wave360 = WAVE_360,
+            Wave370 = WAVE_370,
+            Wave380 = WAVE_380,
+            Wave390 = WAVE_390,
+            Wave400 = WAVE_400,
+            Wave410 = WAVE_410,
+            Wave420 = WAVE_420,
+            Wave430 = WAVE_430,
+            Wave440 = WAVE_440,
+            Wave450 = WAVE_450,
+            Wave460 = WAVE_460,
+            Wave470 = WAVE_470,
+            Wave480 = WAVE_480,
+            Wave490 = WAVE_490,
+            Wave500 = WAVE_500,
+            Wave510 = WAVE_510,
+            Wave520 = WAVE_520,
+            Wave530 = WAVE_530,
+            Wave540 = WAVE_540,
+            Wave550 = WAVE_550,
+            Wave560 = WAVE_560,
+            Wave570 = WAVE_570,
+            Wave580 = WAVE_580,
+            Wave590 = WAVE_590,
+            Wave600 = WAVE_600,
+            Wave610 = WAVE_610,
+            Wave620 = WAVE_620,
+            Wave630 = WAVE_630,
+            Wave640 = WAVE_640,
+            Wave650 = WAVE_650,
+            Wave660 = WAVE_660,
+            Wave670 = WAVE_670,
+            Wave680 = WAVE_680,
+            Wave690 = WAVE_690,
+            Wave700 = WAVE_700,
+            Wave710 = WAVE_710,
+            Wave720 = WAVE_720,
+            Wave730 = WAVE_730,
+            Wave740 = WAVE_740,
         }
 
         public enum CM5WhiteCalPlateTypeEnum
@@ -178,6 +238,11 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             Y_FIXED = 4,
             GY_FIXED = 5,
             R_FIXED = 6,
+            B = B_FIXED,
+            BY = BY_FIXED,
+            Y = Y_FIXED,
+            GY = GY_FIXED,
+            R = R_FIXED,
         }
 
         public enum CM5MeasCondModeEnum
@@ -190,6 +255,10 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             HAZE = 6,
             OPACITY_PLATE = 7,
             HAZE_LIQUID = 8,
+            Reflectance = REFLECTANCE,
+            Transmittance = TRANSMITTANCE,
+            PetriDish = REFLECTANCE_PLATE,
+            Liquid = TRANSMITTANCE_LIQUID,
         }
 
         /// <summary>
@@ -200,6 +269,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             BAUDRATE_4800BPS = 1,
             BAUDRATE_9600BPS = 2,
             BAUDRATE_19200BPS = 3,
+            Item4800 = BAUDRATE_4800BPS,
+            Item9600 = BAUDRATE_9600BPS,
+            Item19200 = BAUDRATE_19200BPS,
         }
 
         public enum CM5KeyTypeEnum
@@ -219,6 +291,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         {
             CLOSE = 1,
             OPEN = 2,
+            Open = OPEN,
+            Close = CLOSE,
         }
 
         public enum CM5ColorAbsoluteEnum
@@ -234,12 +308,16 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         {
             COLOR_VALUE = 1,
             COLOR_EQUATION = 2,
+            ColorVal = COLOR_VALUE,
+            ColorEq = COLOR_EQUATION,
         }
 
         public enum CM5WhiteCalTypeEnum
         {
             WHITE_CALIBRATION = 1,
             USER_CALIBRATION = 2,
+            WhiteTile = WHITE_CALIBRATION,
+            UserCal = USER_CALIBRATION,
         }
 
         /// <summary>
@@ -260,6 +338,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         {
             REFLECTANCE = 1,
             REFLECTANCE_PLATE = 3,
+            Reflectance = REFLECTANCE,
+            PetriDish = REFLECTANCE_PLATE,
         }
 
         public enum CM5SpecularComponentEnum
@@ -267,6 +347,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             SCI = 1,
             SCE = 2,
             SCI_SCE = 3,
+            CM5_SPECULAR_INCLUDE = SCI,
         }
     }
 }

@@ -29,6 +29,37 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     ,   USER_INDEX8                 = 16
     ,   USER_INDEX9                 = 17
     ,   USER_INDEX10                = 18
+    ,   WI_E313_73 = WHITENESS_E313_73
+    ,   WI_E313_96 = WHITENESS_E313_96
+    ,   YI_E313_73 = YELLOWNESS_E313_73
+    ,   YI_D1925 = YELLOWNESS_D1925
+    ,   YI_E313_96 = YELLOWNESS_E313_96
+    ,   WB_E313_73 = BLUE_REFLECTANCE_WB_E313_73
+    ,   WI_HUNTER = HUNTER_WI
+    ,   ColorIndexUserIndex1 = USER_INDEX1
+    ,   ColorIndexUserIndex3 = USER_INDEX3
+    ,   ColorIndexUserClass1 = USER_INDEX4
+    ,   ColorIndexUserClass7 = USER_INDEX10
+    ,   CI_2 = WHITENESS_E313_96
+    ,   COLOR_INDEX_MIN = NONE
+    ,   COLOR_INDEX_WI_CIE = 101
+    ,   COLOR_INDEX_WIFL_CIE = 102
+    ,   COLOR_INDEX_WI_ASTM = 103
+    ,   COLOR_INDEX_YI_ASTM = 104
+    ,   COLOR_INDEX_WIE313_ASTM = 105
+    ,   COLOR_INDEX_WILAB_HUNTER = 106
+    ,   COLOR_INDEX_WILCH_HUNTER = 107
+    ,   COLOR_INDEX_WIXYZD65_SPHERE = 108
+    ,   COLOR_INDEX_YI_AFNOR = 109
+    ,   COLOR_INDEX_IY1_SRAMEK = 110
+    ,   COLOR_INDEX_IY2_SRAMEK = 111
+    ,   COLOR_INDEX_TI10_AOA = 112
+    ,   COLOR_INDEX_GY1_AOA = 113
+    ,   COLOR_INDEX_GY2_AOA = 114
+    ,   COLOR_INDEX_GY3_AOA = 115
+    ,   COLOR_INDEX_B_PRINTING = 116
+    ,   COLOR_INDEX_B_TAPPI = 117
+    ,   COLOR_INDEX_B_BRISTOW = 118
     };
 
     /// <summary>
@@ -48,6 +79,22 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     ,   HAZEN_APHA      = 10
     ,   PHAMA_EU        = 11
     ,   US_PHAMA        = 12
+    ,   Lab = LAB
+    ,   LAB_H = HUNTER_LAB
+    ,   MUNC = MANCEL_G
+    ,   MUND65 = MANCEL_D65
+    ,   COLOR_SPACE_LAB = LAB
+    ,   COLOR_SPACE_LCH = LCH
+    ,   COLOR_SPACE_LABH = HUNTER_LAB
+    ,   COLOR_SPACE_YXY = YXY
+    ,   COLOR_SPACE_XYZ = XYZ
+    ,   COLOR_SPACE_MUNC = MANCEL_G
+    ,   COLOR_SPACE_MUND65 = MANCEL_D65
+    ,   COLOR_SPACE_GARDNER = GARDNER
+    ,   COLOR_SPACE_IODINE = IODINE
+    ,   COLOR_SPACE_HAZEN_APHA = HAZEN_APHA
+    ,   COLOR_SPACE_PHAMA_EU = PHAMA_EU
+    ,   COLOR_SPACE_US_PHAMA = US_PHAMA
     };
 
     /// <summary>
@@ -61,6 +108,16 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     ,   DE1994          = 3
     ,   DE2000          = 4
     ,   HUNTER_LAB_DE   = 5
+    ,   Eab = DE1976
+    ,   E94 = DE1994
+    ,   E00 = DE2000
+    ,   EabHunter = HUNTER_LAB_DE
+    ,   EQUATION_NONE = NONE
+    ,   EQUATION_EAB = DE1976
+    ,   EQUATION_CMC = CMC
+    ,   EQUATION_E94 = DE1994
+    ,   EQUATION_E00 = DE2000
+    ,   EQUATION_EAB_HUNTER = HUNTER_LAB_DE
     };
 
     /// <summary>
@@ -83,6 +140,19 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     ,   F12     = 11
     ,   ID50    = 12
     ,   ID65    = 13
+    ,   ILLUMINANT_A = A
+    ,   ILLUMINANT_C = C
+    ,   ILLUMINANT_D50 = D50
+    ,   ILLUMINANT_D65 = D65
+    ,   ILLUMINANT_F2 = F2
+    ,   ILLUMINANT_F6 = F6
+    ,   ILLUMINANT_F7 = F7
+    ,   ILLUMINANT_F8 = F8
+    ,   ILLUMINANT_F10 = F10
+    ,   ILLUMINANT_F11 = F11
+    ,   ILLUMINANT_F12 = F12
+    ,   ILLUMINANT_O = ID50
+    ,   none = NONE
     };
 
     /// <summary>
@@ -92,6 +162,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         ANGLE2  = 1
     ,   ANGLE10 = 2
+    ,   Obs2 = ANGLE2
+    ,   Obs10 = ANGLE10
     };
 
     /// <summary>
@@ -107,6 +179,18 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     ,   ILLUMINANT2_MEASURED_VALUE      = 4
     ,   ILLUMINANT2_STANDARD_VALUE      = 5
     ,   ILLUMINANT2_COLOR_EQUATION      = 6
+    ,   SMP_DATA_ILLUMINANT1 = ILLUMINANT1_MEASURED_VALUE
+    ,   TAGET_DATA_ILLUMINANT1 = ILLUMINANT1_STANDARD_VALUE
+    ,   COLOR_DIFF_ILLUMINANT1 = ILLUMINANT1_COLOR_EQUATION
+    ,   SMP_DATA_ILLUMINANT2 = ILLUMINANT2_MEASURED_VALUE
+    ,   TAGET_DATA_ILLUMINANT2 = ILLUMINANT2_STANDARD_VALUE
+    ,   COLOR_DIFF_ILLUMINANT2 = ILLUMINANT2_COLOR_EQUATION
+    ,   L_a_b = 101
+    ,   L_u_v = 102
+    ,   Yxy = 103
+    ,   L_a_b_CR1 = 104
+    ,   L_u_v_CR1 = 105
+    ,   Yxy_CR1 = 106
     };
 
     // These enums are defined by CM-5 or CR-5/CR-5i Command List
