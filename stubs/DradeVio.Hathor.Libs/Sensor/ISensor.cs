@@ -7,16 +7,37 @@ namespace DradeVio.Hathor.Libs.Sensor
     /// <summary>A connected instrument: the calls made on it through this interface.</summary>
     public interface ISensor : IDisposable
     {
-        void SetUserCalibrationData(UserCalibrationCondition condition, string userCalId, in double[] data);
+        ISensorInfo Info { get; }
 
-        void ReadJobInfo(in int jobNum, out JobInfo jobInfo);
+        /// <summary>Instruments without user calibration or jobs keep these defaults, which refuse the call.</summary>
+        void SetUserCalibrationData(UserCalibrationCondition condition, string userCalId, in double[] data)
+        {
+            throw new NotSupportedException();
+        }
 
-        void ClearJobInfo(in int jobNum);
+        void ReadJobInfo(in int jobNum, out JobInfo jobInfo)
+        {
+            throw new NotSupportedException();
+        }
 
-        void WriteJobHeader(in JobInfo jobInfo);
+        void ClearJobInfo(in int jobNum)
+        {
+            throw new NotSupportedException();
+        }
 
-        void WriteJobStep(int jobNum, in IJobStep step);
+        void WriteJobHeader(in JobInfo jobInfo)
+        {
+            throw new NotSupportedException();
+        }
 
-        void WriteJobImage(int jobNum, in JobImage image);
+        void WriteJobStep(int jobNum, in IJobStep step)
+        {
+            throw new NotSupportedException();
+        }
+
+        void WriteJobImage(int jobNum, in JobImage image)
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -6,5 +6,15 @@ namespace DradeVio.Hathor.Libs.Core.Property
         public DeviceModel(string value) : base(PropertyCode.DeviceModel, value)
         {
         }
+
+        public static implicit operator DeviceModel(string model)
+        {
+            return model == null ? null : new DeviceModel(model);
+        }
+
+        public static implicit operator string(DeviceModel model)
+        {
+            return model?.Value;
+        }
     }
 }

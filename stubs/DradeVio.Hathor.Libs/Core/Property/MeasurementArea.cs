@@ -5,6 +5,8 @@ namespace DradeVio.Hathor.Libs.Core.Property
     {
         public static readonly MeasurementArea LAV_30mm = new MeasurementArea(MeasurementAreaEnum.Area30mm);
 
+        public static readonly MeasurementArea USAV_24mm = new MeasurementArea(MeasurementAreaEnum.Area24mm);
+
         public static readonly MeasurementArea _20mm = new MeasurementArea(MeasurementAreaEnum.Area20mm);
 
         public static readonly MeasurementArea MAV_8mm = new MeasurementArea(MeasurementAreaEnum.Area8mm);

@@ -4,6 +4,7 @@ namespace DradeVio.Hathor.Libs.Core.Property
     public enum MeasurementAreaEnum
     {
         Area30mm,
+        Area24mm,
         Area20mm,
         Area8mm,
         Area4mm,
