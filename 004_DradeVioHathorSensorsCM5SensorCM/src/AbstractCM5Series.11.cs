@@ -235,20 +235,20 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             // When several banks carry the property, the first one decides.
             var m = GetProperties<MeasurementArea>(target, PropertyCode.MeasurementArea).FirstOrDefault();
 
-            // An area not listed below, including 4 mm, maps to LAV.
+            // An area not listed below, including 4 mm, maps to SAV.
             TDS_MeasCondAreaEnum measCondArea = TDS_MeasCondAreaEnum.LAV;
 
             switch (m.Value)
             {
                 case MeasurementAreaEnum.Area30mm:
-                    measCondArea = TDS_MeasCondAreaEnum.SAV;
+                    measCondArea = TDS_MeasCondAreaEnum.LAV;
                     break;
                 case MeasurementAreaEnum.Area8mm:
                     measCondArea = TDS_MeasCondAreaEnum.MAV;
                     break;
                 case MeasurementAreaEnum.Area4mm:
                 default:
-                    measCondArea = TDS_MeasCondAreaEnum.LAV;
+                    measCondArea = TDS_MeasCondAreaEnum.SAV;
                     break;
             }
             return measCondArea;

@@ -1,0 +1,98 @@
+using System;
+using System.Linq;
+using CM5Instrument;
+using DradeVio.Hathor.Libs.Core.Property;
+using DradeVio.Hathor.Libs.Sensor.Exceptions;
+using DradeVio.Hathor.Sensors.CM5Sensor.CM5;
+using Xunit;
+
+namespace ConfigTool.Tests.CM5Sensor
+{
+    /// <summary>User index/class, measuring and calibrating, samples and targets through CM5Core and CR5Core.</summary>
+    public class CM5DataTests : IDisposable
+    {
+        private readonly SimulatedInstrument _instrument = new SimulatedInstrument();
+
+        public void Dispose()
+        {
+            _instrument.Dispose();
+        }
+
+        [Fact]
+        public void UserIndexAndClassAreWrittenReadAndDeleted()
+        {
+            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
+            {
+                core.SetUserIndex(4, "Gloss", "L*+a*,b*");
+                core.SetUserClass(4, "1,0,10");
+                core.GetUserIndex(4, out var name, out var index);
+                core.GetUserClass(4, out var userClass);
+                Assert.Equal(("Gloss", "L*+a*,b*", "1,0,10"), (name, index, userClass));
+
+                core.DeleteUserIndex(4);
+                core.DeleteUserClass(4);
+                Assert.Throws<UserIndexNotRegisteredSensorException>(() => core.GetUserIndex(4, out _, out _));
+                Assert.Throws<UserIndexNotRegisteredSensorException>(() => core.GetUserClass(4, out _));
+            }
+        }
+
+        [Fact]
+        public void MeasuringNeedsCalibrationThenReturnsTheSpectrum()
+        {
+            using (var core = CM5Core.Connect(_instrument.PortName, 2000))
+            {
+                Assert.Throws<DarkCalibrationUnexecutedSensorException>(() => core.MeasureByCurrentMeasurementCondition());
+
+                core.DarkCalibration();
+                core.WhiteCalibration();
+                var data = core.MeasureByCurrentMeasurementCondition();
+
+                var spectrum = data.Spectrums.Single();
+                Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), spectrum.Data);
+                Assert.Equal(360, spectrum.From);
+                Assert.Equal(MeasurementArea.LAV_30mm, spectrum.Property(PropertyCode.MeasurementArea));
+            }
+        }
+
+        [Fact]
+        public void StoredSamplesAreReadBack()
+        {
+            using (var core = CM5Core.Connect(_instrument.PortName, 2000))
+            {
+                core.DarkCalibration();
+                core.WhiteCalibration();
+                core.MeasureByCurrentMeasurementCondition();
+            }
+            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
+            {
+                var sample = core.ReadSamples().Single();
+                Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), sample.Data.Spectrums.Single().Data);
+            }
+        }
+    
+        [Fact]
+        public void WrittenTargetIsReadBackWithItsName()
+        {
+            using (var core = CM5Core.Connect(_instrument.PortName, 2000))
+            {
+                core.DarkCalibration();
+                core.WhiteCalibration();
+                var data = core.MeasureByCurrentMeasurementCondition();
+                var target = new DradeVio.Hathor.Libs.Core.Target
+                {
+                    Data = data,
+                    Name = new DataName("Blue tile"),
+                    CreatedDate = new MeasuredDate(new DateTimeOffset(2030, 5, 6, 7, 8, 9, TimeSpan.Zero)),
+                };
+                core.WriteTargetLegacy(target, 3, new DradeVio.Hathor.Libs.Core.QC.LegacyParametricCoefficientCollection());
+            }
+            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
+            {
+                var target = core.ReadTargets().Single();
+                Assert.Equal("Blue tile", target.Name.Value);
+                Assert.Equal(MeasurementArea.LAV_30mm, target.Data.Spectrums.Single().Property(PropertyCode.MeasurementArea));
+                Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), target.Data.Spectrums.Single().Data);
+            }
+        }
+    }
+}
