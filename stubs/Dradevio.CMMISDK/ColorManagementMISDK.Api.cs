@@ -375,7 +375,9 @@ namespace Dradevio
 
         public ReturnMessage GetWhiteCalibrationData(CalDataType type, ColorCalData data, int port)
         {
-            var ret = Get(port, "WhiteCalibrationData" + type, out ColorCalData stored, () => new ColorCalData { PlateId = 1, Data = Enumerable.Repeat(90.0, 31).ToList() });
+            TryDevice(port, out Device device);
+            var ret = Get(port, "WhiteCalibrationData" + type, out ColorCalData stored,
+                () => new ColorCalData { PlateId = 1, Data = Enumerable.Repeat(90.0, WavelengthCount(device.Model)).ToList() });
             if (stored != null)
             {
                 data.PlateId = stored.PlateId;
@@ -407,6 +409,9 @@ namespace Dradevio
         public ReturnMessage SetGlossCalibrationData(MeasArea area, GlossCalData data, int port) => Set(port, "GlossCalibrationData" + area, data);
 
         #endregion
+
+        // 360 to 740 nm for the models that measure from 360 nm, else 400 to 700 nm, at a 10 nm pitch.
+        private static int WavelengthCount(string model) => model == "CM-26d" || model == "CM-26dG" || model == "CM-25cG" ? 39 : 31;
 
         #region samples, targets, remote control
 
@@ -481,7 +486,7 @@ namespace Dradevio
             if (key == KeyInfo.Measure)
             {
                 var sample = new SampleDataPack { name = "Sample" + (device.Samples.Count + 1), date = DateTime.Now };
-                sample.data[DataId.DATAID_SCI] = Enumerable.Range(0, 31).Select(i => 40.0 + i).ToList();
+                sample.data[DataId.DATAID_SCI] = Enumerable.Range(0, WavelengthCount(device.Model)).Select(i => 40.0 + i).ToList();
                 device.Samples.Add(sample);
             }
             device.Values["LastKey"] = key;

@@ -181,10 +181,6 @@ namespace Dradevio
             {
                 return Error(ErrorCode.NOT_SUPPORTED);
             }
-            if (typeof(T).IsEnum && Capabilities.TryGetValue(typeof(T), out int[] caps) && !caps.Contains(Convert.ToInt32(value)))
-            {
-                return Error(ErrorCode.NOT_SUPPORTED);
-            }
             device.Values[key] = Copy(value);
             return Ok();
         }
