@@ -265,16 +265,38 @@ namespace Dradevio
 
         #region tolerances and user equations
 
+        /// <summary>Fills the items the caller lists in tolerance.Tolerance; items never set keep their values.</summary>
         public ReturnMessage GetTolerance(int num, DataForm form, ToleranceData tolerance, int port)
         {
             var ret = Get(port, $"Tolerance{num}/{form.DataType}/{form.IrradiationDirection}", out ToleranceData stored);
             if (stored != null)
             {
-                tolerance.Tolerance = stored.Tolerance;
+                foreach (int item in tolerance.Tolerance.Keys.ToList())
+                {
+                    if (stored.Tolerance.TryGetValue(item, out ToleranceParam param))
+                    {
+                        tolerance.Tolerance[item] = param;
+                    }
+                }
             }
             return ret;
         }
-        public ReturnMessage SetTolerance(int num, DataForm form, ToleranceData tolerance, int port) => Set(port, $"Tolerance{num}/{form.DataType}/{form.IrradiationDirection}", tolerance);
+
+        /// <summary>Stores the items given; the others keep what was stored before.</summary>
+        public ReturnMessage SetTolerance(int num, DataForm form, ToleranceData tolerance, int port)
+        {
+            string key = $"Tolerance{num}/{form.DataType}/{form.IrradiationDirection}";
+            var ret = Get(port, key, out ToleranceData stored);
+            if (stored == null)
+            {
+                return ret;
+            }
+            foreach (var item in tolerance.Tolerance)
+            {
+                stored.Tolerance[item.Key] = item.Value;
+            }
+            return Set(port, key, stored);
+        }
         public ReturnMessage GetSelectedTolerance(ref List<ToleranceId> ids, int port) => GetRef(port, "SelectedTolerance", ref ids);
         public ReturnMessage SetSelectedTolerance(List<ToleranceId> ids, int port) => Set(port, "SelectedTolerance", ids);
         public ReturnMessage GetParametric(DataForm form, ParametricCoef coef, int port)

@@ -63,7 +63,7 @@ namespace Dradevio
         COLOR_YXY = COL_YXY,
         COLORSPACE_CIE1976LAB = COL_LAB,
         COLORSPACE_XYZ = COL_XYZ,
-        ColorSpaceAll = 7,
+        ColorSpaceAll = COL_LAB,
         ID_COLORSPACE_L_ASTAR_BSTAR = COL_LAB,
         LAB = COL_LAB,
         NOTATION = COL_MUNSELL,
@@ -221,7 +221,7 @@ namespace Dradevio
         DD_MM_YYYY = 2,
         DATE_YYYYMMDD = YYYY_MM_DD,
         DATEFORMAT_DDMMYY = DD_MM_YYYY,
-        DATEFORMAT_HOUR_24 = 3,
+        DATEFORMAT_HOUR_24 = YYYY_MM_DD,
         DATEFORMAT_MMDDYY = MM_DD_YYYY,
         DATEFORMAT_YYMMDD = YYYY_MM_DD,
         DateFormatTypeDMY = DD_MM_YYYY,
@@ -319,12 +319,12 @@ namespace Dradevio
         EQU_E94SP = 9,
         cieDEFormula2000 = EQU_E00,
         EAE = EQU_EAB,
-        EQU_E_CMC116 = 10,
+        EQU_E_CMC116 = EQU_CMC,
         EQUATION_2000 = EQU_E00,
         EQUATION_DELTAE76 = EQU_EAB,
-        EquationAll = 11,
+        EquationAll = EQU_EAB,
         Lab_E94 = EQU_E94,
-        NONE = 12,
+        NONE = EQU_EAB,
         TOLER_EQ_CMC = EQU_CMC,
         TOLER_EQ_DE1976 = EQU_EAB,
         TOLER_EQ_DE1994 = EQU_E94,
@@ -355,16 +355,16 @@ namespace Dradevio
         FILTER_INDEX_OFF = 0,
         FILTER_INDEX_ONLY_SAVEDDATA = 1,
         FILTER_INDEX_ONLY_SELECTEDGROUP = 2,
-        ALL = FILTERINDEX_ALL,
-        AllGroup = 3,
-        FILTERINDEX_ALL = 4,
+        ALL = FILTER_INDEX_OFF,
+        AllGroup = FILTER_INDEX_OFF,
+        FILTERINDEX_ALL = FILTER_INDEX_OFF,
         FILTERINDEX_GROUP = FILTER_INDEX_ONLY_SELECTEDGROUP,
         FILTERINDEX_OFF = FILTER_INDEX_OFF,
         FILTERINDEX_SAVE = FILTER_INDEX_ONLY_SAVEDDATA,
-        FIND_OFF = 5,
-        GROUP_NOT_SELECTED = 6,
-        ID_TARGET_FILTER_ALL = FILTERINDEX_ALL,
-        NONE = 7
+        FIND_OFF = FILTER_INDEX_OFF,
+        GROUP_NOT_SELECTED = FILTER_INDEX_OFF,
+        ID_TARGET_FILTER_ALL = FILTER_INDEX_OFF,
+        NONE = FILTER_INDEX_OFF
     }
 
     public enum FunctionId
@@ -509,7 +509,7 @@ namespace Dradevio
         C = ILLM_C,
         D50 = ILLM_D50,
         D65 = ILLM_D65,
-        E = 26,
+        E = ILLM_NONE,
         F2 = ILLM_F2,
         ID_ILLUMINANT_D65 = ILLM_D65,
         ID_ILLUMINANT_F2 = ILLM_F2,
@@ -553,15 +553,15 @@ namespace Dradevio
     {
         INSTRUMENT_MODE_STANDARD = 0,
         INSTRUMENT_MODE_EASY = 1,
-        BLANK = 2,
-        CheckMode = 3,
-        ID_INSTMODE_INDV = 4,
-        INSTMODE_DRADEVIO = 5,
-        INSTMODE_M1 = 6,
-        INSTRUMENT_MODE_SCI = 7,
-        Instrument_Mode1 = 8,
-        Product = 9,
-        QC = 10
+        BLANK = INSTRUMENT_MODE_STANDARD,
+        CheckMode = INSTRUMENT_MODE_STANDARD,
+        ID_INSTMODE_INDV = INSTRUMENT_MODE_STANDARD,
+        INSTMODE_DRADEVIO = INSTRUMENT_MODE_STANDARD,
+        INSTMODE_M1 = INSTRUMENT_MODE_STANDARD,
+        INSTRUMENT_MODE_SCI = INSTRUMENT_MODE_STANDARD,
+        Instrument_Mode1 = INSTRUMENT_MODE_STANDARD,
+        Product = INSTRUMENT_MODE_STANDARD,
+        QC = INSTRUMENT_MODE_STANDARD
     }
 
     public enum IrradiationDirection
@@ -663,19 +663,19 @@ namespace Dradevio
         MEASCOND_MODE_COLOR = 1,
         MEASCOND_MODE_GLOSS = 2,
         MEASCOND_MODE_OPACITY = 3,
-        ID_MEASCOND_AUTO = 4,
+        ID_MEASCOND_AUTO = MEASCOND_MODE_COLOR,
         Last = MEASCOND_MODE_OPACITY,
         MEAS_COND_MODE_COLORGLOSS = MEASCOND_MODE_COLOR_AND_GLOSS,
         MEAS_COND_MODE_COLORONLY = MEASCOND_MODE_COLOR,
         MEAS_COND_MODE_GLOSSONLY = MEASCOND_MODE_GLOSS,
-        MEAS_COND_MODE_METT = 5,
+        MEAS_COND_MODE_METT = MEASCOND_MODE_COLOR,
         MEAS_COND_MODE_NONE = MEASCOND_MODE_OPACITY,
         MEASCOND_COLOR = MEASCOND_MODE_COLOR,
-        MEASCOND_M1 = 6,
-        MeasCondModeSpot = 7,
-        MEASMODE_1 = 8,
-        SCE = 9,
-        SCI = 10
+        MEASCOND_M1 = MEASCOND_MODE_COLOR,
+        MeasCondModeSpot = MEASCOND_MODE_COLOR,
+        MEASMODE_1 = MEASCOND_MODE_COLOR,
+        SCE = 4,
+        SCI = MEASCOND_MODE_COLOR
     }
 
     public enum MeasCondScie
@@ -691,7 +691,7 @@ namespace Dradevio
         MeasCondScieSCIandSCE = MEASCOND_SCE_SCI,
         SCE = MEASCOND_SC_E,
         SCI = MEASCOND_SC_I,
-        SCI_Without_UV_RemovePolarized = 4,
+        SCI_Without_UV_RemovePolarized = MEASCOND_SC_I,
         SCIE_AUTOSWITCH = MEASCOND_SCE_SCI
     }
 
@@ -713,9 +713,9 @@ namespace Dradevio
         MEASCOND_UV100 = MEASCOND_UV_RATIO,
         MEASCONDUV_UVCUT = MEASCOND_UV0,
         SCI_UVC = MEASCOND_UV_CONTROL,
-        UV = 11,
+        UV = MEASCOND_UV_RATIO,
         UV100 = MEASCOND_UV_RATIO,
-        UVModeSecondSingleUV = 12
+        UVModeSecondSingleUV = MEASCOND_UV_RATIO
     }
 
     public enum Observer
@@ -761,16 +761,16 @@ namespace Dradevio
     {
         ScreenDirection_NORMAL = 0,
         ScreenDirection_ROTATE = 1,
-        Down = 2,
-        Horizontal = 3,
+        Down = ScreenDirection_NORMAL,
+        Horizontal = ScreenDirection_NORMAL,
         ID_DIR_0_DEGREE_ROTATION = ScreenDirection_NORMAL,
-        RightHanded = 4,
-        SCREEN_MEASURE = 5,
+        RightHanded = ScreenDirection_NORMAL,
+        SCREEN_MEASURE = ScreenDirection_NORMAL,
         SCREENDIR_0 = ScreenDirection_NORMAL,
         SCREENDIR_180 = ScreenDirection_ROTATE,
-        SCREENDIRECTION_LANDSCAPE = 6,
+        SCREENDIRECTION_LANDSCAPE = ScreenDirection_NORMAL,
         SCREENDIRECTION_NORMAL = ScreenDirection_NORMAL,
-        ScreenDirectionHorizontal = 7
+        ScreenDirectionHorizontal = ScreenDirection_NORMAL
     }
 
     public enum ToleranceId
@@ -841,13 +841,13 @@ namespace Dradevio
         UserType_WORK = 1,
         AD = UserType_ADMIN,
         ID_USERTYPE_ADMIN = UserType_ADMIN,
-        Normal = 2,
+        Normal = UserType_WORK,
         USERTYPE_ADMIN = UserType_ADMIN,
-        UserType_CM25_Standard = 3,
-        USERTYPE_PRODUCTION = 4,
+        UserType_CM25_Standard = UserType_WORK,
+        USERTYPE_PRODUCTION = UserType_WORK,
         USERTYPE_WORKER = UserType_WORK,
-        UserTypeStandard = 5,
-        UU = 6
+        UserTypeStandard = UserType_WORK,
+        UU = UserType_WORK
     }
 
     public enum UvAdjustDataType

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Control;
 using Dradevio;
@@ -32,6 +34,33 @@ namespace ConfigTool.Tests.Control
 
             Assert.Equal(5, reloaded.InstSettingsData.AutoAverageNum);
             Assert.Equal(1001, reloaded.ConnectedInstInfo.SerialNum);
+        }
+
+        private static InstSettingsData Import(InstrumentHandler handler, string file, out Dictionary<string, string> notSupported)
+        {
+            var import = new InstSettingsDataImport(new ImportDataConverter(ConvertImportDataToInstSettingDataCollectionFactory.Create(handler.ConnectedInstInfo.InstName)));
+            return import.GetImportSettingFileData(file, handler.ConnectedInstInfo.InstName, handler.CapabilityofSettingItemList,
+                handler.CapabilityofSettingFunctionList, handler.InstSettingsData, handler.HasUVCCoefficient, handler.IDResourceConverter, out notSupported);
+        }
+
+        [Fact]
+        public void ExportedSettingsFileImportsBackIntoTheSameValues()
+        {
+            var handler = ConnectListed("CM-26d", 1002);
+            handler.InstSettingsData.AutoAverageNum = 7;
+            handler.InstSettingsData.Brightness = 4;
+            var export = new InstSettingsDataExport();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cm26d");
+            export.ExportFile(export.GetExportData(handler.ConnectedInstInfo, "1.0.0", handler.CapabilityofSettingFunctionList,
+                handler.InstSettingsData, handler.IDResourceConverter), file);
+            handler.InstSettingsData.AutoAverageNum = 2;
+            handler.InstSettingsData.Brightness = 1;
+
+            var imported = Import(handler, file, out _);
+            File.Delete(file);
+
+            Assert.Equal(7, imported.AutoAverageNum);
+            Assert.Equal(4, imported.Brightness);
         }
     }
 }
