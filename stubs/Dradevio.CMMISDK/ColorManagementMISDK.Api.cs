@@ -225,7 +225,7 @@ namespace Dradevio
         {
             var ret = Get(port, "UvAdjust", out CondUvAdjust stored);
             condition = stored;
-            return ret.errorCode == (int)ErrorCode.NOT_SUPPORTED ? new ReturnMessage((int)ReturnValue.ERR_NO_COEF_UNSUPPORTED) : ret;
+            return ret.errorCode == (int)ErrorCode.CANNOT_COMMAND ? new ReturnMessage((int)ReturnValue.ERR_NO_COEF_UNSUPPORTED) : ret;
         }
 
         #endregion

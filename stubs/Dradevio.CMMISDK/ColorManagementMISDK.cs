@@ -1,7 +1,7 @@
 // Stand-in for the instrument SDK's entry point (Dradevio.ColorManagementMISDK). It is a simulated
 // device: it keeps each instrument's settings, answers every GetX with what the last SetX stored
 // (starting from values inside the capabilities it reports), lists the instruments named by the
-// CMMISDK_DEVICES setting, has an offline (demo) mode, and answers NOT_SUPPORTED for what a model
+// CMMISDK_DEVICES setting, has an offline (demo) mode, and answers CANNOT_COMMAND for what a model
 // cannot do.
 using System;
 using System.Collections.Generic;
@@ -47,12 +47,14 @@ namespace Dradevio
             public bool RemoteMode { get; set; }
         }
 
-        // What a model cannot do: the setting keys it answers NOT_SUPPORTED for.
+        // What a model cannot do: the setting keys it answers CANNOT_COMMAND for.
         private static readonly Dictionary<string, Func<string, bool>> ModelLimits = new Dictionary<string, Func<string, bool>>
         {
             ["GlossCalibration"] = model => model == "CM-26dG" || model == "CM-25cG",
             ["MeasurementAngle"] = model => model == "CM-M6",
             ["UvAdjust"] = model => model == "CM-26d" || model == "CM-26dG" || model == "CM-25d",
+            ["Uv"] = model => model == "CM-26d" || model == "CM-26dG",
+            ["SpecularComponent"] = model => model != "CM-25cG" && model != "CM-M6",
         };
 
         // The values each setting may take: the first is the instrument's initial value.
@@ -160,7 +162,7 @@ namespace Dradevio
             }
             if (!Supports(device, key))
             {
-                return Error(ErrorCode.NOT_SUPPORTED);
+                return Error(ErrorCode.CANNOT_COMMAND);
             }
             if (!device.Values.TryGetValue(key, out object stored))
             {
@@ -179,7 +181,7 @@ namespace Dradevio
             }
             if (!Supports(device, key))
             {
-                return Error(ErrorCode.NOT_SUPPORTED);
+                return Error(ErrorCode.CANNOT_COMMAND);
             }
             device.Values[key] = Copy(value);
             return Ok();
@@ -196,7 +198,7 @@ namespace Dradevio
             }
             if (!Supports(device, key))
             {
-                return Error(ErrorCode.NOT_SUPPORTED);
+                return Error(ErrorCode.CANNOT_COMMAND);
             }
             values = Capabilities.TryGetValue(typeof(T), out int[] caps)
                 ? caps.ToList()

@@ -340,9 +340,9 @@ namespace Dradevio
     public enum ErrorCode
     {
         NORMAL=0,
-        CANNOT_COMMAND=10,
+        CANNOT_COMMAND=30,
         NO_DEVICE=20,
-        NOT_SUPPORTED=30
+        NOT_SUPPORTED=190
     }
 
     public enum ErrorID
