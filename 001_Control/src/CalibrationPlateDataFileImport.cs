@@ -37,6 +37,8 @@ namespace Control {
             // The list must be filled before any read method runs, because every catch block looks
             // codes up in it.
             SetErrMessageList();
+            // The files are Shift-JIS, which .NET reads once the code page provider is registered.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
         }
 
         /// <summary>

@@ -55,6 +55,8 @@ namespace Control
         public CalibrationPlateDataFileImport_M6()
         {
             SetErrMessageList();			
+            // The files are Shift-JIS, which .NET reads once the code page provider is registered.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
         }
 
         #region パブリック

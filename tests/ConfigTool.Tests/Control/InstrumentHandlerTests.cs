@@ -62,5 +62,77 @@ namespace ConfigTool.Tests.Control
             Assert.Equal(7, imported.AutoAverageNum);
             Assert.Equal(4, imported.Brightness);
         }
+
+        [Theory]
+        [InlineData("1.00.0005")]
+        [InlineData("1")]
+        [InlineData("2")]
+        [InlineData("3")]
+        public void OlderSettingsFileVersionImportsThroughItsConverter(string version)
+        {
+            var handler = ConnectListed("CM-26d", 1003);
+            handler.InstSettingsData.Brightness = 4;
+            string file = ExportWithVersion(handler, version);
+            handler.InstSettingsData.Brightness = 1;
+
+            var imported = Import(handler, file, out _);
+            File.Delete(file);
+
+            Assert.Equal(4, imported.Brightness);
+        }
+
+        [Theory]
+        [InlineData("5", "ID_ERROR_READSETTINGFILE_NOTSUPPORTED")]
+        [InlineData("0.9", "ID_ERROR_READSETTINGFILE")]
+        public void UnknownSettingsFileVersionIsRefused(string version, string errorId)
+        {
+            var handler = ConnectListed("CM-26d", 1004);
+            string file = ExportWithVersion(handler, version);
+
+            var error = Assert.Throws<Exception>(() => Import(handler, file, out _));
+            File.Delete(file);
+
+            Assert.Equal(errorId, error.Message);
+        }
+
+        // Writes the instrument's settings file as the given file version.
+        private static string ExportWithVersion(InstrumentHandler handler, string version)
+        {
+            var export = new InstSettingsDataExport();
+            var data = export.GetExportData(handler.ConnectedInstInfo, "1.0.0", handler.CapabilityofSettingFunctionList,
+                handler.InstSettingsData, handler.IDResourceConverter);
+            data.FileVersion = version;
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cm26d");
+            export.ExportFile(data, file);
+            return file;
+        }
+
+        [Fact]
+        public void CalibrationPlateFileIsReadAndWrittenToTheInstrument()
+        {
+            var handler = ConnectListed("CM-25d", 1005);
+            string file = Path.Combine(AppContext.BaseDirectory, "Control", "Data", "white_25d.cwm");
+
+            var plate = new CalibrationPlateDataFileImport().WhiteCalibrationDataImportFor25d(file, handler.ConnectedInstInfo, handler.CalibPlateData);
+            handler.SetCalibrationPlateData(plate);
+            var reloaded = ConnectListed("CM-25d", 1005).CalibPlateData;
+
+            Assert.Equal(12345, reloaded.WhitePlateID);
+            Assert.Equal(90.0, reloaded.MavSCIWhiteCalibrationPlateData[400]);
+            Assert.Equal(88.0, reloaded.MavSCEWhiteCalibrationPlateData[700]);
+        }
+
+        [Fact]
+        public void MalformedCalibrationPlateFileIsRefused()
+        {
+            var handler = ConnectListed("CM-25d", 1006);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cwm");
+            File.WriteAllLines(file, new[] { "12345\tCM-25d", "400-700-10", "SCI", "90.00", "not a number" });
+
+            var error = Assert.Throws<Exception>(() => new CalibrationPlateDataFileImport().WhiteCalibrationDataImportFor25d(file, handler.ConnectedInstInfo, handler.CalibPlateData));
+            File.Delete(file);
+
+            Assert.Equal("ID_ERROR_READCALFILEDATA", error.Message);
+        }
     }
 }
