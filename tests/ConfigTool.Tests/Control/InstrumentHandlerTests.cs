@@ -134,5 +134,31 @@ namespace ConfigTool.Tests.Control
 
             Assert.Equal("ID_ERROR_READCALFILEDATA", error.Message);
         }
+
+        [Fact]
+        public void ValidUserEquationIsWrittenAndReadBack()
+        {
+            var handler = ConnectListed("CM-26d", 1007);
+            var equation = new UserEquationInfo(1, "[L]+[A]*2", "");
+            Assert.True(new UserEquationValidator().ValidateUserEquation(handler.CapabilityofSettingItemList.UserEquationItemTable, equation, out string formula, true));
+            handler.InstSettingsData.UserEquationTable[0].Formula = formula;
+            handler.InstSettingsData.Modifies.IsModifiedUserEquationTable[0] = new ModifiedUserIndexData(true, true, false, false, new List<bool>());
+            handler.ApplyStandaloneConfigSettings();
+
+            var reloaded = ConnectListed("CM-26d", 1007);
+
+            Assert.Equal("[L]+[A]*2", reloaded.InstSettingsData.UserEquationTable[0].Formula);
+        }
+
+        [Theory]
+        [InlineData("[L]+")]
+        [InlineData("[NOPE]*2")]
+        [InlineData("([L]+[A]")]
+        public void BadUserEquationIsRefused(string formula)
+        {
+            var handler = ConnectListed("CM-26d", 1008);
+
+            Assert.False(new UserEquationValidator().ValidateUserEquation(handler.CapabilityofSettingItemList.UserEquationItemTable, new UserEquationInfo(1, formula, ""), out _, true));
+        }
     }
 }
