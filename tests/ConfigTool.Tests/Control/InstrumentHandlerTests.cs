@@ -160,5 +160,76 @@ namespace ConfigTool.Tests.Control
 
             Assert.False(new UserEquationValidator().ValidateUserEquation(handler.CapabilityofSettingItemList.UserEquationItemTable, new UserEquationInfo(1, formula, ""), out _, true));
         }
+
+        [Fact]
+        public void DemoModeListsTheModelsAndConnectsToASimulatedOne()
+        {
+            var handler = new InstrumentHandler(true);
+            var demo = handler.GetConnectableInstInfoList().Single(x => x.InstName.StartsWith("CM-M6("));
+
+            handler.Connect(demo.ComPort);
+            handler.LoadInstrumentInfoAndSettings();
+
+            Assert.Equal("CM-M6", handler.ConnectedInstInfo.InstName);
+            Assert.Equal(99999999, handler.ConnectedInstInfo.SerialNum);
+            Assert.Equal(8, handler.GetConnectableInstInfoList().Count);
+        }
+
+        [Fact]
+        public void InstrumentFoundOnTheWirelessNetworkIsConnected()
+        {
+            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, "CM-25d:2001;CM-26dG:2002");
+            ColorManagementMISDK.GetInstance().SetOfflineMode(OnOff.OFF);
+            var handler = new InstrumentHandler();
+
+            handler.ConnectDHCPInstrument("CM-26dG", 2002);
+
+            Assert.Equal("CM-26dG", handler.ConnectedInstInfo.InstName);
+            Assert.Equal(2002, handler.ConnectedInstInfo.SerialNum);
+        }
+
+        [Fact]
+        public void KeysPressedInRemoteModeOnlyAreAnswered()
+        {
+            var handler = ConnectListed("CM-26d", 1009);
+            Assert.Throws<SDKException>(() => handler.MeasureBtn());
+
+            handler.RemoteModeON();
+            var screen = handler.MenuBtn();
+            handler.RemoteModeOFF();
+
+            Assert.True(screen.Width > 0);
+            Assert.False(handler.IsRemoteMode);
+        }
+
+        [Fact]
+        public void SamplesMeasuredOnTheInstrumentAreListedAndDeleted()
+        {
+            var handler = ConnectListed("CM-26d", 1010);
+            handler.RemoteModeON();
+            handler.MeasureBtn();
+            handler.MeasureBtn();
+            handler.RemoteModeOFF();
+
+            var samples = handler.GetAllSampleData();
+            handler.DeleteAllSampleData();
+
+            Assert.Equal(2, samples.Count);
+            Assert.Equal(39, samples[0].SampleData.data[DataId.DATAID_SCI].Count);
+            Assert.Empty(handler.GetAllSampleData());
+        }
+
+        [Fact]
+        public void WirelessSettingAppliedIsReadBack()
+        {
+            var handler = ConnectListed("CM-26d", 1011);
+            handler.WirelessSettingsData.AdHocInfo.PassKey = "secret12";
+            handler.WirelessSettingsData.Modifies.IsModifiedAdHocInfo.IsModifiedPassKey = true;
+            handler.SetWiewlessSettings();
+
+            var reloaded = ConnectListed("CM-26d", 1011);
+
+            Assert.Equal("secret12", reloaded.WirelessSettingsData.AdHocInfo.PassKey);
+        }
     }
 }
