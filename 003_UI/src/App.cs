@@ -9,7 +9,7 @@ namespace UI
     {
         public App()
         {
-            // Loads appstyle.xaml, whose resource dictionary is empty, as this application.
+            // Loads appstyle.xaml (the tab styles) as this application.
             InitializeComponent();
         }
     }

@@ -46,8 +46,8 @@ namespace UI
             this.myConverter = converter;
             this.sep = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
             this.instName = instName;
-            // Only the first wavelength and whether gloss appears differ between models. CM-25d
-            // and CM-23d start at 400 nm, and only CM-26dG writes gloss.
+            // Only the first wavelength and whether gloss appears differ between models. CM-25d,
+            // CM-23d and CM-M6 start at 400 nm, and only CM-26dG writes gloss.
             if (this.instName == "CM-26dG")
             {
                 minwave = 360;
@@ -64,6 +64,11 @@ namespace UI
                 displayGloss = false;
             }
             else if (this.instName == "CM-23d")
+            {
+                minwave = 400;
+                displayGloss = false;
+            }
+            else if (this.instName == "CM-M6")
             {
                 minwave = 400;
                 displayGloss = false;
