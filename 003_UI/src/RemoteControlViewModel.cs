@@ -1,5 +1,5 @@
-using System;
 using System.ComponentModel;
+using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Control;
 using Dradevio;
@@ -71,9 +71,15 @@ namespace UI
         public void BtnRight() { Show(myHandler.RightBtn()); }
         public void BtnLeft() { Show(myHandler.LeftBtn()); }
 
+        /// <summary>
+        /// The instrument's screen comes as 8-bit grey pixels, row by row.
+        /// </summary>
         private void Show(ImageInfo image)
         {
-            DisplayImage = ToBitmapSource(image);
+            BitmapSource bitmap = BitmapSource.Create(image.Width, image.Height, 96, 96, PixelFormats.Gray8, null, image.Data, image.Width);
+            // Frozen so the bound Image and the clipboard can use it from any thread.
+            bitmap.Freeze();
+            DisplayImage = bitmap;
         }
 
         protected void OnPropertyChanged(string name)

@@ -52,7 +52,7 @@ namespace UI
             Control.IsModifiedInfrastructureInfo modified = data.Modifies.IsModifiedInfrastructureInfo[index];
             this.Mode = ResourceConverter.LocalResourceConvert("ID_WIRELESS_SETTINGS_MODE") + " : " + ResourceConverter.LocalResourceConvert("ID_WIRELESS_SETTINGS_INFRASTRUCTURE_TABTITLE" + (index + 1).ToString());
             this.SSID = new ApplicableProperty<string>(info.Ssid ?? string.Empty, modified.IsModifiedSsid);
-            this.IsDHCP = new ApplicableProperty<bool>(info.DHCP, modified.IsModifiedDHCP);
+            this.IsDHCP = new ApplicableProperty<bool>(info.DHCP == Dradevio.OnOff.ON, modified.IsModifiedDHCP);
             this.SecurityTypeIndex = new ApplicableProperty<int>((int)info.SecurityType, modified.IsModifiedSecurityType);
             this.PassKey = info.PassKey;
             this.IPAddr = new ApplicableProperty<string>(ToText(info.IpAddress), modified.IsModifiedIpAddress);
@@ -66,7 +66,7 @@ namespace UI
         {
             Dradevio.InfrastructureInfo info = myHandler.WirelessSettingsData.InfrastructureInfo[index];
             info.Ssid = this.SSID.Value;
-            info.DHCP = this.IsDHCP.Value;
+            info.DHCP = this.IsDHCP.Value ? Dradevio.OnOff.ON : Dradevio.OnOff.OFF;
             info.SecurityType = (Dradevio.WLANSecurity)this.SecurityTypeIndex.Value;
             info.PassKey = this.PassKey;
             info.IpAddress = ToComIP(IPAddr.Value);
