@@ -353,7 +353,7 @@ namespace UI
             string newFormula;
             // On success the validator's rewritten formula replaces the row's text, so validating
             // can change the formula shown.
-            if (validator.ValidateUserEquation(this.myHandler.CapabilityofSettingItemList.UserEquationItemTable, ref userEquationData, out newFormula))
+            if (validator.ValidateUserEquation(this.myHandler.CapabilityofSettingItemList.UserEquationItemTable, ref userEquationData, out newFormula, false))
             {
                 this.UserEquationDataTable[this.SelectedUserEquationNumIndex].UserIndexFormula.Value = newFormula;
             }

@@ -354,7 +354,7 @@ namespace UI
 
             // On success the validator's output replaces the formula text, so validating can
             // rewrite what the user typed.
-            if (validator.ValidateUserIndexFormula(ref data, out ueFormat))
+            if (validator.ValidateUserIndexFormula(ref data, out ueFormat, false))
             {
                 UserEquationDataTable[SelectedUserEquationNumIndex].UserIndexFormula.Value
                     = ueFormat;

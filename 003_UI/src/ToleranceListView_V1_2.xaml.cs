@@ -1,4 +1,3 @@
-using DradeVio.Hathor.Libs.Gui.ChoiceModel;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
