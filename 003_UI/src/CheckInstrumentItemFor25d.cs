@@ -1,5 +1,4 @@
 using System;
-using Dradevio;
 
 namespace UI
 {

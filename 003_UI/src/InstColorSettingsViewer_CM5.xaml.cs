@@ -1,9 +1,6 @@
 using System.Windows.Controls;
 using System.Xaml;
-using Data;
 using Control;
-using TheColorsLib;
-using TheColorsLib.Commons;
 
 namespace UI
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using Xceed.Wpf.Toolkit;
-using DradeVio.Hathor.Libs.Core;
 
 namespace UI
 {

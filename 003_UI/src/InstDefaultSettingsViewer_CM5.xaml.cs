@@ -1,8 +1,6 @@
 using System.Windows.Controls;
 using Control;
-using Data;
 using System.Windows;
-using DradeVio.Hathor.Libs.Core.Property;
 using DradeVio.Hathor.Libs.Infrastructure;
 using System.Xaml;
 

@@ -1,9 +1,7 @@
 using System.Windows.Controls;
 using System.Xaml;
 using System.Windows;
-using Data;
 using Control;
-using TheColorsLib;
 
 namespace UI
 {

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using System.Windows.Controls.Primitives;
-using Log4NetDomain;
 
 namespace UI
 {

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using Control;
-using DradeVio.Hathor.Libs.Specific.Log4NetLogger;
 
 namespace UI
 {

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Infrastructure;
 
 using Control;

@@ -9,7 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Control;
 using DradeVio.Hathor.Libs.Infrastructure;
-using DradeVio.Hathor.Libs.Specific.Log4NetLogger;
 
 namespace UI
 {

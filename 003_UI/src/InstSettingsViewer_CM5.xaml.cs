@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using DradeVio.Hathor.Libs.Specific.Log4NetLogger;
 using DradeVio.Hathor.Libs.Infrastructure;
 using Control;
 

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Hathor.Imaging.CM5.Common.Model.ViewModel;
 
 namespace UI
 {

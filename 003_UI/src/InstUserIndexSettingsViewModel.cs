@@ -1,5 +1,4 @@
 using Control;
-using Establish;
 using DradeVio.Hathor.Libs.Infrastructure;
 using DradeVio.Hathor.Libs.Gui.Licensing;
 using Runtime;
@@ -10,7 +9,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Control.CM;
 
 namespace UI
 {

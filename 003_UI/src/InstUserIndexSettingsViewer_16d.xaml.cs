@@ -5,8 +5,6 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DradeVio.Hathor.Libs.Core.Messaging;
-using DradeVio.Hathor.Libs.Core.Models;
 
 namespace UI
 {

@@ -6,8 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using DradeVio.Hathor.Libs.Core.Messaging;
-using DradeVio.Hathor.Libs.Core.Models;
 
 namespace UI
 {

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
-using DradeVio.Hathor.Libs.Core.Messaging;
-using DradeVio.Hathor.Libs.Core.Models;
 
 namespace UI
 {

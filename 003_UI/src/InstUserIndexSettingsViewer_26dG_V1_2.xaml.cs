@@ -5,14 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using DradeVio.Hathor.Utils;
 using System.Text.RegularExpressions;
-using static DradeVio.Hathor.Settings.InstSettingsViewModel;
-using static DradeVio.Hathor.Utils.ExSpColumnORIGINs;
-using static DradeVio.Hathor.InstUserIndexSettingsViewModel;
-using DradeVio.Hathor.Settings;
-using DradeVio.Hathor.Settings.Specific;
-using static DradeVio.Hathor.Settings.InstShared.MonitorTimeMgx;
 
 
 namespace UI

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using DradeVio.Hathor.Libs.Infrastructure;
 using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.Toolkit.Primitives;
 
 namespace UI
 {
