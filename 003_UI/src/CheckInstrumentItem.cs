@@ -1,5 +1,3 @@
-using Dradevio;
-
 namespace UI
 {
     /// <summary>
