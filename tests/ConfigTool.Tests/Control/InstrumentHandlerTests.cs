@@ -231,5 +231,63 @@ namespace ConfigTool.Tests.Control
 
             Assert.Equal("secret12", reloaded.WirelessSettingsData.AdHocInfo.PassKey);
         }
+
+        [Fact]
+        public void MultiAngleToleranceAppliedIsReadBack()
+        {
+            var handler = ConnectListed("CM-M6", 3001);
+            int steps = 0;
+            var tolerances = handler.GetInstSettingsDataForToleranceData(() => steps++);
+            var item = tolerances.ObsIllmi1DefaultToleranceL45[0];
+            item.UpperLimit = 1.5;
+            item.IsUpperActive = true;
+            tolerances.Modifies.IsModifiedObsIllmi1DefaultToleranceL45[item.ItemCode] = true;
+            handler.SetInstSettingsDataForToleranceData(tolerances);
+            handler.SetInstSettingsDataForToleranceDataModifies(tolerances);
+            handler.ApplyStandaloneConfigSettings();
+
+            var reloaded = ConnectListed("CM-M6", 3001).GetInstSettingsDataForToleranceData(() => { });
+
+            Assert.True(steps > 0);
+            Assert.Equal(1.5, reloaded.ObsIllmi1DefaultToleranceL45.Single(x => x.ItemCode == item.ItemCode).UpperLimit);
+        }
+
+        [Fact]
+        public void MultiAngleCalibrationPlateFileIsReadAndWritten()
+        {
+            var handler = ConnectListed("CM-M6", 3002);
+            var lines = new List<string> { "777\tCM-M6", "400-700-10" };
+            foreach (string angle in new[] { "AS-15 L", "AS-15 R", "AS15 L", "AS15 R", "AS25 L", "AS25 R", "AS45 L", "AS45 R", "AS75 L", "AS75 R", "AS110 L", "AS110 R" })
+            {
+                lines.Add(angle);
+                lines.AddRange(Enumerable.Range(0, 31).Select(i => (80 + lines.Count % 7).ToString()));
+            }
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cw6");
+            File.WriteAllLines(file, lines);
+
+            var plate = new CalibrationPlateDataFileImport_M6().WhiteCalibrationDataImportForM6(file, handler.ConnectedInstInfo, handler.CalibrationPlateData_M6);
+            File.Delete(file);
+            handler.SetCalibrationPlateDataForM6(plate, () => { });
+            var reloaded = ConnectListed("CM-M6", 3002).CalibrationPlateData_M6;
+
+            Assert.Equal(777, reloaded.WhitePlateID);
+            Assert.Equal(plate.GetCalibrationWaveList(CalibrationPlateData_M6.Angle.R110), reloaded.GetCalibrationWaveList(CalibrationPlateData_M6.Angle.R110));
+        }
+
+        [Fact]
+        public void WirelessSettingsFileImportsBack()
+        {
+            var handler = ConnectListed("CM-26d", 1012);
+            handler.WirelessSettingsData.ScannerInfo.Pin = "4321";
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".wcsf");
+            var export = new WirelessSettingsDataExport();
+            export.GetExportData(handler.ConnectedInstInfo, "1.0.0", handler.WirelessSettingsData);
+            export.ExportFile(file);
+
+            var imported = new WirelessSettingsDataImport().GetImportSettingFileData(file);
+            File.Delete(file);
+
+            Assert.Equal("4321", imported.ScannerInfo.Pin);
+        }
     }
 }
