@@ -74,8 +74,6 @@ namespace Dradevio
             return Ok();
         }
 
-        public ReturnMessage ConnectInstrument(int port) => Connect(port);
-
         public ReturnMessage DisConnect(int port)
         {
             return _ports.Remove(port) ? Ok() : Error(ErrorCode.NO_DEVICE);
@@ -414,7 +412,6 @@ namespace Dradevio
             if (stored != null)
             {
                 data.PlateId = stored.PlateId;
-                data.Data = stored.Data;
             }
             return ret;
         }

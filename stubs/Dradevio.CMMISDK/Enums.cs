@@ -204,14 +204,14 @@ namespace Dradevio
         DPM = 14,
         F11SCIDP = DP111,
         NON = 15,
-        NotDefined = 16,
-        PERCENT_REFLECTANCE = 17,
-        REFLECTANCE = 18,
+        NotDefined = NON,
+        PERCENT_REFLECTANCE = 16,
+        REFLECTANCE = 17,
         SCE = DATATYPE_SCE,
         SCEDP = DP15,
         SCI = DATATYPE_SCI,
         SCIDP = DPM,
-        SPECTRAL_REFLECTANCE = 19
+        SPECTRAL_REFLECTANCE = 18
     }
 
     public enum DateFormat
@@ -577,8 +577,8 @@ namespace Dradevio
         IRRADIATION_NO_PARAM = 6,
         IRRADIATION_RIGHT = 7,
         Lin = 8,
-        NotSet = 9,
-        OFF = 10,
+        NotSet = OFF,
+        OFF = 9,
         Specular = Lin
     }
 

@@ -61,7 +61,6 @@ namespace Dradevio
     public class UserCalData2
     {
         public string PlateId { get; set; }
-        public List<double> Data { get; set; } = new List<double>();
     }
 
     public class MeasCondSMC

@@ -289,5 +289,19 @@ namespace ConfigTool.Tests.Control
 
             Assert.Equal("4321", imported.ScannerInfo.Pin);
         }
+
+        [Fact]
+        public void DefaultToleranceAppliedIsReadBack()
+        {
+            var handler = ConnectListed("CM-26d", 1013);
+            var item = handler.InstSettingsData.SCIDefaultTorerance1[0];
+            item.UpperLimit = 2.5;
+            handler.InstSettingsData.Modifies.IsModifiedSCIDefaultTorerance1[item.ItemCode] = true;
+            handler.ApplyStandaloneConfigSettings();
+
+            var reloaded = ConnectListed("CM-26d", 1013);
+
+            Assert.Equal(2.5, reloaded.InstSettingsData.SCIDefaultTorerance1.Single(x => x.ItemCode == item.ItemCode).UpperLimit);
+        }
     }
 }
