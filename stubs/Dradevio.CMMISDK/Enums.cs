@@ -1,5 +1,6 @@
-// Stand-in for the instrument SDK (namespace Dradevio): its value and ID enums, with the members
-// the program uses. Names that differ only in case stand for the same value.
+// Stand-in for the instrument SDK (namespace Dradevio): its value enums, with the members the program
+// uses. Where the program names one value several ways (per model, per file version, or by case),
+// the names share that value.
 namespace Dradevio
 {
     public enum CalDataType
@@ -339,15 +340,15 @@ namespace Dradevio
 
     public enum ErrorCode
     {
-        NORMAL=0,
-        CANNOT_COMMAND=30,
-        NO_DEVICE=20,
-        NOT_SUPPORTED=190
+        NORMAL = 0,
+        CANNOT_COMMAND = 30,
+        NO_DEVICE = 20,
+        NOT_SUPPORTED = 190
     }
 
     public enum ErrorID
     {
-        ERR_UNSUPPORTED=190
+        ERR_UNSUPPORTED = 190
     }
 
     public enum FilterIndex
@@ -744,8 +745,8 @@ namespace Dradevio
 
     public enum ReturnValue
     {
-        ERR_NO_ACCESSORY=40,
-        ERR_NO_COEF_UNSUPPORTED=191
+        ERR_NO_ACCESSORY = 40,
+        ERR_NO_COEF_UNSUPPORTED = 191
     }
 
     public enum SaveMode
