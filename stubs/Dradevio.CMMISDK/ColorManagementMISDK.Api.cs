@@ -48,7 +48,7 @@ namespace Dradevio
             Device device;
             if (_offline)
             {
-                device = FindOrCreate(target.Split('_')[0], int.Parse(DemoSerial));
+                device = FindOrCreate(target.Split('_')[0], DemoSerial);
             }
             else
             {

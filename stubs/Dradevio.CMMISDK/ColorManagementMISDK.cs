@@ -18,7 +18,7 @@ namespace Dradevio
         /// </summary>
         public const string DevicesVariable = "CMMISDK_DEVICES";
 
-        private const string DemoSerial = "99999999";
+        private const int DemoSerial = 99999999;
 
         private static ColorManagementMISDK _instance;
 
@@ -47,12 +47,11 @@ namespace Dradevio
             public bool RemoteMode { get; set; }
         }
 
-        // What a model cannot do: the setting keys it answers CANNOT_COMMAND for.
+        // What a model cannot do: the setting keys (by prefix) it answers CANNOT_COMMAND for.
         private static readonly Dictionary<string, Func<string, bool>> ModelLimits = new Dictionary<string, Func<string, bool>>
         {
             ["GlossCalibration"] = model => model == "CM-26dG" || model == "CM-25cG",
             ["MeasurementAngle"] = model => model == "CM-M6",
-            ["UvAdjust"] = model => model == "CM-26d" || model == "CM-26dG" || model == "CM-25d",
             ["Uv"] = model => model == "CM-26d" || model == "CM-26dG",
             ["SpecularComponent"] = model => model != "CM-25cG" && model != "CM-M6",
         };
