@@ -82,12 +82,13 @@ namespace ConfigTool.Tests.Control
         }
 
         [Theory]
-        [InlineData("5", "ID_ERROR_READSETTINGFILE_NOTSUPPORTED")]
-        [InlineData("0.9", "ID_ERROR_READSETTINGFILE")]
-        public void UnknownSettingsFileVersionIsRefused(string version, string errorId)
+        [InlineData("5", ".cm26d", "ID_ERROR_READSETTINGFILE_NOTSUPPORTED")]
+        [InlineData("0.9", ".cm26d", "ID_ERROR_READSETTINGFILE")]
+        [InlineData("4", ".cm25d", "ID_ERROR_SELECT_FILE_EXTENSION")]
+        public void SettingsFileOfUnknownVersionOrOtherModelIsRefused(string version, string extension, string errorId)
         {
             var handler = ConnectListed("CM-26d", 1004);
-            string file = ExportWithVersion(handler, version);
+            string file = ExportWithVersion(handler, version, extension);
 
             var error = Assert.Throws<Exception>(() => Import(handler, file, out _));
             File.Delete(file);
@@ -96,13 +97,13 @@ namespace ConfigTool.Tests.Control
         }
 
         // Writes the instrument's settings file as the given file version.
-        private static string ExportWithVersion(InstrumentHandler handler, string version)
+        private static string ExportWithVersion(InstrumentHandler handler, string version, string extension = ".cm26d")
         {
             var export = new InstSettingsDataExport();
             var data = export.GetExportData(handler.ConnectedInstInfo, "1.0.0", handler.CapabilityofSettingFunctionList,
                 handler.InstSettingsData, handler.IDResourceConverter);
             data.FileVersion = version;
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cm26d");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
             export.ExportFile(data, file);
             return file;
         }
