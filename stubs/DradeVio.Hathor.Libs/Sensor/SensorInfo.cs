@@ -3,13 +3,23 @@ using DradeVio.Hathor.Libs.Core.Property;
 
 namespace DradeVio.Hathor.Libs.Sensor
 {
-    /// <summary>Model name, serial number and firmware version an instrument reports.</summary>
+    /// <summary>Name, product code, serial number, firmware version and wavelength range of an instrument.</summary>
     public class SensorInfo : ISensorInfo
     {
-        public string Name { get; set; }
+        public DeviceModel Name { get; set; }
+
+        public DeviceVariation Variation { get; set; }
 
         public DeviceSerial Serial { get; set; }
 
         public DeviceFirmwareVersion FirmwareVersion { get; set; }
+
+        public SensorWavelengthFrom WavelengthFrom { get; set; }
+
+        public SensorWavelengthTo WavelengthTo { get; set; }
+
+        public SensorWavelengthPitch WavelengthPitch { get; set; }
+
+        public SensorWavelengthSize WavelengthSize { get; set; }
     }
 }

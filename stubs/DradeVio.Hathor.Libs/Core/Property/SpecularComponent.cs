@@ -1,10 +1,14 @@
-// Stand-in for the vendor framework's specular component property (DradeVio.Hathor.Libs.Core.Property.SpecularComponent).
+// Stand-in for the vendor framework's measured-data property SpecularComponent (DradeVio.Hathor.Libs.Core.Property.SpecularComponent).
 namespace DradeVio.Hathor.Libs.Core.Property
 {
-    /// <summary>Specular component included (SCI) or excluded (SCE).</summary>
-    public enum SpecularComponent
+    public class SpecularComponent : PropertyBase<SpecularComponentEnum>
     {
-        SCI,
-        SCE,
+        public static readonly SpecularComponent SCI = new SpecularComponent(SpecularComponentEnum.SCI);
+
+        public static readonly SpecularComponent SCE = new SpecularComponent(SpecularComponentEnum.SCE);
+
+        public SpecularComponent(SpecularComponentEnum value) : base(PropertyCode.SpecularComponent, value)
+        {
+        }
     }
 }
