@@ -5,10 +5,20 @@ namespace DradeVio.Hathor.Libs.Sensor
 {
     public interface ISensorInfo
     {
-        string Name { get; }
+        DeviceModel Name { get; }
+
+        DeviceVariation Variation { get; }
 
         DeviceSerial Serial { get; }
 
         DeviceFirmwareVersion FirmwareVersion { get; }
+
+        SensorWavelengthFrom WavelengthFrom { get; }
+
+        SensorWavelengthTo WavelengthTo { get; }
+
+        SensorWavelengthPitch WavelengthPitch { get; }
+
+        SensorWavelengthSize WavelengthSize { get; }
     }
 }

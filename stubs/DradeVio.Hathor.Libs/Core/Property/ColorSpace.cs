@@ -1,11 +1,16 @@
-// Stand-in for the vendor framework's colour space property (DradeVio.Hathor.Libs.Core.Property.ColorSpace).
+// Stand-in for the vendor framework's measured-data property ColorSpace (DradeVio.Hathor.Libs.Core.Property.ColorSpace).
 namespace DradeVio.Hathor.Libs.Core.Property
 {
-    /// <summary>Colour space of measured colour data.</summary>
-    public enum ColorSpace
+    public class ColorSpace : PropertyBase<ColorSpaceEnum>
     {
-        Lab,
-        Hunter_Lab,
-        XYZ,
+        public static readonly ColorSpace Lab = new ColorSpace(ColorSpaceEnum.Lab);
+
+        public static readonly ColorSpace Hunter_Lab = new ColorSpace(ColorSpaceEnum.HunterLab);
+
+        public static readonly ColorSpace XYZ = new ColorSpace(ColorSpaceEnum.XYZ);
+
+        public ColorSpace(ColorSpaceEnum value) : base(PropertyCode.ColorSpace, value)
+        {
+        }
     }
 }
