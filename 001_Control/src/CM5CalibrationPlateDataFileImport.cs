@@ -26,6 +26,14 @@ namespace Control
         private readonly bool _isFirmwareVersion;
 
         /// <summary>
+        /// Makes the Shift-JIS encoding of the plate files available.
+        /// </summary>
+        static CM5CalibrationPlateDataFileImport()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
+
+        /// <summary>
         /// Keys this class throws itself; GetErrorMessage passes only these through and replaces
         /// any other message with a default key.
         /// </summary>
@@ -132,8 +140,7 @@ namespace Control
                 // Only the extension is replaced, so any of the three sibling files can be chosen
                 // and all are found beside it.
                 filePath = Path.ChangeExtension(filePath, ".cwl");
-                // Plate files are decoded as Shift-JIS; this encoding is registered by default on
-                // .NET Framework.
+                // Plate files are decoded as Shift-JIS, registered by the static constructor.
                 using (var reader = new StreamReader(filePath, Encoding.GetEncoding("shift_jis")))
                 {
                     //Get plate ID
