@@ -106,6 +106,14 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         UserClass7 = USER_INDEX10,
         L00aSb = NONE,
         L10E00k00 = 100,
+        XYZ_xy_Y = YXY_Y,
+        L_star = LAB_L,
+        C_star_H = LCH_H,
+        COLOR_FASTENESS_GREY_SCALE = DE1976,
+        SIGNIFICANCE = CMC,
+        ACCEPTANCE_OR_REJECTION = DE1994,
+        E_RELATIVE_COLOR_STRENGTH = DE2000,
+        FILE_NAME = DE_HUNTER,
     }
 
     /// <summary>
@@ -334,6 +342,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         OFF = 0,
         ON = 1,
+        OPENED = OFF,
     }
 
     enum PRS_ProtectStatusEnum
@@ -639,6 +648,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         REFLECTIVITY = 0,
         COLORIMETRIC = 1,
+        REF = REFLECTIVITY,
+        SPECTRUM = REFLECTIVITY,
     }
 
     enum TPR_MeasCondAreaEnum
@@ -752,6 +763,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         UNUSED = 0,
         USE = 1,
+        ABSENCE = UNUSED,
+        PRESENCE = USE,
     }
 
     enum UCR_MeasCondAreaEnum

@@ -181,6 +181,24 @@ namespace DradeVio.Hathor.Sensors.CM700dSensor.CM700d
             _disposed = true;
         }
 
+        // The CM-700d series has no user calibration and no jobs: it refuses these commands.
+        void ISensor.SetUserCalibrationData(UserCalibrationCondition condition, string userCalId, in double[] data) => throw Refuse();
+
+        void ISensor.ReadJobInfo(in int jobNum, out JobInfo jobInfo) => throw Refuse();
+
+        void ISensor.ClearJobInfo(in int jobNum) => throw Refuse();
+
+        void ISensor.WriteJobHeader(in JobInfo jobInfo) => throw Refuse();
+
+        void ISensor.WriteJobStep(int jobNum, in IJobStep step) => throw Refuse();
+
+        void ISensor.WriteJobImage(int jobNum, in JobImage image) => throw Refuse();
+
+        private static CommandInvalidSensorException Refuse()
+        {
+            return new CommandInvalidSensorException("Not a command of the CM-700d series.");
+        }
+
         private Instrument Open()
         {
             if (_disposed)
@@ -196,7 +214,7 @@ namespace DradeVio.Hathor.Sensors.CM700dSensor.CM700d
         {
             public Instrument(string modelName, int serialNumber)
             {
-                Info = new SensorInfo() { Name = modelName, Serial = new DeviceSerial(serialNumber.ToString()), FirmwareVersion = new DeviceFirmwareVersion(1, 10, 0, "{0:0}.{1:00}.{2:0000}") };
+                Info = new SensorInfo() { Name = new DeviceModel(modelName), Serial = new DeviceSerial(serialNumber.ToString()), FirmwareVersion = new DeviceFirmwareVersion(1, 10, 0, "{0:0}.{1:00}.{2:0000}") };
                 foreach (EnvironmentCondition_KeyNumberEnum number in Enum.GetValues(typeof(EnvironmentCondition_KeyNumberEnum)))
                 {
                     Conditions.Add(number, new CM700dEnvironmentConditionData(number, EnvironmentCondition_MeasCondModeEnum.SCI, 0.0, 1, 1,

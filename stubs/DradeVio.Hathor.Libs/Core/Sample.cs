@@ -1,8 +1,13 @@
-// Stand-in for the vendor framework's stored sample measurement (DradeVio.Hathor.Libs.Core.Sample).
+// Stand-in for the vendor framework's sample (DradeVio.Hathor.Libs.Core.Sample).
+using DradeVio.Hathor.Libs.Core.Property;
+
 namespace DradeVio.Hathor.Libs.Core
 {
-    /// <summary>A sample measurement stored in an instrument.</summary>
+    /// <summary>A named measurement.</summary>
     public class Sample
     {
+        public DataName Name { get; set; }
+
+        public MeasuredData Data { get; set; }
     }
 }

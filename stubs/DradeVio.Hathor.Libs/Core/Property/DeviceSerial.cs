@@ -1,13 +1,10 @@
-// Stand-in for the vendor framework's serial number property (DradeVio.Hathor.Libs.Core.Property.DeviceSerial).
+// Stand-in for the vendor framework's measured-data property DeviceSerial (DradeVio.Hathor.Libs.Core.Property.DeviceSerial).
 namespace DradeVio.Hathor.Libs.Core.Property
 {
-    public class DeviceSerial
+    public class DeviceSerial : PropertyBase<string>
     {
-        public DeviceSerial(string serial)
+        public DeviceSerial(string value) : base(PropertyCode.DeviceSerial, value)
         {
-            DispString = serial;
         }
-
-        public string DispString { get; }
     }
 }

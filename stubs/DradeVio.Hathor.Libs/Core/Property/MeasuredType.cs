@@ -1,12 +1,18 @@
-// Stand-in for the vendor framework's measurement type property (DradeVio.Hathor.Libs.Core.Property.MeasuredType).
+// Stand-in for the vendor framework's measured-data property MeasuredType (DradeVio.Hathor.Libs.Core.Property.MeasuredType).
 namespace DradeVio.Hathor.Libs.Core.Property
 {
-    /// <summary>What was measured: a reflective surface, a transmissive sample, a petri dish or a liquid.</summary>
-    public enum MeasuredType
+    public class MeasuredType : PropertyBase<MeasuredTypeEnum>
     {
-        Reflectance,
-        Transmittance,
-        PetriDish,
-        Liquid,
+        public static readonly MeasuredType Reflectance = new MeasuredType(MeasuredTypeEnum.Reflectance);
+
+        public static readonly MeasuredType Transmittance = new MeasuredType(MeasuredTypeEnum.Transmittance);
+
+        public static readonly MeasuredType PetriDish = new MeasuredType(MeasuredTypeEnum.ReflectancePlate);
+
+        public static readonly MeasuredType Liquid = new MeasuredType(MeasuredTypeEnum.TransmittanceLiquid);
+
+        public MeasuredType(MeasuredTypeEnum value) : base(PropertyCode.MeasuredType, value)
+        {
+        }
     }
 }
