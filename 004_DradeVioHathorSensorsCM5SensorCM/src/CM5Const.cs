@@ -22,6 +22,10 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             ReflectanceWithWL = REFLECTANCE_WAVE,
             Absorbance = ABSORBANCE,
             AbsorbanceWithWL = ABSORBANCE_WAVE,
+            REFLECTANCE_S_F_I_REFLECTANCE_S_F_E = REFLECTANCE,
+            REFLECTANCE_S_F_I_REFLECTANCE_E = REFLECTANCE_WAVE,
+            REFLECTANCE_S_F_E_REFLECTANCE_I = ABSORBANCE,
+            REFLECTANCE_I_REFLECTANCE_E = ABSORBANCE_WAVE,
         }
 
         /// <summary>
@@ -51,6 +55,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             BLUE_REFLECTANCE_WB_E313_73 = 19,
             ISO_BRIGHTNESS = 20,
             WHITENESS_HUNTER = 21,
+            E42_375 = 100,
+            D50 = 101,
         }
 
         public enum CM5EquationEnum
@@ -60,6 +66,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             DE1994 = 3,
             DE2000 = 4,
             DE_HUNTER = 5,
+            RAB = 100,
         }
 
         public enum CM5DateFormatEnum
@@ -70,6 +77,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             YMD = YYYYMMDD,
             MDY = MMDDYYYY,
             DMY = DDMMYYYY,
+            YYYY_MM_DD_SEPARATORISHI = YYYYMMDD,
+            MM_DD_YYYY_SEPARATORISHI = MMDDYYYY,
+            DD_MM_YYYY_SEPARATORISHI = DDMMYYYY,
         }
 
         public enum CM5MeasurementAreaEnum
@@ -105,6 +115,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             IT = ITALIAN,
             CH = CHINESE,
             PT = PORTUGUESE,
+            TAIWANESE = ITALIAN,
         }
 
         public enum CM5UserCalibrationModeEnum
@@ -222,12 +233,53 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             Wave720 = WAVE_720,
             Wave730 = WAVE_730,
             Wave740 = WAVE_740,
+            WAVE360 = WAVE_360,
+            WAVE370 = WAVE_370,
+            WAVE380 = WAVE_380,
+            WAVE390 = WAVE_390,
+            WAVE400 = WAVE_400,
+            WAVE410 = WAVE_410,
+            WAVE420 = WAVE_420,
+            WAVE430 = WAVE_430,
+            WAVE440 = WAVE_440,
+            WAVE450 = WAVE_450,
+            WAVE460 = WAVE_460,
+            WAVE470 = WAVE_470,
+            WAVE480 = WAVE_480,
+            WAVE490 = WAVE_490,
+            WAVE500 = WAVE_500,
+            WAVE510 = WAVE_510,
+            WAVE520 = WAVE_520,
+            WAVE530 = WAVE_530,
+            WAVE540 = WAVE_540,
+            WAVE550 = WAVE_550,
+            WAVE560 = WAVE_560,
+            WAVE570 = WAVE_570,
+            WAVE580 = WAVE_580,
+            WAVE590 = WAVE_590,
+            WAVE600 = WAVE_600,
+            WAVE610 = WAVE_610,
+            WAVE620 = WAVE_620,
+            WAVE630 = WAVE_630,
+            WAVE640 = WAVE_640,
+            WAVE650 = WAVE_650,
+            WAVE660 = WAVE_660,
+            WAVE670 = WAVE_670,
+            WAVE680 = WAVE_680,
+            WAVE690 = WAVE_690,
+            WAVE700 = WAVE_700,
+            WAVE710 = WAVE_710,
+            WAVE720 = WAVE_720,
+            WAVE730 = WAVE_730,
+            WAVE740 = WAVE_740,
+            WAVE750 = NONE,
         }
 
         public enum CM5WhiteCalPlateTypeEnum
         {
             BUILT_IN_WHITECAL_PLATE = 1,
             USERCAL_WHITECAL_PLATE = 2,
+            USER = USERCAL_WHITECAL_PLATE,
         }
 
         public enum CM5HueModeEnum
@@ -243,6 +295,12 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             Y = Y_FIXED,
             GY = GY_FIXED,
             R = R_FIXED,
+            NORMAL_THE_HUE_ANGLE_IS_RETURNED_BETWEEN_0_AND_360_DEGREES = AUTO,
+            ACTIVE_THE_HUE_ANGLE_IS_RETURNED_BETWEEN_0_AND_360_DEGREES = B_FIXED,
+            ACTIVE_THE_HUE_ANGLE_IS_RETURNED_BETWEEN_PLUS_OR_MINUS_180_DEGREES = BY_FIXED,
+            NOT_AMPLIFIED_HUE_DIFFERENCE_IS_RETURNED_AS_ABSOLUTE_VALUE = Y_FIXED,
+            NOT_AMPLIFIED_HUE_DIFFERENCE_IS_RETURNED_BETWEEN_0_AND_180_DEGREES = GY_FIXED,
+            NOT_AMPLIFIED_HUE_DIFFERENCE_IS_RETURNED_BETWEEN_PLUS_OR_MINUS_180_DEGREES = R_FIXED,
         }
 
         public enum CM5MeasCondModeEnum
@@ -259,6 +317,10 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             Transmittance = TRANSMITTANCE,
             PetriDish = REFLECTANCE_PLATE,
             Liquid = TRANSMITTANCE_LIQUID,
+            SCI_INC_D65 = REFLECTANCE,
+            SCI_INC_C_UV = TRANSMITTANCE,
+            SCI_INC_D65UV = REFLECTANCE_PLATE,
+            SCI_INC_C = TRANSMITTANCE_LIQUID,
         }
 
         /// <summary>
@@ -272,6 +334,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             Item4800 = BAUDRATE_4800BPS,
             Item9600 = BAUDRATE_9600BPS,
             Item19200 = BAUDRATE_19200BPS,
+            BAUD9600 = BAUDRATE_9600BPS,
+            BAUD57600 = BAUDRATE_4800BPS,
+            BAUD115200 = BAUDRATE_19200BPS,
         }
 
         public enum CM5KeyTypeEnum
@@ -285,6 +350,11 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             MOVE = 7,
             DECISION_EDIT = 8,
             RETURN = 9,
+            TARGET_SAMPLE = STANDARD_COLOR_MEASURED_VALUE,
+            DETAILS = DETAIL_DISPLAY_LIST,
+            CURSOR = MOVE,
+            ENTER_EDIT = DECISION_EDIT,
+            BACK = RETURN,
         }
 
         public enum CM5ShutterStatusEnum
@@ -293,6 +363,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             OPEN = 2,
             Open = OPEN,
             Close = CLOSE,
+            SHIELD = CLOSE,
         }
 
         public enum CM5ColorAbsoluteEnum
@@ -310,6 +381,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             COLOR_EQUATION = 2,
             ColorVal = COLOR_VALUE,
             ColorEq = COLOR_EQUATION,
+            COLOR_DATE = COLOR_VALUE,
         }
 
         public enum CM5WhiteCalTypeEnum
@@ -318,6 +390,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             USER_CALIBRATION = 2,
             WhiteTile = WHITE_CALIBRATION,
             UserCal = USER_CALIBRATION,
+            INDEPENDENCE = WHITE_CALIBRATION,
+            CONTINUATION = USER_CALIBRATION,
         }
 
         /// <summary>
@@ -340,6 +414,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             REFLECTANCE_PLATE = 3,
             Reflectance = REFLECTANCE,
             PetriDish = REFLECTANCE_PLATE,
+            SCI_INC_D65 = REFLECTANCE,
+            SCI_INC_D65UV = REFLECTANCE_PLATE,
         }
 
         public enum CM5SpecularComponentEnum
