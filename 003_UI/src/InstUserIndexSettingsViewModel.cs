@@ -1,5 +1,4 @@
 using Control;
-using Establish;
 using DradeVio.Hathor.Libs.Infrastructure;
 using DradeVio.Hathor.Libs.Gui.Licensing;
 using Runtime;
@@ -10,7 +9,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Control.CM;
 
 namespace UI
 {
@@ -112,7 +110,7 @@ namespace UI
             this.selectedUserEquationNumIndex = 0;
             this.UserEquationDataTable = new ObservableCollection<UserEquationTableForDisplay>();
 
-            bool isEnableName = this.myHandler.CapabilityofSettingFunctionList.Contains(Control.FunctionID.EditUserClassName);
+            bool isEnableName = this.myHandler.CapabilityofSettingFunctionList.Contains(Control.FunctionID.FUNCID_COND_USEREQU_NAME);
             int i = 0;
             foreach (var userEquationData in settingData.UserEquationTable)
             {
@@ -353,7 +351,7 @@ namespace UI
             string newFormula;
             // On success the validator's rewritten formula replaces the row's text, so validating
             // can change the formula shown.
-            if (validator.ValidateUserEquation(this.myHandler.CapabilityofSettingItemList.UserEquationItemTable, ref userEquationData, out newFormula))
+            if (validator.ValidateUserEquation(this.myHandler.CapabilityofSettingItemList.UserEquationItemTable, ref userEquationData, out newFormula, false))
             {
                 this.UserEquationDataTable[this.SelectedUserEquationNumIndex].UserIndexFormula.Value = newFormula;
             }
