@@ -181,24 +181,6 @@ namespace DradeVio.Hathor.Sensors.CM700dSensor.CM700d
             _disposed = true;
         }
 
-        // The CM-700d series has no user calibration and no jobs: it refuses these commands.
-        void ISensor.SetUserCalibrationData(UserCalibrationCondition condition, string userCalId, in double[] data) => throw Refuse();
-
-        void ISensor.ReadJobInfo(in int jobNum, out JobInfo jobInfo) => throw Refuse();
-
-        void ISensor.ClearJobInfo(in int jobNum) => throw Refuse();
-
-        void ISensor.WriteJobHeader(in JobInfo jobInfo) => throw Refuse();
-
-        void ISensor.WriteJobStep(int jobNum, in IJobStep step) => throw Refuse();
-
-        void ISensor.WriteJobImage(int jobNum, in JobImage image) => throw Refuse();
-
-        private static CommandInvalidSensorException Refuse()
-        {
-            return new CommandInvalidSensorException("Not a command of the CM-700d series.");
-        }
-
         private Instrument Open()
         {
             if (_disposed)

@@ -7,6 +7,14 @@ namespace DradeVio.Hathor.Libs.Core.Property
         {
         }
 
-        public static implicit operator string(DeviceModel model) => model?.Value;
+        public static implicit operator DeviceModel(string model)
+        {
+            return model == null ? null : new DeviceModel(model);
+        }
+
+        public static implicit operator string(DeviceModel model)
+        {
+            return model?.Value;
+        }
     }
 }

@@ -4,11 +4,11 @@ namespace DradeVio.Hathor.Libs.Core.Property
     public enum MeasurementAreaEnum
     {
         Area30mm,
+        Area24mm,
         Area20mm,
         Area8mm,
         Area4mm,
         Area3mm,
-        Area24mm,
         MAV_8mm = Area8mm,
         SAV_3mm = Area3mm,
         MeasurementArea_31 = Area8mm,
