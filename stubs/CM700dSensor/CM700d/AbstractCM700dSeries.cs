@@ -196,7 +196,7 @@ namespace DradeVio.Hathor.Sensors.CM700dSensor.CM700d
         {
             public Instrument(string modelName, int serialNumber)
             {
-                Info = new SensorInfo() { Name = modelName, Serial = new DeviceSerial(serialNumber.ToString()), FirmwareVersion = new DeviceFirmwareVersion(1, 10, 0, "{0:0}.{1:00}.{2:0000}") };
+                Info = new SensorInfo() { Name = new DeviceModel(modelName), Serial = new DeviceSerial(serialNumber.ToString()), FirmwareVersion = new DeviceFirmwareVersion(1, 10, 0, "{0:0}.{1:00}.{2:0000}") };
                 foreach (EnvironmentCondition_KeyNumberEnum number in Enum.GetValues(typeof(EnvironmentCondition_KeyNumberEnum)))
                 {
                     Conditions.Add(number, new CM700dEnvironmentConditionData(number, EnvironmentCondition_MeasCondModeEnum.SCI, 0.0, 1, 1,
