@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Text;
 using System.IO;
 using DradeVio.Hathor.Libs.Core.Property;
-using DradeVio.Hathor.Sensors.CM700dSensor.CM700d.CM700dConst;
+using static DradeVio.Hathor.Sensors.CM700dSensor.CM700d.CM700dConst;
 using DradeVio.Hathor.Libs.Infrastructure;
 using Control;
 

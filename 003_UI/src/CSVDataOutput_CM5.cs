@@ -2,7 +2,6 @@ using System;
 using DradeVio.Hathor.Libs.Infrastructure;
 using System.Globalization;
 using System.IO;
-using Data;
 using Control;
 using DradeVio.Hathor.Libs.Core.Property;
 

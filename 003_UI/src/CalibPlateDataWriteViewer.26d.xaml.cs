@@ -1,7 +1,5 @@
 using System;
 using System.Windows;
-using DradeVio.Hathor.Gui.Controls;
-using Spectro;
 using System.Windows.Controls;
 using System.Linq;
 

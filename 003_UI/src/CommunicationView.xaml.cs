@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using Control;
-using Control.Exceptions;
-using DradeVio.Hathor.Libs.Core.Exceptions;
 using DradeVio.Hathor.Libs.Infrastructure;
 
 namespace UI

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using UI.Properties;
 using UI.Factory;
 using Control;
-using Control.Model;
 using DradeVio.Hathor.Libs.Infrastructure;
 using static Control.InstrumentHandlerFactory;
 

@@ -1,6 +1,4 @@
 using Control;
-using DradeVio.Hathor.Libs.Core.ResourceLocalize;
-using DradeVio.Hathor.Libs.Gui.Converter;
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
