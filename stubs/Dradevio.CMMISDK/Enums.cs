@@ -2,6 +2,14 @@
 // the program uses. Names that differ only in case stand for the same value.
 namespace Dradevio
 {
+    /// <summary>What a stored target holds: measured data (none and MEAS_DATA_TARGET are the same value) or colour values only.</summary>
+    public enum DataAttr
+    {
+        none,
+        MEAS_DATA_TARGET = none,
+        COLOR_DATA_TARGET
+    }
+
     public enum CalDataType
     {
         CAL_DATA_0 = 0,
@@ -166,7 +174,8 @@ namespace Dradevio
         DATAID_AVERAGE = 4,
         DATAID_UVFULL = 5,
         DATAID_UVCUT = 6,
-        GLOSS60G = 7
+        GLOSS60G = 7,
+        BankC3 = 8
     }
 
     public enum DataType
@@ -645,6 +654,7 @@ namespace Dradevio
 
     public enum MeasArea
     {
+        INVALID = -1,
         MAV = 0,
         SAV = 1,
         MEASAREA_LARGE = MAV,
@@ -675,11 +685,13 @@ namespace Dradevio
         MeasCondModeSpot = MEASCOND_MODE_COLOR,
         MEASMODE_1 = MEASCOND_MODE_COLOR,
         SCE = 4,
-        SCI = MEASCOND_MODE_COLOR
+        SCI = MEASCOND_MODE_COLOR,
+        Opacity = MEASCOND_MODE_OPACITY
     }
 
     public enum MeasCondScie
     {
+        INVALID = -1,
         MEASCOND_SC_E = 0,
         MEASCOND_SC_I = 1,
         MEASCOND_SCE_SCI = 2,

@@ -120,6 +120,15 @@ namespace Dradevio
         public MeasCondScie meas_scie { get; set; }
         public MeasCondUv meas_uv { get; set; }
         public Dictionary<DataId, List<double>> data { get; set; } = new Dictionary<DataId, List<double>>();
+        /// <summary>A measured target (with spectral data), or a target given by colour values only.</summary>
+        public DataAttr data_attr { get; set; }
+        /// <summary>The colour values of a colour-only target; null for a measured one.</summary>
+        public TargetColorData data_color { get; set; }
+    }
+
+    public class TargetColorData
+    {
+        public Dictionary<DataId, List<double>> data1 { get; set; } = new Dictionary<DataId, List<double>>();
     }
 
     /// <summary>The instrument's screen as 8-bit grey pixels, row by row.</summary>
