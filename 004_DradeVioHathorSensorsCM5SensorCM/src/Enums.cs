@@ -65,6 +65,14 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         USER_INDEX8 = 45,
         USER_INDEX9 = 46,
         USER_INDEX10 = 47,
+        XYZ_xy_Y = YXY_Y,
+        L_star = LAB_L,
+        C_star_H = LCH_H,
+        COLOR_FASTENESS_GREY_SCALE = DE1976,
+        SIGNIFICANCE = CMC,
+        ACCEPTANCE_OR_REJECTION = DE1994,
+        E_RELATIVE_COLOR_STRENGTH = DE2000,
+        FILE_NAME = DE_HUNTER,
         X = XYZ_X,
         Y = XYZ_Y,
         Z = XYZ_Z,
@@ -106,6 +114,44 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         UserClass7 = USER_INDEX10,
         L00aSb = NONE,
         L10E00k00 = 100,
+        INACTIVE = NONE,
+        X2 = XYZ_X,
+        Y2 = XYZ_Y,
+        Z2 = XYZ_Z,
+        W = YXY_X,
+        X10 = YXY_Y,
+        Y10 = LAB_L,
+        Z10 = LAB_A,
+        L_STAR2 = LAB_B,
+        A_STAR2 = LCH_C,
+        B_STAR2 = LCH_H,
+        C_STAR2 = HUNTER_L,
+        H2 = HUNTER_A,
+        U_STAR2 = HUNTER_B,
+        V_STAR2 = MUNSELL_HUE_ANGLE2_C,
+        L_STAR10 = MUNSELL_VALUE_ANGLE2_C,
+        A_STAR10 = MUNSELL_CHROMA_ANGLE2_C,
+        B_STAR10 = MUNSELL_HUE_ANGLE2_D65,
+        C_STAR10 = MUNSELL_VALUE_ANGLE2_D65,
+        H10 = MUNSELL_CHROMA_ANGLE2_D65,
+        U_STAR10 = WHITENESS_E313_73,
+        V_STAR10 = WHITENESS_E313_96,
+        ASTM_D1544 = YELLOWNESS_E313_73,
+        ASTM_D1925 = YELLOWNESS_D1925,
+        YI_313 = YELLOWNESS_E313_96,
+        YI_E313 = BLUE_REFLECTANCE_WB_E313_73,
+        ASTM_E313 = ISO_BRIGHTNESS,
+        ISO = GARDNER,
+        JIS_Z8722_M_CONDITION = IODINE,
+        L_STARHUNTER = HAZEN_APHA,
+        A_STARHUNTER = PHAMA_EU,
+        B_STARHUNTER = US_PHAMA,
+        HUNTER_D_8 = DE1976,
+        INF = CMC,
+        W400 = DE1994,
+        W402 = DE2000,
+        W404 = DE_HUNTER,
+        W406 = HUNTER_WI,
     }
 
     /// <summary>
@@ -203,6 +249,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         COLOR_VALUE = 1,
         COLOR_EQUATION = 2,
+        COLOR_DATE = COLOR_VALUE,
     }
 
     /// <summary>
@@ -334,6 +381,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         OFF = 0,
         ON = 1,
+        OPENED = OFF,
     }
 
     enum PRS_ProtectStatusEnum
@@ -639,6 +687,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         REFLECTIVITY = 0,
         COLORIMETRIC = 1,
+        REF = REFLECTIVITY,
+        SPECTRUM = REFLECTIVITY,
     }
 
     enum TPR_MeasCondAreaEnum
@@ -752,6 +802,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     {
         UNUSED = 0,
         USE = 1,
+        ABSENCE = UNUSED,
+        PRESENCE = USE,
     }
 
     enum UCR_MeasCondAreaEnum

@@ -1,5 +1,6 @@
-// Stand-in for the instrument SDK (namespace Dradevio): its value and ID enums, with the members
-// the program uses. Names that differ only in case stand for the same value.
+// Stand-in for the instrument SDK (namespace Dradevio): its value enums, with the members the program
+// uses. Where the program names one value several ways (per model, per file version, or by case),
+// the names share that value.
 namespace Dradevio
 {
     /// <summary>What a stored target holds: measured data (none and MEAS_DATA_TARGET are the same value) or colour values only.</summary>
@@ -29,22 +30,22 @@ namespace Dradevio
         CAL_TYPE_2 = 14,
         CAL_TYPE_3 = 15,
         CALDATA_COLORANDGLOSS = 16,
-        SCE_L110DegreeWhite = 17,
-        SCE_L15DegreeWhite = 18,
-        SCE_L25DegreeWhite = 19,
-        SCE_L45DegreeWhite = 20,
-        SCE_L75DegreeWhite = 21,
-        SCE_LM15DegreeWhite = 22,
-        SCE_R110DegreeWhite = 23,
-        SCE_R15DegreeWhite = 24,
-        SCE_R25DegreeWhite = 25,
-        SCE_R45DegreeWhite = 26,
-        SCE_R75DegreeWhite = 27,
-        SCE_RM15DegreeWhite = 28,
-        SCE_Small = 29,
-        SCE_Standard = 30,
-        SCI_Small = 31,
-        SCI_Standard = 32
+        SCE_L110DegreeWhite = CAL_DATA_5,
+        SCE_L15DegreeWhite = CAL_DATA_1,
+        SCE_L25DegreeWhite = CAL_DATA_2,
+        SCE_L45DegreeWhite = CAL_DATA_3,
+        SCE_L75DegreeWhite = CAL_DATA_4,
+        SCE_LM15DegreeWhite = CAL_DATA_0,
+        SCE_R110DegreeWhite = CAL_DATA_11,
+        SCE_R15DegreeWhite = CAL_DATA_7,
+        SCE_R25DegreeWhite = CAL_DATA_8,
+        SCE_R45DegreeWhite = CAL_DATA_9,
+        SCE_R75DegreeWhite = CAL_DATA_10,
+        SCE_RM15DegreeWhite = CAL_DATA_6,
+        SCE_Small = 17,
+        SCE_Standard = 18,
+        SCI_Small = 19,
+        SCI_Standard = 20
     }
 
     public enum CapType
@@ -180,47 +181,47 @@ namespace Dradevio
 
     public enum DataType
     {
-        _110 = 0,
-        _15 = 1,
-        _25 = 2,
-        _45 = 3,
-        _75 = 4,
-        _M15 = 5,
-        A2SCIDP = 6,
-        D50SCIDP = 7,
-        D65SCIDP = 8,
-        DATATYPE_BACKBLACK = 9,
-        DATATYPE_BACKWHITE = 10,
-        DATATYPE_DIF = 11,
-        DATATYPE_DP11 = 12,
-        DATATYPE_DP15 = 13,
-        DATATYPE_DP25 = 14,
-        DATATYPE_DP45 = 15,
-        DATATYPE_DP75 = 16,
-        DATATYPE_NA = 17,
-        DATATYPE_NO_PARAM = 18,
-        DATATYPE_SCE = 19,
-        DATATYPE_SCI = 20,
+        _110 = DP111,
+        _15 = DP15,
+        _25 = DP25,
+        _45 = DP45,
+        _75 = DP75,
+        _M15 = DPM,
+        A2SCIDP = DP75,
+        D50SCIDP = DP25,
+        D65SCIDP = DP45,
+        DATATYPE_BACKBLACK = 0,
+        DATATYPE_BACKWHITE = 1,
+        DATATYPE_DIF = 2,
+        DATATYPE_DP11 = DP111,
+        DATATYPE_DP15 = DP15,
+        DATATYPE_DP25 = DP25,
+        DATATYPE_DP45 = DP45,
+        DATATYPE_DP75 = DP75,
+        DATATYPE_NA = 3,
+        DATATYPE_NO_PARAM = 4,
+        DATATYPE_SCE = 5,
+        DATATYPE_SCI = 6,
         DATATYPE_SPECULAR_EXCLUDED = PERCENT_REFLECTANCE,
         DATATYPE_SPECULAR_INCLUDED = SPECTRAL_REFLECTANCE,
-        DATATYPE_UKN = 21,
-        DATATYPE_UNDEFINED = 22,
-        DP111 = 23,
-        DP15 = 24,
-        DP25 = 25,
-        DP45 = 26,
-        DP75 = 27,
-        DPM = 28,
-        F11SCIDP = 29,
-        NON = 30,
-        NotDefined = 31,
-        PERCENT_REFLECTANCE = 32,
-        REFLECTANCE = 33,
+        DATATYPE_UKN = 7,
+        DATATYPE_UNDEFINED = 8,
+        DP111 = 9,
+        DP15 = 10,
+        DP25 = 11,
+        DP45 = 12,
+        DP75 = 13,
+        DPM = 14,
+        F11SCIDP = DP111,
+        NON = 15,
+        NotDefined = NON,
+        PERCENT_REFLECTANCE = 16,
+        REFLECTANCE = 17,
         SCE = DATATYPE_SCE,
-        SCEDP = 34,
+        SCEDP = DP15,
         SCI = DATATYPE_SCI,
-        SCIDP = 35,
-        SPECTRAL_REFLECTANCE = 36
+        SCIDP = DPM,
+        SPECTRAL_REFLECTANCE = 18
     }
 
     public enum DateFormat
@@ -348,15 +349,15 @@ namespace Dradevio
 
     public enum ErrorCode
     {
-        NORMAL=0,
-        CANNOT_COMMAND=10,
-        NO_DEVICE=20,
-        NOT_SUPPORTED=30
+        NORMAL = 0,
+        CANNOT_COMMAND = 30,
+        NO_DEVICE = 20,
+        NOT_SUPPORTED = 190
     }
 
     public enum ErrorID
     {
-        ERR_UNSUPPORTED=190
+        ERR_UNSUPPORTED = 190
     }
 
     public enum FilterIndex
@@ -575,20 +576,20 @@ namespace Dradevio
 
     public enum IrradiationDirection
     {
-        Composite = 0,
-        Dif = 1,
-        Dontcare = 2,
+        Composite = Dif,
+        Dif = 0,
+        Dontcare = 1,
         IIRRADIATION_DEFAULT = IRRADIATION_NO_PARAM,
-        IRDIR_NA = 3,
-        IRDIR_spin_D65 = 4,
-        IRRADIATION_AVERAGE = 5,
-        IRRADIATION_LEFT = 6,
-        IRRADIATION_NO_PARAM = 7,
-        IRRADIATION_RIGHT = 8,
-        Lin = 9,
-        NotSet = 10,
-        OFF = 11,
-        Specular = 12
+        IRDIR_NA = 2,
+        IRDIR_spin_D65 = 3,
+        IRRADIATION_AVERAGE = 4,
+        IRRADIATION_LEFT = 5,
+        IRRADIATION_NO_PARAM = 6,
+        IRRADIATION_RIGHT = 7,
+        Lin = 8,
+        NotSet = OFF,
+        OFF = 9,
+        Specular = Lin
     }
 
     public enum KeyInfo
@@ -756,8 +757,8 @@ namespace Dradevio
 
     public enum ReturnValue
     {
-        ERR_NO_ACCESSORY=40,
-        ERR_NO_COEF_UNSUPPORTED=191
+        ERR_NO_ACCESSORY = 40,
+        ERR_NO_COEF_UNSUPPORTED = 191
     }
 
     public enum SaveMode
