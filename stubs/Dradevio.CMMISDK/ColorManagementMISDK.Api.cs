@@ -48,7 +48,7 @@ namespace Dradevio
             Device device;
             if (_offline)
             {
-                device = FindOrCreate(target.Split('_')[0], int.Parse(DemoSerial));
+                device = FindOrCreate(target.Split('_')[0], DemoSerial);
             }
             else
             {
@@ -73,8 +73,6 @@ namespace Dradevio
             _ports[0] = device;
             return Ok();
         }
-
-        public ReturnMessage ConnectInstrument(int port) => Connect(port);
 
         public ReturnMessage DisConnect(int port)
         {
@@ -225,7 +223,7 @@ namespace Dradevio
         {
             var ret = Get(port, "UvAdjust", out CondUvAdjust stored);
             condition = stored;
-            return ret.errorCode == (int)ErrorCode.NOT_SUPPORTED ? new ReturnMessage((int)ReturnValue.ERR_NO_COEF_UNSUPPORTED) : ret;
+            return ret.errorCode == (int)ErrorCode.CANNOT_COMMAND ? new ReturnMessage((int)ReturnValue.ERR_NO_COEF_UNSUPPORTED) : ret;
         }
 
         #endregion
@@ -265,16 +263,38 @@ namespace Dradevio
 
         #region tolerances and user equations
 
+        /// <summary>Fills the items the caller lists in tolerance.Tolerance; items never set keep their values.</summary>
         public ReturnMessage GetTolerance(int num, DataForm form, ToleranceData tolerance, int port)
         {
             var ret = Get(port, $"Tolerance{num}/{form.DataType}/{form.IrradiationDirection}", out ToleranceData stored);
             if (stored != null)
             {
-                tolerance.Tolerance = stored.Tolerance;
+                foreach (int item in tolerance.Tolerance.Keys.ToList())
+                {
+                    if (stored.Tolerance.TryGetValue(item, out ToleranceParam param))
+                    {
+                        tolerance.Tolerance[item] = param;
+                    }
+                }
             }
             return ret;
         }
-        public ReturnMessage SetTolerance(int num, DataForm form, ToleranceData tolerance, int port) => Set(port, $"Tolerance{num}/{form.DataType}/{form.IrradiationDirection}", tolerance);
+
+        /// <summary>Stores the items given; the others keep what was stored before.</summary>
+        public ReturnMessage SetTolerance(int num, DataForm form, ToleranceData tolerance, int port)
+        {
+            string key = $"Tolerance{num}/{form.DataType}/{form.IrradiationDirection}";
+            var ret = Get(port, key, out ToleranceData stored);
+            if (stored == null)
+            {
+                return ret;
+            }
+            foreach (var item in tolerance.Tolerance)
+            {
+                stored.Tolerance[item.Key] = item.Value;
+            }
+            return Set(port, key, stored);
+        }
         public ReturnMessage GetSelectedTolerance(ref List<ToleranceId> ids, int port) => GetRef(port, "SelectedTolerance", ref ids);
         public ReturnMessage SetSelectedTolerance(List<ToleranceId> ids, int port) => Set(port, "SelectedTolerance", ids);
         public ReturnMessage GetParametric(DataForm form, ParametricCoef coef, int port)
@@ -375,7 +395,9 @@ namespace Dradevio
 
         public ReturnMessage GetWhiteCalibrationData(CalDataType type, ColorCalData data, int port)
         {
-            var ret = Get(port, "WhiteCalibrationData" + type, out ColorCalData stored, () => new ColorCalData { PlateId = 1, Data = Enumerable.Repeat(90.0, 31).ToList() });
+            TryDevice(port, out Device device);
+            var ret = Get(port, "WhiteCalibrationData" + type, out ColorCalData stored,
+                () => new ColorCalData { PlateId = 1, Data = Enumerable.Repeat(90.0, WavelengthCount(device.Model)).ToList() });
             if (stored != null)
             {
                 data.PlateId = stored.PlateId;
@@ -390,7 +412,6 @@ namespace Dradevio
             if (stored != null)
             {
                 data.PlateId = stored.PlateId;
-                data.Data = stored.Data;
             }
             return ret;
         }
@@ -407,6 +428,9 @@ namespace Dradevio
         public ReturnMessage SetGlossCalibrationData(MeasArea area, GlossCalData data, int port) => Set(port, "GlossCalibrationData" + area, data);
 
         #endregion
+
+        // 360 to 740 nm for the models that measure from 360 nm, else 400 to 700 nm, at a 10 nm pitch.
+        private static int WavelengthCount(string model) => model == "CM-26d" || model == "CM-26dG" || model == "CM-25cG" ? 39 : 31;
 
         #region samples, targets, remote control
 
@@ -481,7 +505,7 @@ namespace Dradevio
             if (key == KeyInfo.Measure)
             {
                 var sample = new SampleDataPack { name = "Sample" + (device.Samples.Count + 1), date = DateTime.Now };
-                sample.data[DataId.DATAID_SCI] = Enumerable.Range(0, 31).Select(i => 40.0 + i).ToList();
+                sample.data[DataId.DATAID_SCI] = Enumerable.Range(0, WavelengthCount(device.Model)).Select(i => 40.0 + i).ToList();
                 device.Samples.Add(sample);
             }
             device.Values["LastKey"] = key;
