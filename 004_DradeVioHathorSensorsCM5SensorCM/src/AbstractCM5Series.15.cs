@@ -12,6 +12,16 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 {
     public abstract partial class AbstractCM5Series : BindableBase, ISensor, System.IDisposable
     {
+        /// <summary>
+        /// The state of one calibration as the demo instruments report it.
+        /// </summary>
+        public enum CalibrationStatusConvert
+        {
+            NEVER = 0,
+            SUCCESS = 1,
+            FAIL = 2,
+        }
+
         #region ISensor Member
 
         /// <summary>

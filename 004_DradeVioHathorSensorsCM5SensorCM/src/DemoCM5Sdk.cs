@@ -140,16 +140,15 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         /// <param name="convertMeasScieTable"></param>
         protected override void InitMeasScie(ref MeasScie scie, ref Dictionary<int, _CMMISDK_SpecularComponent> convertMeasScieTable)
         {
-            // Maps SDK component codes 1 to 3, while the capability list below offers 0 to 2, so
-            // the two numberings differ.
+            // Maps SDK component codes 1 to 3, the same codes the capability list below offers.
             convertMeasScieTable[1] = _CMMISDK_SpecularComponent.SCI;
             convertMeasScieTable[2] = _CMMISDK_SpecularComponent.SCE;
             convertMeasScieTable[3] = _CMMISDK_SpecularComponent.SCI_SCE;
 
-            var scieList = new List<int>() { 0, 1, 2 };
+            var scieList = new List<int>() { 1, 2, 3 };
             scie.Capability.SetProperty(scieList);
-            // Starts on 0, which has no entry in the table above.
-            scie.Data = 0;
+            // Starts on SCI.
+            scie.Data = 1;
         }
     }
 }

@@ -12,6 +12,11 @@ namespace DradeVio.Hathor.Libs.Core
         {
         }
 
+        /// <summary>A plate whose id is a number (as the demo instruments give it).</summary>
+        public WhiteCalibrationPlateId(int id, int maxLength) : base(id.ToString(System.Globalization.CultureInfo.InvariantCulture), maxLength)
+        {
+        }
+
         public WhiteCalibrationPlateId(string id, WhiteCalibrationStandard standard) : base(id, StandardIdLength)
         {
             Standard = standard;
