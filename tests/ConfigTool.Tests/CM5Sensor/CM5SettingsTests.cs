@@ -66,6 +66,19 @@ namespace ConfigTool.Tests.CM5Sensor
                     return (w1, w2, w3);
                 },
                 (CM5WavelengthEnum.WAVE_360, CM5WavelengthEnum.NONE, CM5WavelengthEnum.WAVE_740));
+            yield return Case("default tolerance",
+                s => s.SetDefaultToleranceData(CM5ToleranceTypeEnum.COLOR_VALUE, new CM5DefaultToleranceData
+                {
+                    ToleranceType = DefaultToleranceToleranceTypeEnum.COLOR_VALUE, ColorValue = DefaultToleranceColorValueEnum.LAB_L,
+                    UpperLimitValue = 1.5, UpperLimitUsePresence = DefaultToleranceUsePresenceEnum.USE,
+                    LowerLimitValue = -0.5, LowerLimitUsePresence = DefaultToleranceUsePresenceEnum.USE,
+                }),
+                s =>
+                {
+                    s.GetDefaultToleranceColorValueData(CM5ToleranceTypeEnum.COLOR_VALUE, CM5ColorValueEnum.LAB_L, out var t);
+                    return (t.UpperLimitValue, t.LowerLimitValue, t.UpperLimitUsePresence);
+                },
+                (1.5, -0.5, DefaultToleranceUsePresenceEnum.USE));
             yield return Case("measurement condition", s => s.SetMeasurementCondition(CM5MeasCondModeEnum.TRANSMITTANCE, CM5MeasurementAreaEnum.SAV, CM5SpecularComponentEnum.SCE, 3),
                 s =>
                 {
