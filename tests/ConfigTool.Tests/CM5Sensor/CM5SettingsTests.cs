@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CM5Instrument;
 using DradeVio.Hathor.Sensors.CM5Sensor.CM5;
 using Xunit;
@@ -79,6 +80,31 @@ namespace ConfigTool.Tests.CM5Sensor
                     return (t.UpperLimitValue, t.LowerLimitValue, t.UpperLimitUsePresence);
                 },
                 (1.5, -0.5, DefaultToleranceUsePresenceEnum.USE));
+            yield return Case("custom display data",
+                s => s.SetCustomDisplayData(new CM5CustomDisplayData
+                {
+                    DispCondItem1 = CustomDiplayDispCondItemEnum.ILLUMINANT1_MEASURED_VALUE, DispCondItem2 = CustomDiplayDispCondItemEnum.ILLUMINANT2_COLOR_EQUATION,
+                    ColorValue1 = CustomDisplayColorValueEnum.LAB_L, ColorValue9 = CustomDisplayColorValueEnum.DE2000,
+                }),
+                s =>
+                {
+                    s.GetCustomDisplayData(out var d);
+                    return (d.DispCondItem1, d.DispCondItem2, d.DispCondItem3, d.ColorValue1, d.ColorValue9);
+                },
+                (CustomDiplayDispCondItemEnum.ILLUMINANT1_MEASURED_VALUE, CustomDiplayDispCondItemEnum.ILLUMINANT2_COLOR_EQUATION, CustomDiplayDispCondItemEnum.NONE,
+                    CustomDisplayColorValueEnum.LAB_L, CustomDisplayColorValueEnum.DE2000));
+            yield return Case("user calibration data",
+                s => s.SetUserCalibrationData(CM5MeasCondModeEnum.REFLECTANCE, CM5MeasurementAreaEnum.MAV, CM5SpecularComponentEnum.SCE,
+                    new CM5UserCalibrationData(System.Linq.Enumerable.Range(0, 39).Select(i => 90.0 + i / 4.0).ToArray())),
+                s => string.Join(";", s.GetUserCalibrationData(CM5MeasCondModeEnum.REFLECTANCE, CM5MeasurementAreaEnum.MAV, CM5SpecularComponentEnum.SCE).CalData),
+                string.Join(";", System.Linq.Enumerable.Range(0, 39).Select(i => 90.0 + i / 4.0)));
+            yield return Case("periodical calibration", s => s.SetPeriodicalCalibrationInfomation(CM5OnOffAttributeEnum.ON),
+                s =>
+                {
+                    s.ReadPeriodicalCalibrationInfomation();
+                    return s.IsActiveAnnualCalibrationInvoke();
+                },
+                true);
             yield return Case("measurement condition", s => s.SetMeasurementCondition(CM5MeasCondModeEnum.TRANSMITTANCE, CM5MeasurementAreaEnum.SAV, CM5SpecularComponentEnum.SCE, 3),
                 s =>
                 {
