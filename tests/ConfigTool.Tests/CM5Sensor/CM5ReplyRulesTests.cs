@@ -63,6 +63,15 @@ namespace ConfigTool.Tests.CM5Sensor
         }
 
         [Fact]
+        public void ConnectToAPortWithoutInstrumentFails()
+        {
+            var closed = new SimulatedInstrument();
+            var portName = closed.PortName;
+            closed.Dispose();
+            Assert.Throws<ConnectFailedSensorException>(() => CM5Core.Connect(portName, 500));
+        }
+
+        [Fact]
         public void SilentInstrumentTimesOut()
         {
             using (var core = CM5Core.SimpleConnect(_instrument.PortName, 300))

@@ -1,6 +1,7 @@
 // Stand-in for the vendor framework's serial port (DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows.Serial).
 // A normal port name ("COM3", "/dev/ttyUSB0") opens System.IO.Ports.SerialPort; a name "tcp:HOST:PORT" opens a
-// TCP connection instead (a serial-over-network adapter, or a simulated instrument on this machine).
+// TCP connection instead (a serial-over-network adapter, or a simulated instrument on this machine). The setting
+// HATHOR_SERIAL_PORTS (environment, "COM7=tcp:127.0.0.1:5007;COM8=...") sends a port name to such an endpoint.
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -11,6 +12,9 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
     public class Serial : IDisposable
     {
         public const string TcpPrefix = "tcp:";
+
+        /// <summary>The setting that sends port names elsewhere: "NAME=TARGET" pairs separated by ';'.</summary>
+        public const string PortMapSetting = "HATHOR_SERIAL_PORTS";
 
         public enum Parity
         {
@@ -69,11 +73,12 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
 
         public void Open()
         {
+            var port = Resolve(_port);
             try
             {
-                if (_port != null && _port.StartsWith(TcpPrefix, StringComparison.OrdinalIgnoreCase))
+                if (port != null && port.StartsWith(TcpPrefix, StringComparison.OrdinalIgnoreCase))
                 {
-                    var endpoint = _port.Substring(TcpPrefix.Length);
+                    var endpoint = port.Substring(TcpPrefix.Length);
                     var colon = endpoint.LastIndexOf(':');
                     _tcpClient = new TcpClient();
                     _tcpClient.Connect(endpoint.Substring(0, colon), int.Parse(endpoint.Substring(colon + 1)));
@@ -82,7 +87,7 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
                 }
                 else
                 {
-                    _serialPort = new SerialPort(_port, _baudRate, (System.IO.Ports.Parity)(int)_parity, _dataBits,
+                    _serialPort = new SerialPort(port, _baudRate, (System.IO.Ports.Parity)(int)_parity, _dataBits,
                         (System.IO.Ports.StopBits)(int)_stopBits);
                     _serialPort.Handshake = (System.IO.Ports.Handshake)(int)_handshake;
                     _serialPort.DtrEnable = _dtrEnable;
@@ -96,6 +101,25 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
                 Close();
                 throw new Exceptions.ConnectFailedSensorException(string.Format("Cannot open port {0}: {1}", _port, ex.Message));
             }
+        }
+
+        /// <summary>The port the name stands for under the PortMapSetting, or the name itself.</summary>
+        private static string Resolve(string port)
+        {
+            var map = Environment.GetEnvironmentVariable(PortMapSetting);
+            if (string.IsNullOrEmpty(map) || port == null)
+            {
+                return port;
+            }
+            foreach (var entry in map.Split(';'))
+            {
+                var separator = entry.IndexOf('=');
+                if (separator > 0 && string.Equals(entry.Substring(0, separator).Trim(), port, StringComparison.OrdinalIgnoreCase))
+                {
+                    return entry.Substring(separator + 1).Trim();
+                }
+            }
+            return port;
         }
 
         public void Close()
