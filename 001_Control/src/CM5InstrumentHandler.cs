@@ -19,17 +19,17 @@ namespace Control
         /// デフォルト許容値設定時に未設定扱いとする色空間一覧(Ver1.1以下)
         /// </summary>
         private static readonly CM5ColorValueEnum[] _defaultToleranceNotSetListColorSpaceVer1_2 =
-            { CM5ColorValueEnum.E42_375 };
+            { CM5ColorValueEnum.WHITENESS_HUNTER };
 
         /// <summary>
         /// デフォルト許容値設定時に未設定扱いとする色空間一覧(CR5)
         /// </summary>
-        private static readonly CM5ColorValueEnum[] _defaultToleranceNotSetListCR5 = { CM5ColorValueEnum.D50 };
+        private static readonly CM5ColorValueEnum[] _defaultToleranceNotSetListCR5 = { CM5ColorValueEnum.ISO_BRIGHTNESS };
 
         /// <summary>
         /// デフォルト許容値設定時に未設定扱いとする色差式一覧(Ver1.1以下)
         /// </summary>
-        private static readonly CM5EquationEnum[] _defaultToleranceNotSetListEquationVer1_1 = { CM5EquationEnum.RAB };
+        private static readonly CM5EquationEnum[] _defaultToleranceNotSetListEquationVer1_1 = { CM5EquationEnum.DE_HUNTER };
 
         /// <summary>
         /// 対応機種一覧

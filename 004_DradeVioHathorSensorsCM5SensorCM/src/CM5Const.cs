@@ -55,8 +55,6 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             BLUE_REFLECTANCE_WB_E313_73 = 19,
             ISO_BRIGHTNESS = 20,
             WHITENESS_HUNTER = 21,
-            E42_375 = 100,
-            D50 = 101,
         }
 
         public enum CM5EquationEnum
@@ -66,7 +64,6 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             DE1994 = 3,
             DE2000 = 4,
             DE_HUNTER = 5,
-            RAB = 100,
         }
 
         public enum CM5DateFormatEnum

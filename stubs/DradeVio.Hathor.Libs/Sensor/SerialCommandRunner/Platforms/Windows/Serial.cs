@@ -1,6 +1,7 @@
 // Stand-in for the vendor framework's serial port (DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows.Serial).
 // A normal port name ("COM3", "/dev/ttyUSB0") opens System.IO.Ports.SerialPort; a name "tcp:HOST:PORT" opens a
-// TCP connection instead (a serial-over-network adapter, or a simulated instrument on this machine).
+// TCP connection instead (a serial-over-network adapter, or a simulated instrument on this machine). The setting
+// (environment variable) HATHOR_SERIAL_<port name>, e.g. HATHOR_SERIAL_COM7=tcp:127.0.0.1:5000, sends a port to another.
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -69,11 +70,12 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
 
         public void Open()
         {
+            var port = (_port == null ? null : Environment.GetEnvironmentVariable("HATHOR_SERIAL_" + _port)) ?? _port;
             try
             {
-                if (_port != null && _port.StartsWith(TcpPrefix, StringComparison.OrdinalIgnoreCase))
+                if (port != null && port.StartsWith(TcpPrefix, StringComparison.OrdinalIgnoreCase))
                 {
-                    var endpoint = _port.Substring(TcpPrefix.Length);
+                    var endpoint = port.Substring(TcpPrefix.Length);
                     var colon = endpoint.LastIndexOf(':');
                     _tcpClient = new TcpClient();
                     _tcpClient.Connect(endpoint.Substring(0, colon), int.Parse(endpoint.Substring(colon + 1)));
@@ -82,7 +84,7 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
                 }
                 else
                 {
-                    _serialPort = new SerialPort(_port, _baudRate, (System.IO.Ports.Parity)(int)_parity, _dataBits,
+                    _serialPort = new SerialPort(port, _baudRate, (System.IO.Ports.Parity)(int)_parity, _dataBits,
                         (System.IO.Ports.StopBits)(int)_stopBits);
                     _serialPort.Handshake = (System.IO.Ports.Handshake)(int)_handshake;
                     _serialPort.DtrEnable = _dtrEnable;
