@@ -48,7 +48,7 @@ namespace Dradevio
             Device device;
             if (_offline)
             {
-                device = FindOrCreate(target.Split('_')[0], int.Parse(DemoSerial));
+                device = FindOrCreate(target.Split('_')[0], DemoSerial);
             }
             else
             {
@@ -73,8 +73,6 @@ namespace Dradevio
             _ports[0] = device;
             return Ok();
         }
-
-        public ReturnMessage ConnectInstrument(int port) => Connect(port);
 
         public ReturnMessage DisConnect(int port)
         {
@@ -225,7 +223,7 @@ namespace Dradevio
         {
             var ret = Get(port, "UvAdjust", out CondUvAdjust stored);
             condition = stored;
-            return ret.errorCode == (int)ErrorCode.NOT_SUPPORTED ? new ReturnMessage((int)ReturnValue.ERR_NO_COEF_UNSUPPORTED) : ret;
+            return ret.errorCode == (int)ErrorCode.CANNOT_COMMAND ? new ReturnMessage((int)ReturnValue.ERR_NO_COEF_UNSUPPORTED) : ret;
         }
 
         #endregion
@@ -414,7 +412,6 @@ namespace Dradevio
             if (stored != null)
             {
                 data.PlateId = stored.PlateId;
-                data.Data = stored.Data;
             }
             return ret;
         }
