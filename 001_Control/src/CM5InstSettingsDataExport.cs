@@ -40,11 +40,10 @@ namespace Control
                         // ファイル情報
                         byte[] fileInfoTag = new byte[14];
 
-                        // GetBytes copies exactly the first 13 characters of the tag into the
-                        // 14-byte buffer, so the 14th byte always stays zero. A tag shorter than
-                        // 13 characters makes GetBytes throw, and the catch below turns that into
-                        // a save error. Characters outside ASCII are written as '?'.
-                        Encoding.ASCII.GetBytes(instSettingsExportData.FileInfoTag.ToCharArray(), 0, 13, fileInfoTag, 0);
+                        // GetBytes copies at most the first 13 characters of the tag into the
+                        // 14-byte buffer, so the 14th byte always stays zero and a shorter tag is
+                        // zero-padded. Characters outside ASCII are written as '?'.
+                        Encoding.ASCII.GetBytes(instSettingsExportData.FileInfoTag.ToCharArray(), 0, Math.Min(13, instSettingsExportData.FileInfoTag.Length), fileInfoTag, 0);
                         bw.Write(fileInfoTag);
 
                         // BinaryWriter writes each value little-endian, with a width set by the

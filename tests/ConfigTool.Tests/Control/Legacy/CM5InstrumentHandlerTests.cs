@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using CM5Instrument;
+using Control;
+using DradeVio.Hathor.Libs.Sensor;
+using Xunit;
+
+namespace ConfigTool.Tests.Control.Legacy
+{
+    /// <summary>The CM-5 / CR-5 handler against the simulated instrument, reached through a COM port the setting sends to it.</summary>
+    public class CM5InstrumentHandlerTests : IDisposable
+    {
+        private readonly List<SimulatedInstrument> _instruments = new List<SimulatedInstrument>();
+
+        public void Dispose()
+        {
+            _instruments.ForEach(i => i.Dispose());
+        }
+
+        private string Port(string model)
+        {
+            var instrument = new SimulatedInstrument(model);
+            _instruments.Add(instrument);
+            string com = "COM" + (1000 + instrument.Port);
+            Environment.SetEnvironmentVariable("HATHOR_SERIAL_" + com, instrument.PortName);
+            return com;
+        }
+
+        private static CM5InstrumentHandler ConnectAndLoad(string instName, string com)
+        {
+            var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create(instName);
+            handler.Connect(new SerialSensorArg() { ComPort = com });
+            handler.LoadInstrumentInfoAndSettings();
+            return handler;
+        }
+
+        [Fact]
+        public void ConnectsThroughTheFactoryAndLoadsInfoAndSettings()
+        {
+            string com = Port(SimulatedInstrument.CM5);
+            var handler = ConnectAndLoad("CM-5", com);
+
+            Assert.True(handler.IsConnected());
+            Assert.Equal("CM-5", handler.ConnectedInstInfo().InstName);
+            Assert.Equal(int.Parse(com.Substring(3)), handler.ConnectedInstInfo().ComPort);
+            Assert.Contains(handler.InstSettingsData.Language, handler.LanguageTable);
+            Assert.Contains(handler.InstSettingsData.Illuminant1, handler.Illuminant1Table);
+            Assert.NotEmpty(handler.InstSettingsData.DefaultTolerance);
+            handler.Disconnect();
+            Assert.False(handler.IsConnected());
+        }
+
+        [Fact]
+        public void AppliedSettingsAreReadBackAfterReconnecting()
+        {
+            string com = Port(SimulatedInstrument.CM5);
+            var handler = ConnectAndLoad("CM-5", com);
+            var data = handler.InstSettingsData;
+            string language = handler.LanguageTable.First(l => l != data.Language);
+            data.Language = language;
+            data.Modifies.IsModifiedLanguage = true;
+            data.Brightness = data.Brightness == 1 ? 2 : 1;
+            data.Modifies.IsModifiedBrightness = true;
+            int brightness = data.Brightness;
+            handler.ApplyStandaloneConfigSettings();
+            handler.Disconnect();
+
+            var reloaded = ConnectAndLoad("CM-5", com).InstSettingsData;
+
+            Assert.Equal(language, reloaded.Language);
+            Assert.Equal(brightness, reloaded.Brightness);
+        }
+
+        [Fact]
+        public void BinarySettingsFileImportsBackAsTheEditedValues()
+        {
+            string com = Port(SimulatedInstrument.CM5);
+            var handler = ConnectAndLoad("CM-5", com);
+            var loaded = ConnectAndLoad("CM-5", com).InstSettingsData;
+            string version = handler.ConnectedInstInfo().Version;
+            handler.InstSettingsData.MeasurementManualAverage = 7;
+            handler.InstSettingsData.Illuminant2 = handler.Illuminant2Table.First(i => i != handler.InstSettingsData.Illuminant2 && i != "ID_ILLM_NONE");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cnd");
+            try
+            {
+                var export = new CM5InstSettingsDataExport();
+                export.ExportFile(export.GetExportData(handler.ConnectedInstInfo(), handler.InstSettingsData, handler.IDResourceConverter), file, "CM-5", version);
+
+                var import = new CM5InstSettingsDataImport(new CM5ImportDataConverter(CM5ConvertImportDataToInstSettingDataCollectionFactory.Create("CM-5")));
+                var read = import.GetImportSettingFileData(file, "CM-5", handler.InstSettingsData, handler.IDResourceConverter, version, out var notSupported);
+                var difference = import.ExtractInstSettingsDataDifference(read, loaded, "CM-5");
+
+                Assert.Equal(7, difference.MeasurementManualAverage);
+                Assert.True(difference.Modifies.IsModifiedMeasurementManualAverage);
+                Assert.Equal(handler.InstSettingsData.Illuminant2, difference.Illuminant2);
+                Assert.Equal(loaded.Language, difference.Language);
+                Assert.False(difference.Modifies.IsModifiedLanguage);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+    }
+}
