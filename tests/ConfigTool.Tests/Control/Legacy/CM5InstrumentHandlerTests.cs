@@ -36,14 +36,16 @@ namespace ConfigTool.Tests.Control.Legacy
             return handler;
         }
 
-        [Fact]
-        public void ConnectsThroughTheFactoryAndLoadsInfoAndSettings()
+        [Theory]
+        [InlineData("CM-5", SimulatedInstrument.CM5)]
+        [InlineData("CR-5", SimulatedInstrument.CR5)]
+        public void ConnectsThroughTheFactoryAndLoadsInfoAndSettings(string instName, string model)
         {
-            string com = Port(SimulatedInstrument.CM5);
-            var handler = ConnectAndLoad("CM-5", com);
+            string com = Port(model);
+            var handler = ConnectAndLoad(instName, com);
 
             Assert.True(handler.IsConnected());
-            Assert.Equal("CM-5", handler.ConnectedInstInfo().InstName);
+            Assert.Equal(instName, handler.ConnectedInstInfo().InstName);
             Assert.Equal(int.Parse(com.Substring(3)), handler.ConnectedInstInfo().ComPort);
             Assert.Contains(handler.InstSettingsData.Language, handler.LanguageTable);
             Assert.Contains(handler.InstSettingsData.Illuminant1, handler.Illuminant1Table);
