@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using CM5Instrument;
 using Control;
+using DradeVio.Hathor.Libs.Sensor;
 using Xunit;
 
 namespace ConfigTool.Tests.Control.Legacy
@@ -48,6 +50,30 @@ namespace ConfigTool.Tests.Control.Legacy
             Assert.Equal(90.0, data.RefLavSciUserCalibrationPlateData[360]);
             Assert.Equal(81.38, data.RefMavSceUserCalibrationPlateData[740], 6);
             Assert.Equal(92.01, data.RefSavSciUserCalibrationPlateData[370], 6);
+        }
+
+        [Fact]
+        public void ImportedPlateIsWrittenToTheInstrument()
+        {
+            WritePlateFile(".cwl", 0);
+            WritePlateFile(".cwm", 1);
+            string chosen = WritePlateFile(".cws", 2);
+            using (var instrument = new SimulatedInstrument())
+            {
+                string com = "COM" + (1000 + instrument.Port);
+                Environment.SetEnvironmentVariable("HATHOR_SERIAL_" + com, instrument.PortName);
+                var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create("CM-5");
+                handler.Connect(new SerialSensorArg() { ComPort = com });
+                handler.LoadCalibrationPlateData();
+
+                handler.SetCalibrationPlateData(new CM5CalibrationPlateDataFileImport("CM-5", false).WhiteCalibrationPlateDataImportForReflectance(chosen, handler.CalibPlateData));
+                handler.LoadCalibrationPlateData();
+
+                Assert.Equal("12345AB", handler.CalibPlateData.WhitePlateID);
+                Assert.Equal(81.38, handler.CalibPlateData.RefMavSceUserCalibrationPlateData[740], 6);
+                Assert.Equal(92.01, handler.CalibPlateData.RefSavSciUserCalibrationPlateData[370], 6);
+                handler.Disconnect();
+            }
         }
 
         [Theory]
