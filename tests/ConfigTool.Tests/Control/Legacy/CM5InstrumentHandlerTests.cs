@@ -76,6 +76,29 @@ namespace ConfigTool.Tests.Control.Legacy
         }
 
         [Fact]
+        public void UserIndexAndClassAreWrittenToTheInstrument()
+        {
+            string com = Port(SimulatedInstrument.CM5);
+            var handler = ConnectAndLoad("CM-5", com);
+            var index = handler.InstSettingsData.UserIndexDataList[1];
+            index.UserIndexName = "GLOSS";
+            index.UserIndexDifinitionFormula = "(L+A)/2";
+            index.UserClassDifinitionFormula = "CLASS(1,\"LOW\",10,\"HIGH\")";
+            index.IsUserIndexData = true;
+            index.IsUserClassData = true;
+            handler.InstSettingsData.Modifies.IsModifiedUserIndexDataList[1].IsModifiedUserIndexFormula = true;
+            handler.ApplyStandaloneConfigSettings();
+
+            var read = ConnectAndLoad("CM-5", com).InstSettingsData.UserIndexDataList[1];
+
+            Assert.True(read.IsUserIndexData && read.IsUserClassData);
+            Assert.Equal("GLOSS", read.UserIndexName);
+            Assert.Equal("(L+A)/2", read.UserIndexDifinitionFormula);
+            Assert.Equal("CLASS(1,\"LOW\",10,\"HIGH\")", read.UserClassDifinitionFormula);
+            Assert.False(ConnectAndLoad("CM-5", com).InstSettingsData.UserIndexDataList[0].IsUserIndexData);
+        }
+
+        [Fact]
         public void BinarySettingsFileImportsBackAsTheEditedValues()
         {
             string com = Port(SimulatedInstrument.CM5);
