@@ -37,6 +37,8 @@ namespace EmsServer
                 context.Response.StatusCode = context.Request.Url.AbsolutePath.EndsWith("/login.ws")
                     ? (int)HttpStatusCode.Unauthorized
                     : (int)HttpStatusCode.NotFound;
+                // No connection is kept open, so nothing reaches a listener that has been closed.
+                context.Response.KeepAlive = false;
                 context.Response.Close();
             }
         }
