@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using System.IO;
+using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Core.Property;
 using static DradeVio.Hathor.Sensors.CM700dSensor.CM700d.CM700dConst;
 using DradeVio.Hathor.Libs.Infrastructure;
@@ -31,6 +34,54 @@ namespace UI
             myConverter = converter;
             sepatator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
             this.instName = instName;
+        }
+
+        /// <summary>
+        /// サンプルデータをファイルに出力します。例外を発生させる可能性があるので、呼び出し元は例外を処理してください。
+        /// </summary>
+        public void SampleDataOutput(string fileName, List<Sample> data)
+        {
+            OutputFile(fileName, data);
+        }
+
+        /// <summary>
+        /// ターゲットデータをファイルに出力します。例外を発生させる可能性があるので、呼び出し元は例外を処理してください。
+        /// </summary>
+        public void TargetDataOutput(string fileName, List<Target> data)
+        {
+            OutputFile(fileName, data?.Cast<Sample>().ToList());
+        }
+
+        /// <summary>
+        /// One row per spectral bank of each item; the column count comes from the first item's
+        /// first bank. An empty list throws with the no-data resource ID and writes no file.
+        /// </summary>
+        private void OutputFile(string fileName, List<Sample> data)
+        {
+            if (data == null || data.Count == 0)
+            {
+                throw new Exception("ID_ERROR_DATAOUTPUT_NODATA");
+            }
+            using (writer = new StreamWriter(fileName, false, Encoding.UTF8))
+            {
+                int dataCount = data[0].Data.Spectrums.First().Data.Length;
+                writer.WriteLine(MakeHeader(dataCount));
+                foreach (Sample item in data)
+                {
+                    List<SpectrumBank> banks = item.Data.Spectrums.ToList();
+                    foreach (SpectrumBank bank in banks)
+                    {
+                        var specularComponent = (SpecularComponent)bank.Property(PropertyCode.SpecularComponent);
+                        DataOutput(dataCount,
+                            item.Name?.Value ?? string.Empty,
+                            ((MeasuredDate)bank.Property(PropertyCode.MeasuredDate))?.Value ?? default(DateTimeOffset),
+                            (MeasurementArea)bank.Property(PropertyCode.MeasurementArea),
+                            specularComponent,
+                            CreateMeasurementModeEnumFromSpectrum(banks.Count, specularComponent),
+                            bank.Data);
+                    }
+                }
+            }
         }
 
         /// <summary>

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Infrastructure;
 using System.Globalization;
 using System.IO;
@@ -21,6 +25,58 @@ namespace UI
 			_myConverter = converter;
 			_sepatator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
 			_instName = instName;
+		}
+
+		/// <summary>
+		/// サンプルデータをファイルに出力します。例外を発生させる可能性があるので、呼び出し元は例外を処理してください。
+		/// </summary>
+		public void SampleDataOutput(string fileName, List<Sample> data)
+		{
+			OutputFile(fileName, data);
+		}
+
+		/// <summary>
+		/// ターゲットデータをファイルに出力します。例外を発生させる可能性があるので、呼び出し元は例外を処理してください。
+		/// </summary>
+		public void TargetDataOutput(string fileName, List<Target> data)
+		{
+			OutputFile(fileName, data?.Cast<Sample>().ToList());
+		}
+
+		/// <summary>
+		/// One row per spectral bank of each item, and one row of "---" values for an item held
+		/// as colour values only. An empty list throws with the no-data resource ID.
+		/// </summary>
+		private void OutputFile(string fileName, List<Sample> data)
+		{
+			if (data == null || data.Count == 0)
+			{
+				throw new Exception("ID_ERROR_DATAOUTPUT_NODATA");
+			}
+			using (_writer = new StreamWriter(fileName, false, Encoding.UTF8))
+			{
+				SpectrumBank first = data.SelectMany(x => x.Data.Spectrums).FirstOrDefault();
+				int dataCount = first != null ? first.Data.Length : 0;
+				_writer.WriteLine(MakeHeader(dataCount));
+				foreach (Sample item in data)
+				{
+					IEnumerable<MeasuredDataComponent> banks = item.Data.Spectrums;
+					if (!item.Data.HasSpectrumData())
+					{
+						banks = item.Data.Banks.OfType<MeasuredDataComponent>();
+					}
+					foreach (MeasuredDataComponent bank in banks)
+					{
+						DataOutput(dataCount,
+							item.Name?.Value ?? string.Empty,
+							((MeasuredDate)bank.Property(PropertyCode.MeasuredDate))?.Value ?? default(DateTimeOffset),
+							(MeasurementArea)bank.Property(PropertyCode.MeasurementArea),
+							(MeasuredType)bank.Property(PropertyCode.MeasuredType),
+							(SpecularComponent)bank.Property(PropertyCode.SpecularComponent),
+							(bank as SpectrumBank)?.Data);
+					}
+				}
+			}
 		}
 
 		/// <summary>

@@ -1,9 +1,14 @@
 namespace UI
 {
     using System;
+    using System.Collections.Generic;
     using System.Globalization;
+    using System.Linq;
+    using System.Text;
     using System.IO;
     using Control;
+    using DradeVio.Hathor.Libs.Core;
+    using DradeVio.Hathor.Libs.Core.Color;
     using DradeVio.Hathor.Libs.Core.Property;
 
     /// <summary>
@@ -27,6 +32,56 @@ namespace UI
             this._myConverter = converter;
             this._sepatator = CultureInfo.CurrentCulture.TextInfo.ListSeparator;
             this._instName = instName;
+        }
+
+        /// <summary>
+        /// サンプルデータをファイルに出力します。例外を発生させる可能性があるので、呼び出し元は例外を処理してください。
+        /// </summary>
+        public void SampleDataOutput(string fileName, List<Sample> data)
+        {
+            this.OutputFile(fileName, data);
+        }
+
+        /// <summary>
+        /// ターゲットデータをファイルに出力します。例外を発生させる可能性があるので、呼び出し元は例外を処理してください。
+        /// </summary>
+        public void TargetDataOutput(string fileName, List<Target> data)
+        {
+            this.OutputFile(fileName, data?.Cast<Sample>().ToList());
+        }
+
+        /// <summary>
+        /// One row per tristimulus value of each item: X, Y and Z in the colour space the value
+        /// came in. An empty list throws with the no-data resource ID.
+        /// </summary>
+        private void OutputFile(string fileName, List<Sample> data)
+        {
+            if (data == null || data.Count == 0)
+            {
+                throw new Exception("ID_ERROR_DATAOUTPUT_NODATA");
+            }
+            using (this._writer = new StreamWriter(fileName, false, Encoding.UTF8))
+            {
+                this._writer.WriteLine(this.MakeHeader());
+                foreach (Sample item in data)
+                {
+                    foreach (ColorBank bank in item.Data.Colors)
+                    {
+                        for (int i = 0; i < bank.Count; i++)
+                        {
+                            ColorXYZ color = bank[i];
+                            this.DataOutput(this._refDataCount,
+                                item.Name?.Value ?? string.Empty,
+                                ((MeasuredDate)bank.Property(PropertyCode.MeasuredDate))?.Value ?? default(DateTimeOffset),
+                                (MeasurementArea)bank.Property(PropertyCode.MeasurementArea),
+                                (MeasuredType)bank.Property(PropertyCode.MeasuredType),
+                                (SpecularComponent)bank.Property(PropertyCode.SpecularComponent),
+                                new ColorSpace(color.OriginalColorSpace),
+                                new[] { color.X, color.Y, color.Z });
+                        }
+                    }
+                }
+            }
         }
 
         private void DataOutput(
