@@ -88,6 +88,7 @@ namespace UI
         /// </summary>
         private static void ReadFile(string filePath, CM700dCalibrationPlateData data, out IDictionary<int, double> sci, out IDictionary<int, double> sce)
         {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             try
             {
                 using (var reader = new StreamReader(filePath, Encoding.GetEncoding("shift_jis")))
