@@ -26,6 +26,12 @@ namespace UI
             public int Wavelength { get; set; }
             public double SCIRef { get; set; }
             public double SCERef { get; set; }
+
+            /// <summary>The row as the page's list shows it.</summary>
+            public override string ToString()
+            {
+                return string.Format("{0} nm   {1:F2}   {2:F2}", Wavelength, SCIRef, SCERef);
+            }
         }
 
         private const string FileExtention = ".cwm";

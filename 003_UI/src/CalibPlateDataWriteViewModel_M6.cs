@@ -21,6 +21,12 @@ namespace UI
 
             public int Wavelength { get; set; }
             public double Reflectance { get; set; }
+
+            /// <summary>The row as the page's list shows it.</summary>
+            public override string ToString()
+            {
+                return string.Format("{0} nm   {1:F2}", Wavelength, Reflectance);
+            }
         }
 
         private readonly InstrumentHandler myHandler;
