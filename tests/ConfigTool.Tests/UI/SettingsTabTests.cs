@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Control;
+using Dradevio;
+using UI;
 using Xunit;
 
 namespace ConfigTool.Tests.UI
@@ -8,8 +12,50 @@ namespace ConfigTool.Tests.UI
     /// The settings tabs cannot run here (WPF); these go through the 001 calls the tabs make,
     /// in the form the tabs make them.
     /// </summary>
+    [Collection("InstrumentSdk")]
     public class SettingsTabTests
     {
+        private static InstrumentHandler ConnectListed(string model, int serial)
+        {
+            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"{model}:{serial}");
+            var handler = new InstrumentHandler();
+            var instrument = handler.GetConnectableInstInfoList().Single(x => x.InstName == $"{model}({serial})");
+            handler.Connect(instrument.ComPort);
+            handler.LoadInstrumentInfoAndSettings();
+            return handler;
+        }
+
+        /// <summary>
+        /// The default tab shows the instrument's tolerance items (the SCI ones where the
+        /// instrument sets SCI/SCE) and Apply hands the edited item, its modified flag and the
+        /// selected tolerances to the handler, which writes what is flagged.
+        /// </summary>
+        [Theory]
+        [InlineData("CM-26d", 3001)]
+        [InlineData("CM-25cG", 3002)]
+        public void DefaultTabHandsTheEditedToleranceToTheHandler(string model, int serial)
+        {
+            var handler = ConnectListed(model, serial);
+            bool scie = handler.CapabilityofSettingFunctionList.Contains(FunctionID.FUNCID_COND_SCIE);
+            List<ToleranceTable> tables = scie ? handler.InstSettingsData.SCIDefaultTorerance1 : handler.InstSettingsData.DefaultTorerance1;
+            var viewModel = new InstDefaultSettingsViewModel(handler);
+            viewModel.LoadDefaultSettings(handler.InstSettingsData);
+            Assert.Equal(tables.Select(t => t.ItemCode), viewModel.SCIEToleranceDataTable.Select(row => row.ItemCode));
+            Assert.False(viewModel.IsModified());
+
+            var row = viewModel.SCIEToleranceDataTable[1];
+            row.UpperLimit1.Value = row.UpperLimit1.Value + 1.5;
+            row.IsSelectedDefault.Value = !row.IsSelectedDefault.Value;
+            viewModel.ApplyDefaultSettings();
+
+            Assert.True(viewModel.IsModified());
+            var modified = scie ? handler.InstSettingsData.Modifies.IsModifiedSCIDefaultTorerance1 : handler.InstSettingsData.Modifies.IsModifiedDefaultTorerance1;
+            Assert.Equal(row.UpperLimit1.Value, tables.Single(t => t.ItemCode == row.ItemCode).UpperLimit);
+            Assert.Equal(new[] { row.ItemCode }, modified.Where(m => m.Value).Select(m => m.Key));
+            Assert.Equal(row.IsSelectedDefault.Value, handler.InstSettingsData.DefaultToreranceId.Contains(row.ItemCode));
+            Assert.True(handler.InstSettingsData.Modifies.IsModifiedDefaultToreranceId[row.ItemCode]);
+        }
+
         /// <summary>
         /// The user index tab validates an edited formula on tab change with the culture flag it
         /// passes (the text it shows is in the current culture).
