@@ -57,6 +57,26 @@ namespace ConfigTool.Tests.UI
         }
 
         /// <summary>
+        /// The group tab renames a group; Apply writes the name to the instrument.
+        /// </summary>
+        [Fact]
+        public void RenamedGroupIsWrittenAndReadBack()
+        {
+            var handler = ConnectListed("CM-26d", 3003);
+            var viewModel = new InstGroupSettingsViewModel(handler);
+            viewModel.LoadGroupSettingsData(handler.InstSettingsData);
+            viewModel.GetGroupSettingsData[4].Name.Value = "Paint";
+            Assert.True(viewModel.IsModified());
+            viewModel.ApplyGroupSetting();
+            handler.ApplyStandaloneConfigSettings();
+            handler.Disconnect(handler.ConnectedInstInfo.ComPort);
+
+            var reloaded = ConnectListed("CM-26d", 3003);
+
+            Assert.Equal("Paint", reloaded.InstSettingsData.AllGroupNameTable[4]);
+        }
+
+        /// <summary>
         /// The user index tab validates an edited formula on tab change with the culture flag it
         /// passes (the text it shows is in the current culture).
         /// </summary>
