@@ -41,7 +41,8 @@ namespace ConfigTool.Tests.CM5Sensor
                 core.DarkCalibration();
                 core.WhiteCalibration();
                 core.StartSensorTriggerMeasurementMode(d => { }, e => { });
-                System.Threading.Thread.Sleep(500);
+                // The trigger loop polls the instrument; end the mode once it has.
+                System.Threading.SpinWait.SpinUntil(() => _instrument.Received.Contains("RDR,0"), 10000);
                 core.EndSensorTriggerMeasurementMode();
                 Assert.Equal(new[] { "SWS,1", "SWS,0" }, _instrument.Received.Where(p => p.StartsWith("SWS")));
                 Assert.Contains("RDR,0", _instrument.Received);

@@ -1,7 +1,7 @@
 // Stand-in for the vendor framework's serial port (DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows.Serial).
 // A normal port name ("COM3", "/dev/ttyUSB0") opens System.IO.Ports.SerialPort; a name "tcp:HOST:PORT" opens a
 // TCP connection instead (a serial-over-network adapter, or a simulated instrument on this machine). The setting
-// HATHOR_SERIAL_PORTS (environment, "COM7=tcp:127.0.0.1:5007;COM8=...") sends a port name to such an endpoint.
+// (environment variable) HATHOR_SERIAL_<port name>, e.g. HATHOR_SERIAL_COM7=tcp:127.0.0.1:5000, sends a port to another.
 using System;
 using System.IO;
 using System.Net.Sockets;
@@ -12,9 +12,6 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
     public class Serial : IDisposable
     {
         public const string TcpPrefix = "tcp:";
-
-        /// <summary>The setting that sends port names elsewhere: "NAME=TARGET" pairs separated by ';'.</summary>
-        public const string PortMapSetting = "HATHOR_SERIAL_PORTS";
 
         public enum Parity
         {
@@ -73,7 +70,7 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
 
         public void Open()
         {
-            var port = Resolve(_port);
+            var port = (_port == null ? null : Environment.GetEnvironmentVariable("HATHOR_SERIAL_" + _port)) ?? _port;
             try
             {
                 if (port != null && port.StartsWith(TcpPrefix, StringComparison.OrdinalIgnoreCase))
@@ -101,25 +98,6 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommandRunner.Platforms.Windows
                 Close();
                 throw new Exceptions.ConnectFailedSensorException(string.Format("Cannot open port {0}: {1}", _port, ex.Message));
             }
-        }
-
-        /// <summary>The port the name stands for under the PortMapSetting, or the name itself.</summary>
-        private static string Resolve(string port)
-        {
-            var map = Environment.GetEnvironmentVariable(PortMapSetting);
-            if (string.IsNullOrEmpty(map) || port == null)
-            {
-                return port;
-            }
-            foreach (var entry in map.Split(';'))
-            {
-                var separator = entry.IndexOf('=');
-                if (separator > 0 && string.Equals(entry.Substring(0, separator).Trim(), port, StringComparison.OrdinalIgnoreCase))
-                {
-                    return entry.Substring(separator + 1).Trim();
-                }
-            }
-            return port;
         }
 
         public void Close()
