@@ -216,9 +216,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             // Parametric coefficients are written last, after every target command has passed its
             // response check.
             WriteParametricCoefficient(parametricCoefficientCollection);
-            // The cached target table is dropped after writing so its earlier contents are not
+            // The cached target table is emptied after writing so its earlier contents are not
             // reused.
-            _targetTable = null;
+            _targetTable.Clear();
         }
 
         #endregion

@@ -53,7 +53,7 @@ public abstract partial class AbstractCM5Series : BindableBase, ISensor, IDispos
     /// <summary>
     /// カラー指標種別テーブル(シリーズ毎に変更が必要な場合はオーバーライドする)
     /// </summary>
-    private Dictionary<int, TPR_Command> _targetTable;
+    private Dictionary<int, TPR_Command> _targetTable = new Dictionary<int, TPR_Command>();
 
     /// <summary>
     /// レスポンスコードに対する、レスポンスビットをオンにする関数のディクショナリ

@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using CM5Instrument;
 using DradeVio.Hathor.Libs.Core.Property;
+using DradeVio.Hathor.Libs.Core.QC;
+using DradeVio.Hathor.Libs.Sensor;
 using DradeVio.Hathor.Libs.Sensor.Exceptions;
 using DradeVio.Hathor.Sensors.CM5Sensor.CM5;
 using Xunit;
@@ -84,7 +86,7 @@ namespace ConfigTool.Tests.CM5Sensor
                     Name = new DataName("Blue tile"),
                     CreatedDate = new MeasuredDate(new DateTimeOffset(2030, 5, 6, 7, 8, 9, TimeSpan.Zero)),
                 };
-                core.WriteTargetLegacy(target, 3, new DradeVio.Hathor.Libs.Core.QC.LegacyParametricCoefficientCollection());
+                core.WriteTargetLegacy(target, 3, new LegacyParametricCoefficientCollection());
             }
             using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
             {
@@ -92,6 +94,37 @@ namespace ConfigTool.Tests.CM5Sensor
                 Assert.Equal("Blue tile", target.Name.Value);
                 Assert.Equal(MeasurementArea.LAV_30mm, target.Data.Spectrums.Single().Property(PropertyCode.MeasurementArea));
                 Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), target.Data.Spectrums.Single().Data);
+            }
+        }
+    
+        [Fact]
+        public void UpdatedTargetKeepsItsDataWithNewNameAndTolerance()
+        {
+            using (var core = CM5Core.Connect(_instrument.PortName, 2000))
+            {
+                core.DarkCalibration();
+                core.WhiteCalibration();
+                var target = new DradeVio.Hathor.Libs.Core.Target { Data = core.MeasureByCurrentMeasurementCondition(), Name = new DataName("Old") };
+                core.WriteTargetLegacy(target, 2, new LegacyParametricCoefficientCollection());
+
+                var item = (ColorListItem)ListItemFactory.Create(ListItemCode.MeasureMode_LAB_L);
+                var tolerances = new BankToleranceCollection();
+                var bank = new BankTolerance();
+                bank.Tolerances[item] = new UpperLowerTolerance
+                {
+                    Upper = new ToleranceValue { Enabled = true, Value = 1.2 },
+                    Lower = new ToleranceValue { Enabled = true, Value = -0.8 },
+                };
+                tolerances[DradeVio.Hathor.Libs.Core.GroupTrait.NoTrait] = bank;
+                core.UpdateTargetLegacy(null, 2, "New", tolerances, new LegacyParametricCoefficientCollection());
+            }
+            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
+            {
+                var target = core.ReadTargets().Single();
+                Assert.Equal("New", target.Name.Value);
+                Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), target.Data.Spectrums.Single().Data);
+                // L* (6): upper limit 1.2 and lower limit 0.8 below, both in use, in tenths.
+                Assert.Contains("TTS,00002,1,6,1,0012,1,0008", _instrument.Received);
             }
         }
     }
