@@ -129,5 +129,18 @@ namespace ConfigTool.Tests.CM5Sensor
                 Assert.True(Equals(expected, get(core)), name + ": read " + get(core));
             }
         }
+    
+        [Fact]
+        public void FirmwareBeforeV110UsesItsOwnLanguageAndWavelengthCommands()
+        {
+            using (var old = new SimulatedInstrument { Firmware = "1000000" })
+            using (var core = CM5Core.SimpleConnect(old.PortName, 2000))
+            {
+                core.SetLanguage(CM5LanguageEnum.FRENCH);
+                core.SetSpectralWavelengthDataDisplayBeforeV1_10(CM5OnOffAttributeEnum.ON);
+                Assert.Equal((CM5LanguageEnum.FRENCH, CM5OnOffAttributeEnum.ON),
+                    (core.GetLanguage(), core.GetSpectralWavelengthDataDisplayBeforeV1_10()));
+            }
+        }
     }
 }
