@@ -44,6 +44,8 @@ namespace ConfigTool.Tests.CM5Sensor
             using (var core = CM5Core.Connect(_instrument.PortName, 2000))
             {
                 Assert.Throws<DarkCalibrationUnexecutedSensorException>(() => core.MeasureByCurrentMeasurementCondition());
+                // The instrument's ER11 for a white calibration before the zero calibration names the white one.
+                Assert.Throws<WhiteCalibrationIncorrectProcedureSensorException>(() => core.WhiteCalibration());
 
                 core.DarkCalibration();
                 core.WhiteCalibration();
