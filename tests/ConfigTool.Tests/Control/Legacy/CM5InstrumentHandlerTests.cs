@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CM5Instrument;
+using DradeVio.Hathor.Sensors.CM5Sensor.CM5;
 using Control;
 using DradeVio.Hathor.Libs.Sensor;
 using Xunit;
@@ -99,6 +100,25 @@ namespace ConfigTool.Tests.Control.Legacy
         }
 
         [Fact]
+        public void SamplesMeasuredOnTheInstrumentAreRead()
+        {
+            string com = Port(SimulatedInstrument.CM5);
+            using (var core = CM5Core.Connect(_instruments[0].PortName, 2000))
+            {
+                core.DarkCalibration();
+                core.WhiteCalibration();
+                core.MeasureByCurrentMeasurementCondition();
+            }
+            var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create("CM-5");
+            handler.Connect(new SerialSensorArg() { ComPort = com });
+
+            var sample = handler.GetAllSampleData().Single();
+
+            Assert.Equal(_instruments[0].NextMeasurement.Select(v => Math.Round(v, 2)), sample.Data.Spectrums.Single().Data);
+            Assert.Empty(handler.GetAllTargetData());
+        }
+
+        [Fact]
         public void BinarySettingsFileImportsBackAsTheEditedValues()
         {
             string com = Port(SimulatedInstrument.CM5);
@@ -122,6 +142,30 @@ namespace ConfigTool.Tests.Control.Legacy
                 Assert.Equal(handler.InstSettingsData.Illuminant2, difference.Illuminant2);
                 Assert.Equal(loaded.Language, difference.Language);
                 Assert.False(difference.Modifies.IsModifiedLanguage);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Theory]
+        [InlineData(".cm5", 20, "ID_ERROR_SELECT_FILE_EXTENSION")]
+        [InlineData(".cnd", 20, "ID_ERROR_READSETTINGFILE")]
+        [InlineData(".cnd", -1, "ID_ERROR_READ_NOTHING_FILE")]
+        public void ImportRefusesAFileItCannotRead(string extension, int length, string errorId)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+            if (length >= 0)
+            {
+                File.WriteAllBytes(file, new byte[length]);
+            }
+            try
+            {
+                var import = new CM5InstSettingsDataImport(new CM5ImportDataConverter(CM5ConvertImportDataToInstSettingDataCollectionFactory.Create("CM-5")));
+                var error = Assert.Throws<Exception>(() => import.GetImportSettingFileData(file, "CM-5", new CM5InstSettingsData(), new CM5IDResourceConverterAdapter(), "1.20.0000", out Dictionary<string, string> _));
+
+                Assert.Equal(errorId, error.Message);
             }
             finally
             {
