@@ -118,28 +118,31 @@ namespace ConfigTool.Tests.Control.Legacy
             Assert.Empty(handler.GetAllTargetData());
         }
 
-        [Fact]
-        public void BinarySettingsFileImportsBackAsTheEditedValues()
+        [Theory]
+        [InlineData("CM-5", SimulatedInstrument.CM5)]
+        [InlineData("CR-5", SimulatedInstrument.CR5)]
+        public void BinarySettingsFileImportsBackAsTheEditedValues(string instName, string model)
         {
-            string com = Port(SimulatedInstrument.CM5);
-            var handler = ConnectAndLoad("CM-5", com);
-            var loaded = ConnectAndLoad("CM-5", com).InstSettingsData;
+            string com = Port(model);
+            var handler = ConnectAndLoad(instName, com);
+            var loaded = ConnectAndLoad(instName, com).InstSettingsData;
             string version = handler.ConnectedInstInfo().Version;
             handler.InstSettingsData.MeasurementManualAverage = 7;
-            handler.InstSettingsData.Illuminant2 = handler.Illuminant2Table.First(i => i != handler.InstSettingsData.Illuminant2 && i != "ID_ILLM_NONE");
+            handler.InstSettingsData.Observer = handler.ObserverTable.First(o => o != handler.InstSettingsData.Observer);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cnd");
             try
             {
                 var export = new CM5InstSettingsDataExport();
-                export.ExportFile(export.GetExportData(handler.ConnectedInstInfo(), handler.InstSettingsData, handler.IDResourceConverter), file, "CM-5", version);
+                export.ExportFile(export.GetExportData(handler.ConnectedInstInfo(), handler.InstSettingsData, handler.IDResourceConverter), file, instName, version);
 
-                var import = new CM5InstSettingsDataImport(new CM5ImportDataConverter(CM5ConvertImportDataToInstSettingDataCollectionFactory.Create("CM-5")));
-                var read = import.GetImportSettingFileData(file, "CM-5", handler.InstSettingsData, handler.IDResourceConverter, version, out var notSupported);
-                var difference = import.ExtractInstSettingsDataDifference(read, loaded, "CM-5");
+                var import = new CM5InstSettingsDataImport(new CM5ImportDataConverter(CM5ConvertImportDataToInstSettingDataCollectionFactory.Create(instName)));
+                var read = import.GetImportSettingFileData(file, instName, handler.InstSettingsData, handler.IDResourceConverter, version, out var notSupported);
+                var difference = import.ExtractInstSettingsDataDifference(read, loaded, instName);
 
                 Assert.Equal(7, difference.MeasurementManualAverage);
                 Assert.True(difference.Modifies.IsModifiedMeasurementManualAverage);
-                Assert.Equal(handler.InstSettingsData.Illuminant2, difference.Illuminant2);
+                Assert.Equal(handler.InstSettingsData.Observer, difference.Observer);
+                Assert.True(difference.Modifies.IsModifiedObserver);
                 Assert.Equal(loaded.Language, difference.Language);
                 Assert.False(difference.Modifies.IsModifiedLanguage);
             }
