@@ -26,6 +26,12 @@ namespace UI
             public int Wavelength { get; set; }
             public double SCIRef { get; set; }
             public double SCERef { get; set; }
+
+            /// <summary>The row as the page's list shows it.</summary>
+            public override string ToString()
+            {
+                return string.Format("{0} nm   {1:F2}   {2:F2}", Wavelength, SCIRef, SCERef);
+            }
         }
 
         private const string FileExtention = ".cwm";
@@ -88,6 +94,7 @@ namespace UI
         /// </summary>
         private static void ReadFile(string filePath, CM700dCalibrationPlateData data, out IDictionary<int, double> sci, out IDictionary<int, double> sce)
         {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             try
             {
                 using (var reader = new StreamReader(filePath, Encoding.GetEncoding("shift_jis")))
