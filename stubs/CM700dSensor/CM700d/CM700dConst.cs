@@ -63,7 +63,7 @@ namespace DradeVio.Hathor.Sensors.CM700dSensor.CM700d
             SCI = 1,
             SCE = 2,
             SCIE = 3,
-            SCI_SCE = 4,
+            SCI_SCE = SCIE,
         }
     }
 }
