@@ -28,11 +28,19 @@ namespace ConfigTool.Tests.CM5Sensor
         }
 
         [Fact]
-        public void FullConnect()
+        public void FullConnectMeasuresSinglyAndGivesTheAveragingBackOnDisconnect()
         {
+            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
+            {
+                core.SetMeasurementCondition(CM5Const.CM5MeasCondModeEnum.REFLECTANCE, CM5Const.CM5MeasurementAreaEnum.MAV, CM5Const.CM5SpecularComponentEnum.SCE, 5);
+            }
             using (var core = CM5Core.Connect(_instrument.PortName, 2000))
             {
-                Assert.Equal(1, core.MeasCondAutoAverageTimes);
+                Assert.Equal((1, CM5Const.CM5MeasurementAreaEnum.MAV), (core.MeasCondAutoAverageTimes, core.MeasurementArea));
+            }
+            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
+            {
+                Assert.Equal(5, core.MeasCondAutoAverageTimes);
             }
         }
     }
