@@ -75,7 +75,7 @@ namespace ConfigTool.Tests.CM5Sensor
         }
     
         [Fact]
-        public void WrittenTargetIsReadBackWithItsName()
+        public void WrittenTargetIsReadBackWithItsNameAndDeleted()
         {
             using (var core = CM5Core.Connect(_instrument.PortName, 2000))
             {
@@ -96,6 +96,11 @@ namespace ConfigTool.Tests.CM5Sensor
                 Assert.Equal("Blue tile", target.Name.Value);
                 Assert.Equal(MeasurementArea.LAV_30mm, target.Data.Spectrums.Single().Property(PropertyCode.MeasurementArea));
                 Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), target.Data.Spectrums.Single().Data);
+                core.DeleteTarget(3);
+            }
+            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
+            {
+                Assert.Empty(core.ReadTargets());
             }
         }
     
