@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CM5Instrument;
+using DradeVio.Hathor.Sensors.CM5Sensor.CM5;
 using Control;
 using DradeVio.Hathor.Libs.Sensor;
 using Xunit;
@@ -99,29 +100,75 @@ namespace ConfigTool.Tests.Control.Legacy
         }
 
         [Fact]
-        public void BinarySettingsFileImportsBackAsTheEditedValues()
+        public void SamplesMeasuredOnTheInstrumentAreRead()
         {
             string com = Port(SimulatedInstrument.CM5);
-            var handler = ConnectAndLoad("CM-5", com);
-            var loaded = ConnectAndLoad("CM-5", com).InstSettingsData;
+            using (var core = CM5Core.Connect(_instruments[0].PortName, 2000))
+            {
+                core.DarkCalibration();
+                core.WhiteCalibration();
+                core.MeasureByCurrentMeasurementCondition();
+            }
+            var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create("CM-5");
+            handler.Connect(new SerialSensorArg() { ComPort = com });
+
+            var sample = handler.GetAllSampleData().Single();
+
+            Assert.Equal(_instruments[0].NextMeasurement.Select(v => Math.Round(v, 2)), sample.Data.Spectrums.Single().Data);
+            Assert.Empty(handler.GetAllTargetData());
+        }
+
+        [Theory]
+        [InlineData("CM-5", SimulatedInstrument.CM5)]
+        [InlineData("CR-5", SimulatedInstrument.CR5)]
+        public void BinarySettingsFileImportsBackAsTheEditedValues(string instName, string model)
+        {
+            string com = Port(model);
+            var handler = ConnectAndLoad(instName, com);
+            var loaded = ConnectAndLoad(instName, com).InstSettingsData;
             string version = handler.ConnectedInstInfo().Version;
             handler.InstSettingsData.MeasurementManualAverage = 7;
-            handler.InstSettingsData.Illuminant2 = handler.Illuminant2Table.First(i => i != handler.InstSettingsData.Illuminant2 && i != "ID_ILLM_NONE");
+            handler.InstSettingsData.Observer = handler.ObserverTable.First(o => o != handler.InstSettingsData.Observer);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cnd");
             try
             {
                 var export = new CM5InstSettingsDataExport();
-                export.ExportFile(export.GetExportData(handler.ConnectedInstInfo(), handler.InstSettingsData, handler.IDResourceConverter), file, "CM-5", version);
+                export.ExportFile(export.GetExportData(handler.ConnectedInstInfo(), handler.InstSettingsData, handler.IDResourceConverter), file, instName, version);
 
-                var import = new CM5InstSettingsDataImport(new CM5ImportDataConverter(CM5ConvertImportDataToInstSettingDataCollectionFactory.Create("CM-5")));
-                var read = import.GetImportSettingFileData(file, "CM-5", handler.InstSettingsData, handler.IDResourceConverter, version, out var notSupported);
-                var difference = import.ExtractInstSettingsDataDifference(read, loaded, "CM-5");
+                var import = new CM5InstSettingsDataImport(new CM5ImportDataConverter(CM5ConvertImportDataToInstSettingDataCollectionFactory.Create(instName)));
+                var read = import.GetImportSettingFileData(file, instName, handler.InstSettingsData, handler.IDResourceConverter, version, out var notSupported);
+                var difference = import.ExtractInstSettingsDataDifference(read, loaded, instName);
 
                 Assert.Equal(7, difference.MeasurementManualAverage);
                 Assert.True(difference.Modifies.IsModifiedMeasurementManualAverage);
-                Assert.Equal(handler.InstSettingsData.Illuminant2, difference.Illuminant2);
+                Assert.Equal(handler.InstSettingsData.Observer, difference.Observer);
+                Assert.True(difference.Modifies.IsModifiedObserver);
                 Assert.Equal(loaded.Language, difference.Language);
                 Assert.False(difference.Modifies.IsModifiedLanguage);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Theory]
+        [InlineData(".cm5", 20, "ID_ERROR_SELECT_FILE_EXTENSION")]
+        [InlineData(".cnd", 20, "ID_ERROR_READSETTINGFILE")]
+        [InlineData(".cnd", -1, "ID_ERROR_READ_NOTHING_FILE")]
+        public void ImportRefusesAFileItCannotRead(string extension, int length, string errorId)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+            if (length >= 0)
+            {
+                File.WriteAllBytes(file, new byte[length]);
+            }
+            try
+            {
+                var import = new CM5InstSettingsDataImport(new CM5ImportDataConverter(CM5ConvertImportDataToInstSettingDataCollectionFactory.Create("CM-5")));
+                var error = Assert.Throws<Exception>(() => import.GetImportSettingFileData(file, "CM-5", new CM5InstSettingsData(), new CM5IDResourceConverterAdapter(), "1.20.0000", out Dictionary<string, string> _));
+
+                Assert.Equal(errorId, error.Message);
             }
             finally
             {
