@@ -13,13 +13,35 @@ namespace ConfigTool.Tests.UI
 {
     public class LegacyDataOutputTests
     {
-        private static SpectrumBank Bank(SpecularComponent component, double value)
+        private static T Described<T>(T bank, SpecularComponent component) where T : MeasuredDataComponent
         {
-            var bank = new SpectrumBank { From = 400, Pitch = 10, Size = 31, Data = Enumerable.Repeat(value, 31).ToArray() };
             bank.Properties[PropertyCode.SpecularComponent] = component;
             bank.Properties[PropertyCode.MeasurementArea] = MeasurementArea.MAV_8mm;
+            bank.Properties[PropertyCode.MeasuredType] = MeasuredType.Reflectance;
             bank.Properties[PropertyCode.MeasuredDate] = new MeasuredDate(new DateTimeOffset(2024, 5, 6, 7, 8, 9, TimeSpan.Zero));
             return bank;
+        }
+
+        private static SpectrumBank Bank(SpecularComponent component, double value)
+        {
+            return Described(new SpectrumBank { From = 400, Pitch = 10, Size = 31, Data = Enumerable.Repeat(value, 31).ToArray() }, component);
+        }
+
+        private static string[] Output(Action<string> write)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                write(file);
+                return File.ReadAllLines(file);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                File.Delete(file);
+            }
         }
 
         /// <summary>
@@ -37,25 +59,33 @@ namespace ConfigTool.Tests.UI
                 Data = new MeasuredData(DataAttribute.Sample, new[] { Bank(SpecularComponent.SCI, 61.5), Bank(SpecularComponent.SCE, 60.5) }.Take(banks)),
             };
             var writer = new CSVDataOutput_700dSeries(new CM700dIDResourceConverterAdapter(), InstrumentHandlerFactory.CM700d);
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            CultureInfo culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-            try
-            {
-                writer.SampleDataOutput(file, new List<Sample> { sample });
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-            }
-            string[] lines = File.ReadAllLines(file);
-            File.Delete(file);
+
+            string[] lines = Output(file => writer.SampleDataOutput(file, new List<Sample> { sample }));
 
             Assert.Equal(banks + 1, lines.Length);
             string[] row = lines[1].Split(',');
             Assert.Equal(new[] { "s1", "ID_STCONFIG_MEASCOND_MAV", condition, "ID_STCONFIG_MEASCOND_SC_I" }, new[] { row[0], row[2], row[3], row[4] });
             Assert.Equal("61.50", row[5]);
             Assert.Equal(5 + 31, lines[0].Split(',').Length);
+        }
+    
+        /// <summary>
+        /// CM-5 targets held as colour values only (no spectrum) still get a row, with "---" in
+        /// every wavelength column, after the measured targets' rows.
+        /// </summary>
+        [Fact]
+        public void ColourOnlyTargetsAreWrittenWithoutSpectralValues()
+        {
+            var measured = new Target { Name = new DataName("t1"), Data = new MeasuredData(DataAttribute.Measure, new[] { Bank(SpecularComponent.SCI, 42.0) }) };
+            var colourOnly = new Target { Name = new DataName("t2"), Data = new MeasuredData(DataAttribute.Measure, new[] { Described(new ColorBank(), SpecularComponent.SCE) }) };
+            var writer = new CSVDataOutput_CM5(new CM5IDResourceConverterAdapter(), InstrumentHandlerFactory.CM5);
+
+            string[] lines = Output(file => writer.TargetDataOutput(file, new List<Target> { measured, colourOnly }));
+
+            Assert.Equal(3, lines.Length);
+            Assert.Equal(6 + 31, lines[0].Split(',').Length);
+            Assert.Equal(new[] { "t1", "42.00" }, new[] { lines[1].Split(',')[0], lines[1].Split(',')[6] });
+            Assert.Equal(new[] { "t2", "ID_STCONFIG_MEASCOND_SC_E", "---" }, new[] { lines[2].Split(',')[0], lines[2].Split(',')[4], lines[2].Split(',')[6] });
         }
     }
 }
