@@ -57,6 +57,37 @@ namespace ConfigTool.Tests.UI
         }
 
         /// <summary>
+        /// The CM-M6 default tab reads the tolerance data, shows it, and Apply writes the edited
+        /// angle of the edited item to the instrument.
+        /// </summary>
+        [Fact]
+        public void EditedM6ToleranceIsWrittenAndReadBack()
+        {
+            var handler = ConnectListed("CM-M6", 3004);
+            var viewModel = new InstDefaultSettingsViewModel_M6(handler);
+            viewModel.LoadDefaultSettings(handler.InstSettingsData, false);
+            InstSettingsData read = handler.GetInstSettingsDataForToleranceData(() => { });
+            handler.SetInstSettingsDataForToleranceData(read);
+            handler.SetInstSettingsDataForToleranceDataModifies(read);
+            viewModel.SetToleranceTables(read);
+
+            var row = viewModel.ObsIllmiToleranceDataTable.First();
+            row.UpperLimitDP15.Value = 1.25;
+            row.IsUpperActiveDP15.Value = true;
+            var errors = new List<string>();
+            viewModel.ApplyDefaultSettings(ref errors);
+            handler.ApplyStandaloneConfigSettings();
+            handler.Disconnect(handler.ConnectedInstInfo.ComPort);
+
+            var reloaded = ConnectListed("CM-M6", 3004);
+            ToleranceTable readBack = reloaded.GetInstSettingsDataForToleranceData(() => { })
+                .ObsIllmi1DefaultToleranceDP15.Single(t => t.ItemCode == row.ItemCode);
+
+            Assert.Equal(1.25, readBack.UpperLimit);
+            Assert.True(readBack.IsUpperActive);
+        }
+
+        /// <summary>
         /// The group tab renames a group; Apply writes the name to the instrument.
         /// </summary>
         [Fact]
