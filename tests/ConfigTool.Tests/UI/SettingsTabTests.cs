@@ -27,13 +27,13 @@ namespace ConfigTool.Tests.UI
 
         /// <summary>
         /// The default tab shows the instrument's tolerance items (the SCI ones where the
-        /// instrument sets SCI/SCE) and Apply hands the edited item, its modified flag and the
-        /// selected tolerances to the handler, which writes what is flagged.
+        /// instrument sets SCI/SCE); Apply hands the edited item, its modified flag and the
+        /// selected tolerances to the handler, which writes the flagged item to the instrument.
         /// </summary>
         [Theory]
         [InlineData("CM-26d", 3001)]
         [InlineData("CM-25cG", 3002)]
-        public void DefaultTabHandsTheEditedToleranceToTheHandler(string model, int serial)
+        public void DefaultTabWritesTheEditedToleranceToTheInstrument(string model, int serial)
         {
             var handler = ConnectListed(model, serial);
             bool scie = handler.CapabilityofSettingFunctionList.Contains(FunctionID.FUNCID_COND_SCIE);
@@ -54,6 +54,12 @@ namespace ConfigTool.Tests.UI
             Assert.Equal(new[] { row.ItemCode }, modified.Where(m => m.Value).Select(m => m.Key));
             Assert.Equal(row.IsSelectedDefault.Value, handler.InstSettingsData.DefaultToreranceId.Contains(row.ItemCode));
             Assert.True(handler.InstSettingsData.Modifies.IsModifiedDefaultToreranceId[row.ItemCode]);
+
+            handler.ApplyStandaloneConfigSettings();
+            handler.Disconnect(handler.ConnectedInstInfo.ComPort);
+            var reloaded = ConnectListed(model, serial);
+            var reloadedTables = scie ? reloaded.InstSettingsData.SCIDefaultTorerance1 : reloaded.InstSettingsData.DefaultTorerance1;
+            Assert.Equal(row.UpperLimit1.Value, reloadedTables.Single(t => t.ItemCode == row.ItemCode).UpperLimit);
         }
 
         /// <summary>
