@@ -1,0 +1,56 @@
+using System;
+using CM5Instrument;
+using Control;
+using DradeVio.Hathor.Libs.Sensor;
+using UI;
+using Xunit;
+
+namespace ConfigTool.Tests.UI
+{
+    /// <summary>The CM-5 tabs' view models against the simulated instrument (the tabs cannot run here).</summary>
+    public class LegacySettingsTabTests : IDisposable
+    {
+        private readonly SimulatedInstrument _instrument = new SimulatedInstrument(SimulatedInstrument.CM5);
+
+        public void Dispose()
+        {
+            _instrument.Dispose();
+        }
+
+        private CM5InstrumentHandler ConnectAndLoad()
+        {
+            string com = "COM" + (1000 + _instrument.Port);
+            Environment.SetEnvironmentVariable("HATHOR_SERIAL_" + com, _instrument.PortName);
+            var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create("CM-5");
+            handler.Connect(new SerialSensorArg() { ComPort = com });
+            handler.LoadInstrumentInfoAndSettings();
+            return handler;
+        }
+
+        /// <summary>
+        /// The colour tab loads the instrument's settings, and Apply writes the edited
+        /// illuminant and parametric factor, which are read back after reconnecting.
+        /// </summary>
+        [Fact]
+        public void EditedColorSettingsAreReadBack()
+        {
+            var handler = ConnectAndLoad();
+            var color = new InstColorSettingsViewModel_CM5(handler);
+            color.LoadColorConditionSettings(handler.InstSettingsData);
+            Assert.Equal(handler.InstSettingsData.Illuminant1, color.Illuminant1Table[color.SelectedIlluminant1Index.Value].ItemCode);
+            Assert.False(color.IsModified());
+
+            color.SelectedIlluminant1Index.Value = (color.SelectedIlluminant1Index.Value + 1) % color.Illuminant1Table.Count;
+            string illuminant = color.Illuminant1Table[color.SelectedIlluminant1Index.Value].ItemCode;
+            color.ParametricCMCl.Value = color.ParametricCMCl.Value == 2.0 ? 1.0 : 2.0;
+            double cmcl = color.ParametricCMCl.Value;
+            color.ApplyColorConditionSettings();
+            handler.ApplyStandaloneConfigSettings();
+            handler.Disconnect();
+
+            var reloaded = ConnectAndLoad();
+            Assert.Equal(illuminant, reloaded.InstSettingsData.Illuminant1);
+            Assert.Equal(cmcl, reloaded.InstSettingsData.ParametricCMCl, 2);
+        }
+    }
+}
