@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using CM5Instrument;
 using Control;
 using DradeVio.Hathor.Libs.Sensor;
@@ -28,29 +29,39 @@ namespace ConfigTool.Tests.UI
         }
 
         /// <summary>
-        /// The colour tab loads the instrument's settings, and Apply writes the edited
-        /// illuminant and parametric factor, which are read back after reconnecting.
+        /// The colour and default tabs load the instrument's settings, and Apply writes the
+        /// edited illuminant, parametric factor and tolerance, which are read back after
+        /// reconnecting.
         /// </summary>
         [Fact]
-        public void EditedColorSettingsAreReadBack()
+        public void EditedColorAndToleranceSettingsAreReadBack()
         {
             var handler = ConnectAndLoad();
             var color = new InstColorSettingsViewModel_CM5(handler);
+            var tolerance = new InstDefaultSettingsViewModel_CM5(handler);
             color.LoadColorConditionSettings(handler.InstSettingsData);
+            tolerance.LoadDefaultSettings(handler.InstSettingsData);
             Assert.Equal(handler.InstSettingsData.Illuminant1, color.Illuminant1Table[color.SelectedIlluminant1Index.Value].ItemCode);
-            Assert.False(color.IsModified());
+            Assert.False(color.IsModified() || tolerance.IsModified());
 
             color.SelectedIlluminant1Index.Value = (color.SelectedIlluminant1Index.Value + 1) % color.Illuminant1Table.Count;
             string illuminant = color.Illuminant1Table[color.SelectedIlluminant1Index.Value].ItemCode;
             color.ParametricCMCl.Value = color.ParametricCMCl.Value == 2.0 ? 1.0 : 2.0;
             double cmcl = color.ParametricCMCl.Value;
+            var row = tolerance.ToleranceDataTable.First();
+            row.UpperLimit.Value = row.UpperLimit.Value + 0.5;
+            row.IsUpperActive.Value = true;
             color.ApplyColorConditionSettings();
+            tolerance.ApplyDefaultSettings();
             handler.ApplyStandaloneConfigSettings();
             handler.Disconnect();
 
             var reloaded = ConnectAndLoad();
             Assert.Equal(illuminant, reloaded.InstSettingsData.Illuminant1);
             Assert.Equal(cmcl, reloaded.InstSettingsData.ParametricCMCl, 2);
+            ToleranceTableCM5 readBack = reloaded.InstSettingsData.DefaultTolerance.Single(t => t.ItemCode == row.ItemCode);
+            Assert.Equal(row.UpperLimit.Value, readBack.UpperLimit, 2);
+            Assert.True(readBack.IsUpperActive);
         }
     }
 }
