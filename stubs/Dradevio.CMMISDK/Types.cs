@@ -138,12 +138,11 @@ namespace Dradevio
         public byte[] Data { get; set; }
     }
 
+    // In the order of the wireless pages' security lists, whose index is cast to this type.
     public enum WLANSecurity
     {
-        NONE,
-        WEP,
-        WPA_PSK,
-        WPA2_PSK
+        WPA,
+        WPA2
     }
 
     public class ComIP
