@@ -3,8 +3,6 @@ namespace DradeVio.Hathor.Libs.Core
 {
     public class JobInfo
     {
-        public int JobNumber { get; set; }
-
         public string Name { get; set; }
     }
 }

@@ -12,11 +12,6 @@ namespace DradeVio.Hathor.Libs.Core
 
         public Guid Value { get; }
 
-        public static MeasuredDataUUID NewId()
-        {
-            return new MeasuredDataUUID(Guid.NewGuid());
-        }
-
         public bool Equals(MeasuredDataUUID other)
         {
             return other != null && other.Value == Value;

@@ -6,11 +6,5 @@ namespace DradeVio.Hathor.Libs.Infrastructure
     /// <summary>Lets a view model ask its view for something (e.g. a message window).</summary>
     public class HathorInteractionRequest<T>
     {
-        public event EventHandler<T> Raised;
-
-        public void Raise(T request)
-        {
-            Raised?.Invoke(this, request);
-        }
     }
 }

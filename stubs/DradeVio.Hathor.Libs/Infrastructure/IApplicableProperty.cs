@@ -5,6 +5,5 @@ namespace DradeVio.Hathor.Libs.Infrastructure
 {
     public interface IApplicableProperty : INotifyPropertyChanged
     {
-        bool Editable { get; set; }
     }
 }

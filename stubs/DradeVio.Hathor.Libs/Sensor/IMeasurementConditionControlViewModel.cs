@@ -5,10 +5,5 @@ namespace DradeVio.Hathor.Libs.Sensor
 {
     public interface IMeasurementConditionControlViewModel
     {
-        IMeasurementCondition GetMeasurementCondition();
-
-        void SetMeasurementCondition(IMeasurementCondition condition);
-
-        bool CanApplyMeasurementCondition(IMeasurementCondition condition, out CannotApplyCause cause);
     }
 }

@@ -3,32 +3,5 @@ namespace DradeVio.Hathor.Libs.Sensor
 {
     public interface ISensorCapability
     {
-        bool DarkCalibration { get; }
-
-        bool WhiteCalibration { get; }
-
-        bool UserCalibration { get; }
-
-        bool MeasureReflectance { get; }
-
-        bool MeasureTransmittance { get; }
-
-        bool RemoteMeasurement { get; }
-
-        bool MeasurementCondition { get; }
-
-        bool ReadTarget { get; }
-
-        bool WriteTarget { get; }
-
-        bool ReadSample { get; }
-
-        bool DeleteSample { get; }
-
-        bool PeriodicalCalibrationSetting { get; }
-
-        bool CanOperateInTriggerMode { get; }
-
-        bool SetUserCalibrationID { get; }
     }
 }

@@ -7,17 +7,9 @@ namespace DradeVio.Hathor.Libs.Sensor
     {
         DeviceModel Name { get; }
 
-        DeviceVariation Variation { get; }
-
         DeviceSerial Serial { get; }
 
         DeviceFirmwareVersion FirmwareVersion { get; }
-
-        SensorWavelengthFrom WavelengthFrom { get; }
-
-        SensorWavelengthTo WavelengthTo { get; }
-
-        SensorWavelengthPitch WavelengthPitch { get; }
 
         SensorWavelengthSize WavelengthSize { get; }
     }

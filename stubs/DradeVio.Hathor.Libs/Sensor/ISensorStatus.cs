@@ -9,32 +9,7 @@ namespace DradeVio.Hathor.Libs.Sensor
     {
         bool CanCommunicate { get; set; }
 
-        bool CanMeasure { get; }
-
-        bool EmitLightStatus { get; }
-
-        bool IsRemoteTriggerMode { get; }
-
-        bool IsUserCalibrationMode { get; }
-
         SensorCalibrationStatus CalibrationStatus { get; }
 
-        DateTimeOffset? LastDarkCalibration { get; }
-
-        DateTimeOffset? LastWhiteCalibration { get; }
-
-        DateTimeOffset? LastUserCalibration { get; }
-
-        DateTime LastAnnualCalibrationDate { get; }
-
-        DateTime? NextAnnualCalibrationDate { get; }
-
-        int MaximumTargetCount { get; }
-
-        WhiteCalibrationPlateId WhiteCalibrationPlateID { get; }
-
-        UserCalibrationPlateId UserCalibrationPlateID { get; }
-
-        ICalibrationHistories CalibrationHistories { get; }
     }
 }

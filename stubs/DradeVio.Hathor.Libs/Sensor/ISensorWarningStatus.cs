@@ -3,10 +3,5 @@ namespace DradeVio.Hathor.Libs.Sensor
 {
     public interface ISensorWarningStatus
     {
-        SensorWarning BatteryLow { get; }
-
-        SensorWarning LampPowerForColorIsLow { get; }
-
-        SensorWarning SpecifiedReflectanceOver { get; }
     }
 }

@@ -19,9 +19,5 @@ namespace DradeVio.Hathor.Libs.Core.DataBuilder
             return this;
         }
 
-        public Target BuildTarget()
-        {
-            return new Target { Name = _name, Data = _builder.Build() };
-        }
     }
 }

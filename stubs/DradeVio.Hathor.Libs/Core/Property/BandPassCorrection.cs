@@ -5,8 +5,6 @@ namespace DradeVio.Hathor.Libs.Core.Property
     {
         public static readonly BandPassCorrection HasCorrection = new BandPassCorrection(BandPassCorrectionEnum.HasCorrection);
 
-        public static readonly BandPassCorrection NoCorrection = new BandPassCorrection(BandPassCorrectionEnum.NoCorrection);
-
         public BandPassCorrection(BandPassCorrectionEnum value) : base(PropertyCode.BandPassCorrection, value)
         {
         }

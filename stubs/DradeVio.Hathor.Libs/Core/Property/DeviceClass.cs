@@ -5,8 +5,6 @@ namespace DradeVio.Hathor.Libs.Core.Property
     {
         public static readonly DeviceClass Spot = new DeviceClass(DeviceClassEnum.Spot);
 
-        public static readonly DeviceClass Imaging = new DeviceClass(DeviceClassEnum.Imaging);
-
         public DeviceClass(DeviceClassEnum value) : base(PropertyCode.DeviceClass, value)
         {
         }

@@ -5,10 +5,6 @@ namespace DradeVio.Hathor.Libs.Core.Property
     {
         public static readonly DeviceLightSource Xenon = new DeviceLightSource(DeviceLightSourceEnum.Xenon);
 
-        public static readonly DeviceLightSource Led = new DeviceLightSource(DeviceLightSourceEnum.Led);
-
-        public static readonly DeviceLightSource Tungsten = new DeviceLightSource(DeviceLightSourceEnum.Tungsten);
-
         public DeviceLightSource(DeviceLightSourceEnum value) : base(PropertyCode.DeviceLightSource, value)
         {
         }

@@ -5,8 +5,6 @@ namespace DradeVio.Hathor.Libs.Core.Property
     {
         public static readonly DevicePolarization None = new DevicePolarization(DevicePolarizationEnum.None);
 
-        public static readonly DevicePolarization Polarized = new DevicePolarization(DevicePolarizationEnum.Polarized);
-
         public DevicePolarization(DevicePolarizationEnum value) : base(PropertyCode.DevicePolarization, value)
         {
         }

@@ -6,7 +6,5 @@ namespace DradeVio.Hathor.Libs.Core.Property
     {
         PropertyCode Code { get; }
 
-        /// <summary>The value as text, for display.</summary>
-        string DispString { get; }
     }
 }

@@ -4,6 +4,5 @@ namespace DradeVio.Hathor.Libs.Core.QC
     /// <summary>A list item computed from colour data (a colour value or a colour difference).</summary>
     public interface ICalcColorListItem : IListItem
     {
-        ObservationConditionItem ObservationConditionItem { get; }
     }
 }

@@ -5,6 +5,5 @@ namespace DradeVio.Hathor.Libs.Infrastructure.Request
     {
         public string Title { get; set; }
 
-        public string Message { get; set; }
     }
 }

@@ -4,14 +4,10 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
     /// <summary>A command sent to a serial instrument and the reply it expects.</summary>
     public interface ISerialCommand
     {
-        string Id { get; }
-
         string Info { get; }
 
         /// <summary>The command name that starts the packet.</summary>
         string Command { get; }
-
-        char Separator { get; }
 
         /// <summary>How many reply packets the command expects.</summary>
         int ResponseCount { get; }

@@ -24,11 +24,6 @@ namespace DradeVio.Hathor.Libs.Sensor.SerialCommand
             RecvParams = new List<ISerialCommandParameter>();
         }
 
-        string ISerialCommand.Id
-        {
-            get { return GetType().Name; }
-        }
-
         string ISerialCommand.Info
         {
             get { return string.Empty; }
