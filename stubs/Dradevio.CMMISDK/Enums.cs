@@ -50,8 +50,7 @@ namespace Dradevio
 
     public enum CapType
     {
-        SELECT = 0,
-        RANGE = 1
+        SELECT = 0
     }
 
     public enum ColorSpace
