@@ -1,5 +1,4 @@
 // Stand-in for the vendor framework's view request channel (DradeVio.Hathor.Libs.Infrastructure.HathorInteractionRequest<T>).
-using System;
 
 namespace DradeVio.Hathor.Libs.Infrastructure
 {

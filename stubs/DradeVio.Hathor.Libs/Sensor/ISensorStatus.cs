@@ -1,5 +1,4 @@
 // Stand-in for the vendor framework's instrument state (DradeVio.Hathor.Libs.Sensor.ISensorStatus).
-using System;
 using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Core.CalibrationHistory;
 

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using DradeVio.Hathor.Libs.Infrastructure;
 using DradeVio.Hathor.Libs.Sensor.Exceptions;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
