@@ -218,7 +218,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             DemoAbstractCM5Series.DemoLegacySdk.GetSpecularComponent(out int specularComponent);
             DemoAbstractCM5Series.DemoLegacySdk.GetMeasurementType(out int measurementType);
 
-            // Waiting time is fixed at 1 here and is not read from the SDK.
+            // The auto-averaging count is fixed at 1 here and is not read from the SDK.
             return new CM5MeasurementCondition((CM5Const.CM5MeasCondModeEnum)measurementType, (CM5Const.CM5MeasurementAreaEnum)measurementArea, (CM5Const.CM5SpecularComponentEnum)specularComponent, measCondAutoAverageTimes: 1, _isGetTransmittanceIndex);
         }
 

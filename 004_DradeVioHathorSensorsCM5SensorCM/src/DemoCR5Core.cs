@@ -223,7 +223,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             DemoAbstractCM5Series.DemoLegacySdk.GetMeasurementType(out var measurementType);
 
             // Observer and illuminant are always returned as 2° and D65, whatever was set, and
-            // waiting time is fixed at 1.
+            // the auto-averaging count is fixed at 1.
             return new CR5MeasurementCondition((CM5Const.CM5MeasCondModeEnum)measurementType, (CM5Const.CM5MeasurementAreaEnum)measurementArea, (CM5Const.CM5SpecularComponentEnum)specularComponent, measCondAutoAverageTimes: 1, ObserverEnum.Observer2, IlluminantEnum.D65, _isGetTransmittanceIndex);
         }
 
