@@ -19,17 +19,17 @@ namespace Control
         /// デフォルト許容値設定時に未設定扱いとする色空間一覧(Ver1.1以下)
         /// </summary>
         private static readonly CM5ColorValueEnum[] _defaultToleranceNotSetListColorSpaceVer1_2 =
-            { CM5ColorValueEnum.WHITENESS_HUNTER };
+            { CM5ColorValueEnum.E42_375 };
 
         /// <summary>
         /// デフォルト許容値設定時に未設定扱いとする色空間一覧(CR5)
         /// </summary>
-        private static readonly CM5ColorValueEnum[] _defaultToleranceNotSetListCR5 = { CM5ColorValueEnum.ISO_BRIGHTNESS };
+        private static readonly CM5ColorValueEnum[] _defaultToleranceNotSetListCR5 = { CM5ColorValueEnum.D50 };
 
         /// <summary>
         /// デフォルト許容値設定時に未設定扱いとする色差式一覧(Ver1.1以下)
         /// </summary>
-        private static readonly CM5EquationEnum[] _defaultToleranceNotSetListEquationVer1_1 = { CM5EquationEnum.DE_HUNTER };
+        private static readonly CM5EquationEnum[] _defaultToleranceNotSetListEquationVer1_1 = { CM5EquationEnum.RAB };
 
         /// <summary>
         /// 対応機種一覧
@@ -1475,7 +1475,8 @@ namespace Control
             // Every colour value code is queried in enum order, so the tolerance rows follow that
             // order. Codes the model or firmware does not support are skipped, not sent to the
             // device.
-            foreach (CM5ColorValueEnum itemCode in Enum.GetValues(typeof(CM5ColorValueEnum)))
+            // The enum gives some values a second name, so each value is taken once.
+            foreach (CM5ColorValueEnum itemCode in Enum.GetValues<CM5ColorValueEnum>().Distinct())
             {
                 // E42_375 is read only from firmware 1.20.
                 if (!IsFirmwareVersionVer1_20() && _defaultToleranceNotSetListColorSpaceVer1_2.Contains(itemCode))
@@ -1503,7 +1504,8 @@ namespace Control
         {
             var output = new CM5DefaultToleranceData();
 
-            foreach (CM5EquationEnum itemCode in Enum.GetValues(typeof(CM5EquationEnum)))
+            // The enum gives some values a second name, so each value is taken once.
+            foreach (CM5EquationEnum itemCode in Enum.GetValues<CM5EquationEnum>().Distinct())
             {
                 // RAB tolerances are read only from firmware 1.10, matching the equation table.
                 if (!IsFirmwareVersionVer1_10() && _defaultToleranceNotSetListEquationVer1_1.Contains(itemCode))

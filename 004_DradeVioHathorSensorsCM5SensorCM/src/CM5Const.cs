@@ -55,6 +55,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             BLUE_REFLECTANCE_WB_E313_73 = 19,
             ISO_BRIGHTNESS = 20,
             WHITENESS_HUNTER = 21,
+            E42_375 = WHITENESS_HUNTER,
+            D50 = ISO_BRIGHTNESS,
         }
 
         public enum CM5EquationEnum
@@ -64,6 +66,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             DE1994 = 3,
             DE2000 = 4,
             DE_HUNTER = 5,
+            RAB = DE_HUNTER,
         }
 
         public enum CM5DateFormatEnum
