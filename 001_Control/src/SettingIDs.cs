@@ -210,7 +210,8 @@ namespace Control
         FUNCID_WAKE_ON_MODE,
         FUNCID_WRN_ANNUAL,
         FUNCID_WRN_WHITE,
-        FUNCID_ZERO_CAL_SKIP
+        FUNCID_ZERO_CAL_SKIP,
+        EditUserClassName = FUNCID_COND_USEREQU_NAME
     }
 
     public enum IlluminantID

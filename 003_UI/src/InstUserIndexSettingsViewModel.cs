@@ -110,7 +110,7 @@ namespace UI
             this.selectedUserEquationNumIndex = 0;
             this.UserEquationDataTable = new ObservableCollection<UserEquationTableForDisplay>();
 
-            bool isEnableName = this.myHandler.CapabilityofSettingFunctionList.Contains(Control.FunctionID.FUNCID_COND_USEREQU_NAME);
+            bool isEnableName = this.myHandler.CapabilityofSettingFunctionList.Contains(Control.FunctionID.EditUserClassName);
             int i = 0;
             foreach (var userEquationData in settingData.UserEquationTable)
             {
