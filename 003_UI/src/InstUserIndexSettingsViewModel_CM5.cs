@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.ComponentModel;
 using Control;
+using Licensing = DradeVio.Hathor.Libs.Gui.Licensing;
 
 namespace UI
 {
@@ -107,7 +108,7 @@ namespace UI
             {
                 // Handler data is replaced only with a valid licence. A licence exception leaves
                 // it as it was.
-                if (DradeVio.Hathor.Libs.Gui.Licensing.HathorLicenseService.GetInstance().CheckValidLicense())
+                if (Licensing.HathorLicenseService.GetInstance().CheckValidLicense())
                 {
                     List<UserIndexTable> ueData;
                     IList<CM5ModifiedUserIndexData> modifiedData;
