@@ -86,7 +86,7 @@ namespace Dradevio
             {
                 return Error(ErrorCode.NO_DEVICE);
             }
-            info = new InstrumentInfo { Name = device.Model, SerialNum = device.Serial, Version = "1.10.0000" };
+            info = new InstrumentInfo { Name = device.Model, SerialNum = device.Serial, Version = device.Firmware };
             return Ok();
         }
 

@@ -13,8 +13,8 @@ namespace Dradevio
     public partial class ColorManagementMISDK
     {
         /// <summary>
-        /// Names the simulated instruments, e.g. "CM-26d:1001;CM-M6:1002": model and serial number,
-        /// listed on ports 1, 2, ... in that order.
+        /// Names the simulated instruments, e.g. "CM-26d:1001:1.30.0000;CM-M6:1002": model, serial number
+        /// and, optionally, firmware version (else 1.10.0000), listed on ports 1, 2, ... in that order.
         /// </summary>
         public const string DevicesVariable = "CMMISDK_DEVICES";
 
@@ -45,6 +45,7 @@ namespace Dradevio
             public Dictionary<string, object> Values { get; } = new Dictionary<string, object>();
             public List<SampleDataPack> Samples { get; } = new List<SampleDataPack>();
             public bool RemoteMode { get; set; }
+            public string Firmware { get; set; } = "1.10.0000";
         }
 
         // What a model cannot do: the setting keys (by prefix) it answers CANNOT_COMMAND for.
@@ -95,7 +96,9 @@ namespace Dradevio
             {
                 string[] parts = entry.Trim().Split(':');
                 int serial = parts.Length > 1 && int.TryParse(parts[1], out int s) ? s : 1;
-                list.Add(FindOrCreate(parts[0].Trim(), serial));
+                Device device = FindOrCreate(parts[0].Trim(), serial);
+                device.Firmware = parts.Length > 2 ? parts[2].Trim() : "1.10.0000";
+                list.Add(device);
             }
             return list;
         }

@@ -11,9 +11,9 @@ namespace ConfigTool.Tests.Control
     [Collection("InstrumentSdk")]
     public class InstrumentHandlerTests
     {
-        private static InstrumentHandler ConnectListed(string model, int serial)
+        private static InstrumentHandler ConnectListed(string model, int serial, string firmware = "")
         {
-            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"CM-23d:500;{model}:{serial}");
+            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"CM-23d:500;{model}:{serial}{firmware}");
             var handler = new InstrumentHandler();
             var instrument = handler.GetConnectableInstInfoList().Single(x => x.InstName == $"{model}({serial})");
             handler.Connect(instrument.ComPort);
@@ -160,6 +160,21 @@ namespace ConfigTool.Tests.Control
             var handler = ConnectListed("CM-26d", 1008);
 
             Assert.False(new UserEquationValidator().ValidateUserEquation(handler.CapabilityofSettingItemList.UserEquationItemTable, new UserEquationInfo(1, formula, ""), out _, true));
+        }
+
+        /// <summary>
+        /// The firmware the instrument reports opens the later firmware's branches: the wireless tab
+        /// (the main window's condition, 1.30 for the CM-26d) and the UV user-equation items (1.20).
+        /// </summary>
+        [Theory]
+        [InlineData("", false)]
+        [InlineData(":1.30.0000", true)]
+        public void LaterFirmwareOffersTheWirelessTabAndUvEquationItems(string firmware, bool later)
+        {
+            var handler = ConnectListed("CM-26d", 1020, firmware);
+
+            Assert.Equal(later, FirmwareVersion.Parse(handler.ConnectedInstInfo.Version).CompareTo(FirmwareVersion.Parse("1.30.0000")) >= 0);
+            Assert.Equal(later, handler.CapabilityofSettingItemList.UserEquationItemTable.Contains("[LF]"));
         }
 
         [Fact]
