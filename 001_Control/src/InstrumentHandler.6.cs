@@ -900,12 +900,12 @@ namespace Control
                 if ( this.IsSetUserEquationName() == true )
                 {
                     string formula, userClass, formulaName, userClassName;
-                    // The callback that marks an entry modified keeps only formula and class, so
-                    // any names read are dropped for it. The other callback keeps all four fields.
+                    // On success, as when not supported, the names read are kept with formula and
+                    // class, so writing back an entry marked modified keeps the instrument's names.
                     errorCode = ExecuteSdkGetApi(theSdk.GetUserEquation(i, out formula, out userClass, out formulaName, out userClassName, connectedInstInfo.ComPort),
                                                 () =>
                                                 {
-                                                    tmp.Add(new UserEquationInfo(i + 1, formula, userClass));
+                                                    tmp.Add(new UserEquationInfo(formula, userClass, formulaName, userClassName));
                                                     tmpIsModified.Add(true);
                                                 },
                                                 () =>

@@ -151,6 +151,29 @@ namespace ConfigTool.Tests.Control
             Assert.Equal("[L]+[A]*2", reloaded.InstSettingsData.UserEquationTable[0].Formula);
         }
 
+        /// <summary>
+        /// With names (firmware 1.20 or later) the names read are kept: an Apply that renames a
+        /// group alone writes the instrument's own equation names back, not default ones.
+        /// </summary>
+        [Fact]
+        public void UserEquationNamesSurviveAnUnrelatedApply()
+        {
+            var handler = ConnectListed("CM-26d", 1021, ":1.30.0000");
+            handler.InstSettingsData.UserEquationTable[2] = new UserEquationInfo("[L]+[A]*2", "", "LX2", "GRD");
+            handler.InstSettingsData.Modifies.IsModifiedUserEquationTable[2] = new ModifiedUserIndexData(true, true, true, false, new List<bool>());
+            handler.ApplyStandaloneConfigSettings();
+
+            var renamed = ConnectListed("CM-26d", 1021, ":1.30.0000");
+            renamed.InstSettingsData.AllGroupNameTable[0] = "Paint";
+            renamed.InstSettingsData.Modifies.IsModifiedAllGroupNameTable[0] = true;
+            renamed.ApplyStandaloneConfigSettings();
+
+            var reloaded = ConnectListed("CM-26d", 1021, ":1.30.0000").InstSettingsData;
+
+            Assert.Equal("Paint", reloaded.AllGroupNameTable[0]);
+            Assert.Equal(("LX2", "GRD"), (reloaded.UserEquationTable[2].FormulaName, reloaded.UserEquationTable[2].UserClassName));
+        }
+
         [Theory]
         [InlineData("[L]+")]
         [InlineData("[NOPE]*2")]
