@@ -11,9 +11,9 @@ namespace ConfigTool.Tests.Control
     [Collection("InstrumentSdk")]
     public class InstrumentHandlerTests
     {
-        private static InstrumentHandler ConnectListed(string model, int serial)
+        private static InstrumentHandler ConnectListed(string model, int serial, string firmware = "")
         {
-            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"CM-23d:500;{model}:{serial}");
+            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"CM-23d:500;{model}:{serial}{firmware}");
             var handler = new InstrumentHandler();
             var instrument = handler.GetConnectableInstInfoList().Single(x => x.InstName == $"{model}({serial})");
             handler.Connect(instrument.ComPort);
@@ -151,6 +151,29 @@ namespace ConfigTool.Tests.Control
             Assert.Equal("[L]+[A]*2", reloaded.InstSettingsData.UserEquationTable[0].Formula);
         }
 
+        /// <summary>
+        /// With names (firmware 1.20 or later) the names read are kept: an Apply that renames a
+        /// group alone writes the instrument's own equation names back, not default ones.
+        /// </summary>
+        [Fact]
+        public void UserEquationNamesSurviveAnUnrelatedApply()
+        {
+            var handler = ConnectListed("CM-26d", 1021, ":1.30.0000");
+            handler.InstSettingsData.UserEquationTable[2] = new UserEquationInfo("[L]+[A]*2", "", "LX2", "GRD");
+            handler.InstSettingsData.Modifies.IsModifiedUserEquationTable[2] = new ModifiedUserIndexData(true, true, true, false, new List<bool>());
+            handler.ApplyStandaloneConfigSettings();
+
+            var renamed = ConnectListed("CM-26d", 1021, ":1.30.0000");
+            renamed.InstSettingsData.AllGroupNameTable[0] = "Paint";
+            renamed.InstSettingsData.Modifies.IsModifiedAllGroupNameTable[0] = true;
+            renamed.ApplyStandaloneConfigSettings();
+
+            var reloaded = ConnectListed("CM-26d", 1021, ":1.30.0000").InstSettingsData;
+
+            Assert.Equal("Paint", reloaded.AllGroupNameTable[0]);
+            Assert.Equal(("LX2", "GRD"), (reloaded.UserEquationTable[2].FormulaName, reloaded.UserEquationTable[2].UserClassName));
+        }
+
         [Theory]
         [InlineData("[L]+")]
         [InlineData("[NOPE]*2")]
@@ -160,6 +183,21 @@ namespace ConfigTool.Tests.Control
             var handler = ConnectListed("CM-26d", 1008);
 
             Assert.False(new UserEquationValidator().ValidateUserEquation(handler.CapabilityofSettingItemList.UserEquationItemTable, new UserEquationInfo(1, formula, ""), out _, true));
+        }
+
+        /// <summary>
+        /// The firmware the instrument reports opens the later firmware's branches: the wireless tab
+        /// (the main window's condition, 1.30 for the CM-26d) and the UV user-equation items (1.20).
+        /// </summary>
+        [Theory]
+        [InlineData("", false)]
+        [InlineData(":1.30.0000", true)]
+        public void LaterFirmwareOffersTheWirelessTabAndUvEquationItems(string firmware, bool later)
+        {
+            var handler = ConnectListed("CM-26d", 1020, firmware);
+
+            Assert.Equal(later, FirmwareVersion.Parse(handler.ConnectedInstInfo.Version).CompareTo(FirmwareVersion.Parse("1.30.0000")) >= 0);
+            Assert.Equal(later, handler.CapabilityofSettingItemList.UserEquationItemTable.Contains("[LF]"));
         }
 
         [Fact]
