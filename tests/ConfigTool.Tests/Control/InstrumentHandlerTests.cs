@@ -5,22 +5,13 @@ using System.Linq;
 using Control;
 using Dradevio;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 
 namespace ConfigTool.Tests.Control
 {
     [Collection("InstrumentSdk")]
     public class InstrumentHandlerTests
     {
-        private static InstrumentHandler ConnectListed(string model, int serial)
-        {
-            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"CM-23d:500;{model}:{serial}");
-            var handler = new InstrumentHandler();
-            var instrument = handler.GetConnectableInstInfoList().Single(x => x.InstName == $"{model}({serial})");
-            handler.Connect(instrument.ComPort);
-            handler.LoadInstrumentInfoAndSettings();
-            return handler;
-        }
-
         [Fact]
         public void MeasurementSettingAppliedToListedInstrumentIsReadBack()
         {

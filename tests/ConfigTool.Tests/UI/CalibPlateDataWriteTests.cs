@@ -1,10 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
-using Control;
-using Dradevio;
 using UI;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 
 namespace ConfigTool.Tests.UI
 {
@@ -24,10 +23,7 @@ namespace ConfigTool.Tests.UI
         [Fact]
         public void WhiteAndGlossPlateFilesAreWrittenTogetherAndShownFromTheInstrument()
         {
-            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, "CM-26dG:3101");
-            var handler = new InstrumentHandler();
-            handler.Connect(handler.GetConnectableInstInfoList().Single(x => x.InstName == "CM-26dG(3101)").ComPort);
-            handler.LoadInstrumentInfoAndSettings();
+            var handler = ConnectListed("CM-26dG", 3101);
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
             WriteWhiteFile(Path.Combine(dir, "plate.cwm"), 1234, 70.5);

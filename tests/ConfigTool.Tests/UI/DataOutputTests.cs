@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
 using Control;
 using Dradevio;
 using UI;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 
 namespace ConfigTool.Tests.UI
 {
@@ -16,24 +15,6 @@ namespace ConfigTool.Tests.UI
         private static string[] Cells(string line)
         {
             return line.Split(',');
-        }
-
-        private static string[] Output(Action<string> write)
-        {
-            CultureInfo culture = CultureInfo.CurrentCulture;
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            try
-            {
-                // The writers separate cells with the culture's list separator.
-                CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-                write(file);
-                return File.ReadAllLines(file);
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-                File.Delete(file);
-            }
         }
 
         /// <summary>
@@ -49,10 +30,7 @@ namespace ConfigTool.Tests.UI
         [InlineData("CM-17d", "400[nm]", "700[nm]")]
         public void MeasuredSampleIsWrittenWithTheModelsColumns(string model, string firstWave, string lastHeader)
         {
-            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"{model}:3001");
-            var handler = new InstrumentHandler();
-            handler.Connect(handler.GetConnectableInstInfoList().Single(x => x.InstName == $"{model}(3001)").ComPort);
-            handler.LoadInstrumentInfoAndSettings();
+            var handler = ConnectListed(model, 3001);
             handler.RemoteModeON();
             handler.MeasureBtn();
             handler.RemoteModeOFF();

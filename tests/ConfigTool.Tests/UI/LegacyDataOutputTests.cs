@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
-using System.IO;
 using System.Linq;
 using Control;
 using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Core.Property;
 using UI;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 
 namespace ConfigTool.Tests.UI
 {
@@ -25,23 +24,6 @@ namespace ConfigTool.Tests.UI
         private static SpectrumBank Bank(SpecularComponent component, double value)
         {
             return Described(new SpectrumBank { From = 400, Pitch = 10, Size = 31, Data = Enumerable.Repeat(value, 31).ToArray() }, component);
-        }
-
-        private static string[] Output(Action<string> write)
-        {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-            CultureInfo culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-            try
-            {
-                write(file);
-                return File.ReadAllLines(file);
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-                File.Delete(file);
-            }
         }
 
         /// <summary>

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using CM5Instrument;
 using Control;
-using DradeVio.Hathor.Libs.Sensor;
 using UI;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 
 namespace ConfigTool.Tests.UI
 {
@@ -20,12 +20,7 @@ namespace ConfigTool.Tests.UI
 
         private CM5InstrumentHandler ConnectAndLoad()
         {
-            string com = "COM" + (1000 + _instrument.Port);
-            Environment.SetEnvironmentVariable("HATHOR_SERIAL_" + com, _instrument.PortName);
-            var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create("CM-5");
-            handler.Connect(new SerialSensorArg() { ComPort = com });
-            handler.LoadInstrumentInfoAndSettings();
-            return handler;
+            return ConnectAndLoad<CM5InstrumentHandler>("CM-5", ComPort(_instrument));
         }
 
         /// <summary>

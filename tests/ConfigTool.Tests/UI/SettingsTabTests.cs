@@ -1,10 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using Control;
-using Dradevio;
 using UI;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 
 namespace ConfigTool.Tests.UI
 {
@@ -15,16 +14,6 @@ namespace ConfigTool.Tests.UI
     [Collection("InstrumentSdk")]
     public class SettingsTabTests
     {
-        private static InstrumentHandler ConnectListed(string model, int serial)
-        {
-            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"{model}:{serial}");
-            var handler = new InstrumentHandler();
-            var instrument = handler.GetConnectableInstInfoList().Single(x => x.InstName == $"{model}({serial})");
-            handler.Connect(instrument.ComPort);
-            handler.LoadInstrumentInfoAndSettings();
-            return handler;
-        }
-
         /// <summary>
         /// The default tab shows the instrument's tolerance items (the SCI ones where the
         /// instrument sets SCI/SCE); Apply hands the edited item, its modified flag and the

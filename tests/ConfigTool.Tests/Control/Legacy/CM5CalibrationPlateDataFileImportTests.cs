@@ -4,8 +4,8 @@ using System.Linq;
 using System.Text;
 using CM5Instrument;
 using Control;
-using DradeVio.Hathor.Libs.Sensor;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 
 namespace ConfigTool.Tests.Control.Legacy
 {
@@ -60,11 +60,7 @@ namespace ConfigTool.Tests.Control.Legacy
             string chosen = WritePlateFile(".cws", 2);
             using (var instrument = new SimulatedInstrument())
             {
-                string com = "COM" + (1000 + instrument.Port);
-                Environment.SetEnvironmentVariable("HATHOR_SERIAL_" + com, instrument.PortName);
-                var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create("CM-5");
-                handler.Connect(new SerialSensorArg() { ComPort = com });
-                handler.LoadCalibrationPlateData();
+                var handler = ConnectAndLoad<CM5InstrumentHandler>("CM-5", ComPort(instrument));
 
                 handler.SetCalibrationPlateData(new CM5CalibrationPlateDataFileImport("CM-5", false).WhiteCalibrationPlateDataImportForReflectance(chosen, handler.CalibPlateData));
                 handler.LoadCalibrationPlateData();

@@ -5,8 +5,8 @@ using System.Linq;
 using CM5Instrument;
 using DradeVio.Hathor.Sensors.CM5Sensor.CM5;
 using Control;
-using DradeVio.Hathor.Libs.Sensor;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 
 namespace ConfigTool.Tests.Control.Legacy
 {
@@ -24,17 +24,7 @@ namespace ConfigTool.Tests.Control.Legacy
         {
             var instrument = new SimulatedInstrument(model);
             _instruments.Add(instrument);
-            string com = "COM" + (1000 + instrument.Port);
-            Environment.SetEnvironmentVariable("HATHOR_SERIAL_" + com, instrument.PortName);
-            return com;
-        }
-
-        private static CM5InstrumentHandler ConnectAndLoad(string instName, string com)
-        {
-            var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create(instName);
-            handler.Connect(new SerialSensorArg() { ComPort = com });
-            handler.LoadInstrumentInfoAndSettings();
-            return handler;
+            return ComPort(instrument);
         }
 
         [Theory]
@@ -43,7 +33,7 @@ namespace ConfigTool.Tests.Control.Legacy
         public void ConnectsThroughTheFactoryAndLoadsInfoAndSettings(string instName, string model)
         {
             string com = Port(model);
-            var handler = ConnectAndLoad(instName, com);
+            var handler = ConnectAndLoad<CM5InstrumentHandler>(instName, com);
 
             Assert.True(handler.IsConnected());
             Assert.Equal(instName, handler.ConnectedInstInfo().InstName);
@@ -59,7 +49,7 @@ namespace ConfigTool.Tests.Control.Legacy
         public void AppliedSettingsAreReadBackAfterReconnecting()
         {
             string com = Port(SimulatedInstrument.CM5);
-            var handler = ConnectAndLoad("CM-5", com);
+            var handler = ConnectAndLoad<CM5InstrumentHandler>("CM-5", com);
             var data = handler.InstSettingsData;
             string language = handler.LanguageTable.First(l => l != data.Language);
             data.Language = language;
@@ -70,7 +60,7 @@ namespace ConfigTool.Tests.Control.Legacy
             handler.ApplyStandaloneConfigSettings();
             handler.Disconnect();
 
-            var reloaded = ConnectAndLoad("CM-5", com).InstSettingsData;
+            var reloaded = ConnectAndLoad<CM5InstrumentHandler>("CM-5", com).InstSettingsData;
 
             Assert.Equal(language, reloaded.Language);
             Assert.Equal(brightness, reloaded.Brightness);
@@ -80,7 +70,7 @@ namespace ConfigTool.Tests.Control.Legacy
         public void UserIndexAndClassAreWrittenToTheInstrument()
         {
             string com = Port(SimulatedInstrument.CM5);
-            var handler = ConnectAndLoad("CM-5", com);
+            var handler = ConnectAndLoad<CM5InstrumentHandler>("CM-5", com);
             var index = handler.InstSettingsData.UserIndexDataList[1];
             index.UserIndexName = "GLOSS";
             index.UserIndexDifinitionFormula = "(L+A)/2";
@@ -90,13 +80,13 @@ namespace ConfigTool.Tests.Control.Legacy
             handler.InstSettingsData.Modifies.IsModifiedUserIndexDataList[1].IsModifiedUserIndexFormula = true;
             handler.ApplyStandaloneConfigSettings();
 
-            var read = ConnectAndLoad("CM-5", com).InstSettingsData.UserIndexDataList[1];
+            var read = ConnectAndLoad<CM5InstrumentHandler>("CM-5", com).InstSettingsData.UserIndexDataList[1];
 
             Assert.True(read.IsUserIndexData && read.IsUserClassData);
             Assert.Equal("GLOSS", read.UserIndexName);
             Assert.Equal("(L+A)/2", read.UserIndexDifinitionFormula);
             Assert.Equal("CLASS(1,\"LOW\",10,\"HIGH\")", read.UserClassDifinitionFormula);
-            Assert.False(ConnectAndLoad("CM-5", com).InstSettingsData.UserIndexDataList[0].IsUserIndexData);
+            Assert.False(ConnectAndLoad<CM5InstrumentHandler>("CM-5", com).InstSettingsData.UserIndexDataList[0].IsUserIndexData);
         }
 
         [Fact]
@@ -109,8 +99,7 @@ namespace ConfigTool.Tests.Control.Legacy
                 core.WhiteCalibration();
                 core.MeasureByCurrentMeasurementCondition();
             }
-            var handler = (CM5InstrumentHandler)InstrumentHandlerFactory.Create("CM-5");
-            handler.Connect(new SerialSensorArg() { ComPort = com });
+            var handler = ConnectAndLoad<CM5InstrumentHandler>("CM-5", com);
 
             var sample = handler.GetAllSampleData().Single();
 
@@ -124,8 +113,8 @@ namespace ConfigTool.Tests.Control.Legacy
         public void BinarySettingsFileImportsBackAsTheEditedValues(string instName, string model)
         {
             string com = Port(model);
-            var handler = ConnectAndLoad(instName, com);
-            var loaded = ConnectAndLoad(instName, com).InstSettingsData;
+            var handler = ConnectAndLoad<CM5InstrumentHandler>(instName, com);
+            var loaded = ConnectAndLoad<CM5InstrumentHandler>(instName, com).InstSettingsData;
             string version = handler.ConnectedInstInfo().Version;
             handler.InstSettingsData.MeasurementManualAverage = 7;
             handler.InstSettingsData.Observer = handler.ObserverTable.First(o => o != handler.InstSettingsData.Observer);

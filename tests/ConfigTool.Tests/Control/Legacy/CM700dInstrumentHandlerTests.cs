@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Control;
-using DradeVio.Hathor.Libs.Sensor;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 using Key = Control.CM700dInstSettingsData.CM700dConditionDataKeyEnum;
 using Area = Control.CM700dInstSettingsData.DefaultAreaKeyEnum;
 
@@ -13,21 +13,13 @@ namespace ConfigTool.Tests.Control.Legacy
     /// <summary>The CM-700d series handlers against the simulated instruments of the driver stand-in.</summary>
     public class CM700dInstrumentHandlerTests
     {
-        private static CM700dInstrumentHandler ConnectAndLoad(string instName, string port)
-        {
-            var handler = (CM700dInstrumentHandler)InstrumentHandlerFactory.Create(instName);
-            handler.Connect(new SerialSensorArg() { ComPort = port });
-            handler.LoadInstrumentInfoAndSettings();
-            return handler;
-        }
-
         [Theory]
         [InlineData("CM-700d", "COM41")]
         [InlineData("CM-700d-U", "COM42")]
         [InlineData("CM-600d", "COM43")]
         public void ConnectsThroughTheFactoryAndLoadsInfoAndSettings(string instName, string port)
         {
-            var handler = ConnectAndLoad(instName, port);
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>(instName, port);
 
             Assert.True(handler.IsConnected());
             Assert.Equal(instName, handler.ConnectedInstInfo().InstName);
@@ -45,7 +37,7 @@ namespace ConfigTool.Tests.Control.Legacy
         [Fact]
         public void AppliedSettingsAreReadBackAfterReconnecting()
         {
-            var handler = ConnectAndLoad("CM-700d", "COM44");
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d", "COM44");
             var data = handler.InstSettingsData;
             data.Language = "ID_LANGUAGE_JP";
             data.Modifies.IsModifiedLanguage = true;
@@ -62,7 +54,7 @@ namespace ConfigTool.Tests.Control.Legacy
             handler.ApplyStandaloneConfigSettings();
             handler.Disconnect();
 
-            var reloaded = ConnectAndLoad("CM-700d", "COM44").InstSettingsData;
+            var reloaded = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d", "COM44").InstSettingsData;
 
             Assert.Equal("ID_LANGUAGE_JP", reloaded.Language);
             var readCondition = reloaded.CM700dConditionDataDictionary[Key.Number3];
@@ -81,7 +73,7 @@ namespace ConfigTool.Tests.Control.Legacy
         [Fact]
         public void CalibrationPlateDataIsWrittenToTheInstrument()
         {
-            var handler = ConnectAndLoad("CM-700d", "COM45");
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d", "COM45");
             var plate = handler.CalibPlateData;
             plate.WhitePlateID = "7654321";
             plate.SavSceWhiteCalibrationPlateData[550] = 88.25;
@@ -96,8 +88,8 @@ namespace ConfigTool.Tests.Control.Legacy
         [Fact]
         public void ExportedSettingsFileImportsBackAsTheEditedValues()
         {
-            var handler = ConnectAndLoad("CM-700d-U", "COM46");
-            var loaded = ConnectAndLoad("CM-700d-U", "COM46").InstSettingsData;
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d-U", "COM46");
+            var loaded = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d-U", "COM46").InstSettingsData;
             handler.InstSettingsData.LowPowerMin = 30;
             handler.InstSettingsData.CM700dConditionDataDictionary[Key.Number1].Illuminant2 = "ID_ILLM_F11";
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cm700du");
@@ -131,7 +123,7 @@ namespace ConfigTool.Tests.Control.Legacy
         [InlineData(".cm700d", "<LowPowerMin>|<LowPowerMin>x", "ID_ERROR_READSETTINGFILE")]
         public void ImportRefusesAFileItCannotRead(string extension, string edit, string errorId)
         {
-            var handler = ConnectAndLoad("CM-700d", "COM47");
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d", "COM47");
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
             try
             {
