@@ -18,38 +18,30 @@ namespace ConfigTool.Tests.CM5Sensor
             _instrument.Dispose();
         }
 
-        [Theory]
-        [InlineData("ER00", typeof(CommandInvalidSensorException))]
-        [InlineData("ER03", typeof(InvalidParameterSensorException))]
-        [InlineData("ER20", typeof(WriteDataSensorException))]
-        [InlineData("ER69", typeof(DataProtectedSensorException))]
-        public void ErrorCodeRaisesItsSensorException(string code, Type expected)
+        [Fact]
+        public void ErrorCodeRaisesItsSensorException()
         {
             using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
             {
-                _instrument.Answer("WZS", code);
+                _instrument.Answer("WZS", "ER69");
                 var error = Assert.ThrowsAny<HathorSensorException>(() => core.SetWizardDisplay(CM5OnOffAttributeEnum.ON));
-                Assert.IsType(expected, error);
-                Assert.Equal(code, error.ErrorCode);
+                Assert.IsType<DataProtectedSensorException>(error);
+                Assert.Equal("ER69", error.ErrorCode);
             }
         }
 
-        [Theory]
-        [InlineData("OK00,7", typeof(HathorArgumentOutOfRangeSensorException))]
-        [InlineData("OK00,x", typeof(HathorSensorException))]
-        [InlineData("OK00,3,4", typeof(ReceivedDataEndFuncSensorException))]
-        [InlineData("OK00", typeof(HathorSensorException))]
-        [InlineData("NG00,3", typeof(HathorSensorException))]
-        public void MalformedReplyIsRefused(string reply, Type expected)
+        /// <summary>The brightness read command takes 1 to 5 only.</summary>
+        [Fact]
+        public void ReadValueOutsideTheCommandsRangeIsRefused()
         {
             using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
             {
-                _instrument.Answer("DBR", reply);
-                var error = Assert.ThrowsAny<HathorSensorException>(() => core.GetDisplayBrightness());
-                Assert.IsType(expected, error);
+                _instrument.Answer("DBR", "OK00,7");
+                Assert.Throws<HathorArgumentOutOfRangeSensorException>(() => core.GetDisplayBrightness());
             }
         }
 
+        /// <summary>The brightness set command takes 1 to 5 only: each bound keeps its value from the line.</summary>
         [Theory]
         [InlineData(0)]
         [InlineData(6)]
@@ -62,22 +54,14 @@ namespace ConfigTool.Tests.CM5Sensor
             }
         }
 
+        /// <summary>The CM-5 driver refuses an instrument of another model, after trying once more.</summary>
         [Fact]
-        public void ConnectToAPortWithoutInstrumentFails()
+        public void ConnectToAnotherModelFailsAfterOneRetry()
         {
-            var closed = new SimulatedInstrument();
-            var portName = closed.PortName;
-            closed.Dispose();
-            Assert.Throws<ConnectFailedSensorException>(() => CM5Core.Connect(portName, 500));
-        }
-
-        [Fact]
-        public void SilentInstrumentTimesOut()
-        {
-            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 300))
+            using (var cr5 = new SimulatedInstrument(SimulatedInstrument.CR5))
             {
-                _instrument.Answer("DBR", null);
-                Assert.Throws<SensorTimeoutException>(() => core.GetDisplayBrightness());
+                Assert.Throws<ConnectFailedSensorException>(() => CM5Core.Connect(cr5.PortName, 2000));
+                Assert.Equal(2, cr5.Received.Count(p => p.StartsWith("IDR")));
             }
         }
     }

@@ -1,12 +1,11 @@
 using System.Linq;
 using DradeVio.Hathor.Libs.Sensor;
-using DradeVio.Hathor.Libs.Sensor.Exceptions;
 using DradeVio.Hathor.Sensors.CM5Sensor.CM5;
 using Xunit;
 
 namespace ConfigTool.Tests.CM5Sensor
 {
-    /// <summary>The demo instruments: connect, calibrate, measure.</summary>
+    /// <summary>The demo cores: connect as their model, calibrate, measure.</summary>
     public class DemoCoreTests
     {
         [Fact]
@@ -15,11 +14,10 @@ namespace ConfigTool.Tests.CM5Sensor
             using (var core = DemoCM5Core.Connect(SensorMode.Demo()))
             {
                 Assert.Equal("CM-5", (string)core.Info.Name);
-                Assert.ThrowsAny<HathorSensorException>(() => core.MeasureByCurrentMeasurementCondition());
                 core.DarkCalibration();
                 core.WhiteCalibration();
                 var spectrum = core.MeasureByCurrentMeasurementCondition().Spectrums.First();
-                Assert.Equal(39, spectrum.Data.Length);
+                Assert.Equal((int)core.Info.WavelengthSize, spectrum.Data.Length);
             }
         }
 

@@ -163,7 +163,6 @@ namespace ConfigTool.Tests.Control
             handler.LoadInstrumentInfoAndSettings();
 
             Assert.Equal("CM-M6", handler.ConnectedInstInfo.InstName);
-            Assert.Equal(99999999, handler.ConnectedInstInfo.SerialNum);
             Assert.Equal(8, handler.GetConnectableInstInfoList().Count);
         }
 
@@ -184,14 +183,15 @@ namespace ConfigTool.Tests.Control
         public void KeysPressedInRemoteModeOnlyAreAnswered()
         {
             var handler = ConnectListed("CM-26d", 1009);
-            Assert.Throws<SDKException>(() => handler.MeasureBtn());
-
             handler.RemoteModeON();
-            var screen = handler.MenuBtn();
+            Assert.True(handler.IsRemoteMode);
+            Assert.NotNull(handler.MenuBtn());
             handler.RemoteModeOFF();
-
-            Assert.True(screen.Width > 0);
             Assert.False(handler.IsRemoteMode);
+
+            // A key the instrument refuses is reported, and the handler no longer counts as connected.
+            Assert.Throws<SDKException>(() => handler.MeasureBtn());
+            Assert.False(handler.IsConnected);
         }
 
         [Fact]

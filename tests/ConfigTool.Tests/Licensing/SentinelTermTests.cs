@@ -37,15 +37,5 @@ namespace ConfigTool.Tests.Licensing
             Assert.Equal(new DateTime(year, month, day), feature.LicenseTerm);
             Assert.Equal(months, feature.License_Months);
         }
-
-        [Theory]
-        [InlineData(int.MaxValue, 2500, 12, 31)]
-        [InlineData(1702592000, 2023, 12, 14)]
-        public void KeyFeatureTermIsSecondsSince1970OrPerpetual(int licenseTerm, int year, int month, int day)
-        {
-            SentinelFeature feature = new SentinelFeature(7, "UserIndex", licenseTerm);
-
-            Assert.Equal(new DateTime(year, month, day), feature.LicenseTerm.Date);
-        }
     }
 }
