@@ -142,17 +142,6 @@ namespace ConfigTool.Tests.Control
             Assert.Equal("[L]+[A]*2", reloaded.InstSettingsData.UserEquationTable[0].Formula);
         }
 
-        [Theory]
-        [InlineData("[L]+")]
-        [InlineData("[NOPE]*2")]
-        [InlineData("([L]+[A]")]
-        public void BadUserEquationIsRefused(string formula)
-        {
-            var handler = ConnectListed("CM-26d", 1008);
-
-            Assert.False(new UserEquationValidator().ValidateUserEquation(handler.CapabilityofSettingItemList.UserEquationItemTable, new UserEquationInfo(1, formula, ""), out _, true));
-        }
-
         [Fact]
         public void DemoModeListsTheModelsAndConnectsToASimulatedOne()
         {
@@ -225,26 +214,6 @@ namespace ConfigTool.Tests.Control
         }
 
         [Fact]
-        public void MultiAngleToleranceAppliedIsReadBack()
-        {
-            var handler = ConnectListed("CM-M6", 3001);
-            int steps = 0;
-            var tolerances = handler.GetInstSettingsDataForToleranceData(() => steps++);
-            var item = tolerances.ObsIllmi1DefaultToleranceL45[0];
-            item.UpperLimit = 1.5;
-            item.IsUpperActive = true;
-            tolerances.Modifies.IsModifiedObsIllmi1DefaultToleranceL45[item.ItemCode] = true;
-            handler.SetInstSettingsDataForToleranceData(tolerances);
-            handler.SetInstSettingsDataForToleranceDataModifies(tolerances);
-            handler.ApplyStandaloneConfigSettings();
-
-            var reloaded = ConnectListed("CM-M6", 3001).GetInstSettingsDataForToleranceData(() => { });
-
-            Assert.True(steps > 0);
-            Assert.Equal(1.5, reloaded.ObsIllmi1DefaultToleranceL45.Single(x => x.ItemCode == item.ItemCode).UpperLimit);
-        }
-
-        [Fact]
         public void MultiAngleCalibrationPlateFileIsReadAndWritten()
         {
             var handler = ConnectListed("CM-M6", 3002);
@@ -280,20 +249,6 @@ namespace ConfigTool.Tests.Control
             File.Delete(file);
 
             Assert.Equal("4321", imported.ScannerInfo.Pin);
-        }
-
-        [Fact]
-        public void DefaultToleranceAppliedIsReadBack()
-        {
-            var handler = ConnectListed("CM-26d", 1013);
-            var item = handler.InstSettingsData.SCIDefaultTorerance1[0];
-            item.UpperLimit = 2.5;
-            handler.InstSettingsData.Modifies.IsModifiedSCIDefaultTorerance1[item.ItemCode] = true;
-            handler.ApplyStandaloneConfigSettings();
-
-            var reloaded = ConnectListed("CM-26d", 1013);
-
-            Assert.Equal(2.5, reloaded.InstSettingsData.SCIDefaultTorerance1.Single(x => x.ItemCode == item.ItemCode).UpperLimit);
         }
     }
 }

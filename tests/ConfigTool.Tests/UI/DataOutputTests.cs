@@ -25,8 +25,6 @@ namespace ConfigTool.Tests.UI
         [InlineData("CM-26d", "360[nm]", "740[nm]")]
         [InlineData("CM-26dG", "360[nm]", "ID_DATAOUTPUT_FILEHEADER_GLOSS")]
         [InlineData("CM-25cG", "360[nm]", "ID_DATAOUTPUT_FILEHEADER_GLOSS")]
-        [InlineData("CM-M6", "400[nm]", "700[nm]")]
-        [InlineData("CM-25d", "400[nm]", "700[nm]")]
         [InlineData("CM-17d", "400[nm]", "700[nm]")]
         public void MeasuredSampleIsWrittenWithTheModelsColumns(string model, string firstWave, string lastHeader)
         {

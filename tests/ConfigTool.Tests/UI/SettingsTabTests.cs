@@ -52,8 +52,8 @@ namespace ConfigTool.Tests.UI
         }
 
         /// <summary>
-        /// The CM-M6 default tab reads the tolerance data, shows it, and Apply writes the edited
-        /// angle of the edited item to the instrument.
+        /// The CM-M6 default tab reads the tolerance data (reporting its progress), shows it, and
+        /// Apply writes the edited angle of the edited item to the instrument.
         /// </summary>
         [Fact]
         public void EditedM6ToleranceIsWrittenAndReadBack()
@@ -61,7 +61,8 @@ namespace ConfigTool.Tests.UI
             var handler = ConnectListed("CM-M6", 3004);
             var viewModel = new InstDefaultSettingsViewModel_M6(handler);
             viewModel.LoadDefaultSettings(handler.InstSettingsData, false);
-            InstSettingsData read = handler.GetInstSettingsDataForToleranceData(() => { });
+            int steps = 0;
+            InstSettingsData read = handler.GetInstSettingsDataForToleranceData(() => steps++);
             handler.SetInstSettingsDataForToleranceData(read);
             handler.SetInstSettingsDataForToleranceDataModifies(read);
             viewModel.SetToleranceTables(read);
@@ -78,6 +79,7 @@ namespace ConfigTool.Tests.UI
             ToleranceTable readBack = reloaded.GetInstSettingsDataForToleranceData(() => { })
                 .ObsIllmi1DefaultToleranceDP15.Single(t => t.ItemCode == row.ItemCode);
 
+            Assert.True(steps > 0);
             Assert.Equal(1.25, readBack.UpperLimit);
             Assert.True(readBack.IsUpperActive);
         }
