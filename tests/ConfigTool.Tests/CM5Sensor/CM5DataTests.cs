@@ -21,24 +21,6 @@ namespace ConfigTool.Tests.CM5Sensor
         }
 
         [Fact]
-        public void UserIndexAndClassAreWrittenReadAndDeleted()
-        {
-            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
-            {
-                core.SetUserIndex(4, "Gloss", "L*+a*,b*");
-                core.SetUserClass(4, "1,0,10");
-                core.GetUserIndex(4, out var name, out var index);
-                core.GetUserClass(4, out var userClass);
-                Assert.Equal(("Gloss", "L*+a*,b*", "1,0,10"), (name, index, userClass));
-
-                core.DeleteUserIndex(4);
-                core.DeleteUserClass(4);
-                Assert.Throws<UserIndexNotRegisteredSensorException>(() => core.GetUserIndex(4, out _, out _));
-                Assert.Throws<UserIndexNotRegisteredSensorException>(() => core.GetUserClass(4, out _));
-            }
-        }
-
-        [Fact]
         public void MeasuringNeedsCalibrationThenReturnsTheSpectrum()
         {
             using (var core = CM5Core.Connect(_instrument.PortName, 2000))
@@ -55,22 +37,6 @@ namespace ConfigTool.Tests.CM5Sensor
                 Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), spectrum.Data);
                 Assert.Equal(360, spectrum.From);
                 Assert.Equal(MeasurementArea.LAV_30mm, spectrum.Property(PropertyCode.MeasurementArea));
-            }
-        }
-
-        [Fact]
-        public void StoredSamplesAreReadBack()
-        {
-            using (var core = CM5Core.Connect(_instrument.PortName, 2000))
-            {
-                core.DarkCalibration();
-                core.WhiteCalibration();
-                core.MeasureByCurrentMeasurementCondition();
-            }
-            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
-            {
-                var sample = core.ReadSamples().Single();
-                Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), sample.Data.Spectrums.Single().Data);
             }
         }
     

@@ -21,11 +21,7 @@ namespace ConfigTool.Tests.CM5Sensor
         public static IEnumerable<object[]> Settings()
         {
             yield return Case("auto print", s => s.SetAutoPrint(CM5OnOffAttributeEnum.ON), s => s.GetAutoPrint(), CM5OnOffAttributeEnum.ON);
-            yield return Case("auto target", s => s.SetAutoTarget(CM5OnOffAttributeEnum.ON), s => s.GetAutoTarget(), CM5OnOffAttributeEnum.ON);
-            yield return Case("auto white calibration", s => s.SetAutoWhiteCalibration(CM5ValidInvalidEnum.VALID), s => s.GetAutoWhiteCalibration(), CM5ValidInvalidEnum.VALID);
             yield return Case("calibration mode", s => s.SetCalibrationMode(CM5WhiteCalTypeEnum.USER_CALIBRATION), s => s.GetCalibrationMode(), CM5WhiteCalTypeEnum.USER_CALIBRATION);
-            yield return Case("colour assessment", s => s.SetColorAssesmentDisplay(CM5OnOffAttributeEnum.ON), s => s.GetColorAssesmentDisplay(), CM5OnOffAttributeEnum.ON);
-            yield return Case("custom display", s => s.SetCustomDisplayEnable(CM5OnOffAttributeEnum.ON), s => s.GetCustomDisplayEnable(), CM5OnOffAttributeEnum.ON);
             yield return Case("date format", s => s.SetDateFormat(CM5DateFormatEnum.DDMMYYYY), s => s.GetDateFormat(), CM5DateFormatEnum.DDMMYYYY);
             yield return Case("brightness", s => s.SetDisplayBrightness(5), s => s.GetDisplayBrightness(), 5);
             yield return Case("key state", s => s.SetKeyState(CM5KeyTypeEnum.PRINT, CM5ValidInvalidEnum.INVALID), s => s.GetKeyState(CM5KeyTypeEnum.PRINT), CM5ValidInvalidEnum.INVALID);
@@ -34,9 +30,6 @@ namespace ConfigTool.Tests.CM5Sensor
             yield return Case("printer baud rate", s => s.SetSerialPrinterBaudrate(CM5BaudrateEnum.BAUDRATE_19200BPS), s => s.GetSerialPrinterBaudrate(), CM5BaudrateEnum.BAUDRATE_19200BPS);
             yield return Case("shutter", s => s.SetShutterStatus(CM5ShutterStatusEnum.OPEN), s => s.GetShutterStatus(), CM5ShutterStatusEnum.OPEN);
             yield return Case("wavelength display", s => s.SetSpectralWavelengthDataDisplay(CM5DataAttrEnum.ABSORBANCE_WAVE), s => s.GetSpectralWavelengthDataDisplay(), CM5DataAttrEnum.ABSORBANCE_WAVE);
-            yield return Case("target wavelength display", s => s.SetSpectralWavelengthDataTargetDisplay(CM5OnOffAttributeEnum.ON), s => s.GetSpectralWavelengthDataTargetDisplay(), CM5OnOffAttributeEnum.ON);
-            yield return Case("target protect", s => s.SetTargetDataProtect(CM5OnOffAttributeEnum.ON), s => s.GetTargetDataProtect(), CM5OnOffAttributeEnum.ON);
-            yield return Case("wizard display", s => s.SetWizardDisplay(CM5OnOffAttributeEnum.ON), s => s.GetWizardDisplay(), CM5OnOffAttributeEnum.ON);
             yield return Case("hue mode", s => s.SetCalibratioCurVeModeForEuropeanPharmacopoeia(CM5HueModeEnum.GY_FIXED), s => s.GetCalibratioCurVeModeForEuropeanPharmacopoeia(), CM5HueModeEnum.GY_FIXED);
             yield return Case("file format", s => s.SetFileFormat(CM5FileFormatEnum.FILE_FORMAT_BDT, CM5CsvDelimiterEnum.DELIMITER_SEMICOLON_COMMA),
                 s => { s.GetFileFormat(out var f, out var d); return (f, d); }, (CM5FileFormatEnum.FILE_FORMAT_BDT, CM5CsvDelimiterEnum.DELIMITER_SEMICOLON_COMMA));

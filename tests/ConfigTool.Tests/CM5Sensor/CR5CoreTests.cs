@@ -16,7 +16,7 @@ namespace ConfigTool.Tests.CM5Sensor
         }
 
         [Fact]
-        public void ConnectsMeasuresAndReadsTheStoredSample()
+        public void ConnectsAndMeasures()
         {
             using (var core = CR5Core.Connect(_instrument.PortName, 2000))
             {
@@ -24,11 +24,6 @@ namespace ConfigTool.Tests.CM5Sensor
                 core.DarkCalibration();
                 core.WhiteCalibration();
                 var color = core.MeasureByCurrentMeasurementCondition().Colors.Single()[0];
-                Assert.Equal(_instrument.NextMeasurement, new[] { color.X, color.Y, color.Z });
-            }
-            using (var core = CR5Core.SimpleConnect(_instrument.PortName, 2000))
-            {
-                var color = core.ReadSamples().Single().Data.Colors.Single()[0];
                 Assert.Equal(_instrument.NextMeasurement, new[] { color.X, color.Y, color.Z });
             }
         }

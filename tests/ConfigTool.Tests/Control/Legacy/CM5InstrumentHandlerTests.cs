@@ -80,13 +80,21 @@ namespace ConfigTool.Tests.Control.Legacy
             handler.InstSettingsData.Modifies.IsModifiedUserIndexDataList[1].IsModifiedUserIndexFormula = true;
             handler.ApplyStandaloneConfigSettings();
 
-            var read = ConnectAndLoad<CM5InstrumentHandler>("CM-5", com).InstSettingsData.UserIndexDataList[1];
+            var reloaded = ConnectAndLoad<CM5InstrumentHandler>("CM-5", com);
+            var read = reloaded.InstSettingsData.UserIndexDataList[1];
 
             Assert.True(read.IsUserIndexData && read.IsUserClassData);
             Assert.Equal("GLOSS", read.UserIndexName);
             Assert.Equal("(L+A)/2", read.UserIndexDifinitionFormula);
             Assert.Equal("CLASS(1,\"LOW\",10,\"HIGH\")", read.UserClassDifinitionFormula);
-            Assert.False(ConnectAndLoad<CM5InstrumentHandler>("CM-5", com).InstSettingsData.UserIndexDataList[0].IsUserIndexData);
+
+            // Cleared, the index and its class are deleted from the instrument.
+            read.IsUserIndexData = false;
+            read.IsUserClassData = false;
+            reloaded.InstSettingsData.Modifies.IsModifiedUserIndexDataList[1].IsModifiedUserIndexFormula = true;
+            reloaded.ApplyStandaloneConfigSettings();
+            var deleted = ConnectAndLoad<CM5InstrumentHandler>("CM-5", com).InstSettingsData.UserIndexDataList[1];
+            Assert.False(deleted.IsUserIndexData || deleted.IsUserClassData);
         }
 
         [Fact]

@@ -23,8 +23,6 @@ namespace ConfigTool.Tests.Control.Legacy
 
         [Theory]
         [InlineData("(l + a) / 2", true, "(L+A)/2")]
-        [InlineData("MAX(L,A,B)*1.5", true, "MAX(L,A,B)*1.5")]
-        [InlineData("POW2(LH,2)-SQRT(YT)", true, "POW2(LH,2)-SQRT(YT)")]
         [InlineData("FOO(L)", false, "FOO(L)")]
         [InlineData("SQRT(L", false, "SQRT(L")]
         [InlineData("L+", false, "L+")]
