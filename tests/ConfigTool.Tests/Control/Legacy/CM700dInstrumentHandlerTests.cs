@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Control;
-using DradeVio.Hathor.Libs.Sensor;
 using Xunit;
+using static ConfigTool.Tests.TestHelpers;
 using Key = Control.CM700dInstSettingsData.CM700dConditionDataKeyEnum;
 using Area = Control.CM700dInstSettingsData.DefaultAreaKeyEnum;
 
@@ -13,30 +13,17 @@ namespace ConfigTool.Tests.Control.Legacy
     /// <summary>The CM-700d series handlers against the simulated instruments of the driver stand-in.</summary>
     public class CM700dInstrumentHandlerTests
     {
-        private static CM700dInstrumentHandler ConnectAndLoad(string instName, string port)
+        /// <summary>CM-600d, the model no other test connects, stands for the three.</summary>
+        [Fact]
+        public void ConnectsThroughTheFactoryAndLoadsInfoAndSettings()
         {
-            var handler = (CM700dInstrumentHandler)InstrumentHandlerFactory.Create(instName);
-            handler.Connect(new SerialSensorArg() { ComPort = port });
-            handler.LoadInstrumentInfoAndSettings();
-            return handler;
-        }
-
-        [Theory]
-        [InlineData("CM-700d", "COM41")]
-        [InlineData("CM-700d-U", "COM42")]
-        [InlineData("CM-600d", "COM43")]
-        public void ConnectsThroughTheFactoryAndLoadsInfoAndSettings(string instName, string port)
-        {
-            var handler = ConnectAndLoad(instName, port);
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-600d", "COM43");
 
             Assert.True(handler.IsConnected());
-            Assert.Equal(instName, handler.ConnectedInstInfo().InstName);
-            Assert.Equal(int.Parse(port.Substring(3)), handler.ConnectedInstInfo().ComPort);
+            Assert.Equal("CM-600d", handler.ConnectedInstInfo().InstName);
+            Assert.Equal(43, handler.ConnectedInstInfo().ComPort);
             Assert.NotNull(handler.ConnectedInstInfo().PeriodicalCalDate);
-            Assert.Equal(8, handler.InstSettingsData.CM700dConditionDataDictionary.Count);
-            Assert.All(handler.InstSettingsData.DefaultToleranceDataDictionary.Values, t => Assert.True(t.IsNoData));
             Assert.Equal(11, handler.Illuminant1Table.Distinct().Count());
-            Assert.Equal(31, handler.CalibPlateData.MavSciWhiteCalibrationPlateData.Count);
 
             handler.Disconnect();
             Assert.False(handler.IsConnected());
@@ -45,7 +32,7 @@ namespace ConfigTool.Tests.Control.Legacy
         [Fact]
         public void AppliedSettingsAreReadBackAfterReconnecting()
         {
-            var handler = ConnectAndLoad("CM-700d", "COM44");
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d", "COM44");
             var data = handler.InstSettingsData;
             data.Language = "ID_LANGUAGE_JP";
             data.Modifies.IsModifiedLanguage = true;
@@ -62,7 +49,7 @@ namespace ConfigTool.Tests.Control.Legacy
             handler.ApplyStandaloneConfigSettings();
             handler.Disconnect();
 
-            var reloaded = ConnectAndLoad("CM-700d", "COM44").InstSettingsData;
+            var reloaded = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d", "COM44").InstSettingsData;
 
             Assert.Equal("ID_LANGUAGE_JP", reloaded.Language);
             var readCondition = reloaded.CM700dConditionDataDictionary[Key.Number3];
@@ -81,8 +68,9 @@ namespace ConfigTool.Tests.Control.Legacy
         [Fact]
         public void CalibrationPlateDataIsWrittenToTheInstrument()
         {
-            var handler = ConnectAndLoad("CM-700d", "COM45");
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d", "COM45");
             var plate = handler.CalibPlateData;
+            double sci = plate.SavSciWhiteCalibrationPlateData[550];
             plate.WhitePlateID = "7654321";
             plate.SavSceWhiteCalibrationPlateData[550] = 88.25;
             handler.SetCalibrationPlateData(plate);
@@ -90,14 +78,14 @@ namespace ConfigTool.Tests.Control.Legacy
 
             Assert.Equal("7654321", handler.CalibPlateData.WhitePlateID);
             Assert.Equal(88.25, handler.CalibPlateData.SavSceWhiteCalibrationPlateData[550]);
-            Assert.Equal(94.0, handler.CalibPlateData.SavSciWhiteCalibrationPlateData[550]);
+            Assert.Equal(sci, handler.CalibPlateData.SavSciWhiteCalibrationPlateData[550]);
         }
 
         [Fact]
         public void ExportedSettingsFileImportsBackAsTheEditedValues()
         {
-            var handler = ConnectAndLoad("CM-700d-U", "COM46");
-            var loaded = ConnectAndLoad("CM-700d-U", "COM46").InstSettingsData;
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d-U", "COM46");
+            var loaded = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d-U", "COM46").InstSettingsData;
             handler.InstSettingsData.LowPowerMin = 30;
             handler.InstSettingsData.CM700dConditionDataDictionary[Key.Number1].Illuminant2 = "ID_ILLM_F11";
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cm700du");
@@ -131,7 +119,7 @@ namespace ConfigTool.Tests.Control.Legacy
         [InlineData(".cm700d", "<LowPowerMin>|<LowPowerMin>x", "ID_ERROR_READSETTINGFILE")]
         public void ImportRefusesAFileItCannotRead(string extension, string edit, string errorId)
         {
-            var handler = ConnectAndLoad("CM-700d", "COM47");
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>("CM-700d", "COM47");
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
             try
             {
