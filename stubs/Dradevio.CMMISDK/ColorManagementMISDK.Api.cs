@@ -59,7 +59,7 @@ namespace Dradevio
                 }
                 else if (target.StartsWith("IP", StringComparison.Ordinal))
                 {
-                    device = listed.FirstOrDefault(d => string.Join(".", IpOf(listed.IndexOf(d)).IpAddress) == target.Substring(2));
+                    device = listed.FirstOrDefault(d => Addresses(d, listed.IndexOf(d)).Contains(target.Substring(2)));
                 }
                 else
                 {
@@ -175,7 +175,7 @@ namespace Dradevio
         public ReturnMessage SetSpecularComponent(MeasCondScie scie, int port) => Set(port, "SpecularComponent", scie);
         public ReturnMessage GetUv(ref MeasCondUv uv, int port) => GetRef(port, "Uv", ref uv);
         public ReturnMessage SetUv(MeasCondUv uv, int port) => Set(port, "Uv", uv);
-        public ReturnMessage GetMeasurementAngle(ref MeasAngle angle, int port) => GetRef(port, "MeasurementAngle", ref angle);
+        public ReturnMessage GetMeasurementAngle(ref MeasAngle angle, int port) => GetRef(port, "MeasurementAngle", ref angle, () => AllAngles);
         public ReturnMessage SetMeasurementAngle(MeasAngle angle, int port) => Set(port, "MeasurementAngle", angle);
         public ReturnMessage GetAutoAverageTimes(out int times, int port) => Get(port, "AutoAverageTimes", out times, () => 1);
         public ReturnMessage SetAutoAverageTimes(int times, int port) => Set(port, "AutoAverageTimes", times);
@@ -486,12 +486,75 @@ namespace Dradevio
             {
                 data.name = stored.name;
                 data.date = stored.date;
+                data.meas_mode = stored.meas_mode;
+                data.meas_area = stored.meas_area;
+                data.meas_scie = stored.meas_scie;
+                data.meas_uv = stored.meas_uv;
                 data.data = stored.data;
+                data.data_attr = stored.data_attr;
+                data.data_color = stored.data_color;
             }
             return ret;
         }
 
-        /// <summary>A measure key press takes a sample; the other keys move through the screen.</summary>
+        // Targets numbered from 1, each measured as a sample is.
+        private static void StoreTargets(Device device, int count)
+        {
+            device.Values["TargetNumbers"] = Enumerable.Range(1, count).ToList();
+            for (int num = 1; num <= count; num++)
+            {
+                SampleDataPack m = Measure(device, "Target", num);
+                device.Values["Target" + num] = new TargetDataPack { name = m.name, date = m.date, meas_mode = m.meas_mode, meas_area = m.meas_area, meas_scie = m.meas_scie, meas_uv = m.meas_uv, data = m.data };
+            }
+        }
+
+        // The CM-M6's measurement angles, each measured into its own bank; all six at first.
+        private static readonly (MeasAngle Angle, DataId Bank)[] Angles =
+        {
+            (MeasAngle.MEAS_ANGLE_15_M, DataId.ANGLE_M15), (MeasAngle.MEAS_ANGLE_15, DataId.ANGLE_15), (MeasAngle.MEAS_ANGLE_25, DataId.ANGLE_25),
+            (MeasAngle.MEAS_ANGLE_45, DataId.ANGLE_45), (MeasAngle.MEAS_ANGLE_75, DataId.ANGLE_75), (MeasAngle.MEAS_ANGLE_110, DataId.ANGLE_110),
+        };
+        private const MeasAngle AllAngles = MeasAngle.MEAS_ANGLE_15_M | MeasAngle.MEAS_ANGLE_15 | MeasAngle.MEAS_ANGLE_25 | MeasAngle.MEAS_ANGLE_45 | MeasAngle.MEAS_ANGLE_75 | MeasAngle.MEAS_ANGLE_110;
+
+        /// <summary>
+        /// A measurement under the instrument's current conditions (-1 for one the model lacks): the banks
+        /// they give, SCI and/or SCE by the specular component or, on the CM-M6, one per measured angle;
+        /// each spectrum's level set by the bank, the area and the item's number, its slope by the UV setting.
+        /// </summary>
+        private static SampleDataPack Measure(Device device, string name, int number)
+        {
+            var pack = new SampleDataPack
+            {
+                name = name + number,
+                date = DateTime.Now,
+                meas_mode = Condition<MeasCondMode>(device, "MeasurementMode"),
+                meas_area = Condition<MeasArea>(device, "MeasArea"),
+                meas_scie = Condition<MeasCondScie>(device, "SpecularComponent"),
+                meas_uv = Condition<MeasCondUv>(device, "Uv"),
+            };
+            var banks = new List<DataId> { pack.meas_scie == MeasCondScie.MEASCOND_SC_E ? DataId.DATAID_SCE : DataId.DATAID_SCI };
+            if (pack.meas_scie == MeasCondScie.MEASCOND_SCE_SCI)
+            {
+                banks.Add(DataId.DATAID_SCE);
+            }
+            if (Get(device, "MeasurementAngle", out MeasAngle measured, () => AllAngles).errorCode == (int)ErrorCode.NORMAL)
+            {
+                banks = Angles.Where(a => measured.HasFlag(a.Angle)).Select(a => a.Bank).ToList();
+            }
+            double slope = 0.5 + 0.1 * Math.Max(0, (int)pack.meas_uv);
+            foreach (DataId bank in banks)
+            {
+                double level = 30 + 3 * (number % 10) - 2 * ((int)bank % 9) + (pack.meas_area == MeasArea.SAV ? 0.5 : 0);
+                pack.data[bank] = Enumerable.Range(0, WavelengthCount(device.Model)).Select(i => Math.Round(level + slope * i, 2)).ToList();
+            }
+            return pack;
+        }
+
+        // The condition the instrument holds, or -1 where the model has no such setting.
+        private static T Condition<T>(Device device, string key) where T : Enum
+            => Get(device, key, out T value).errorCode == (int)ErrorCode.NORMAL ? value : (T)Enum.ToObject(typeof(T), -1);
+
+        /// <summary>A measure key press takes a sample (see Measure); the other keys move through the screen.</summary>
         public ReturnMessage PressKey(KeyInfo key, int port)
         {
             if (!TryDevice(port, out Device device))
@@ -504,9 +567,7 @@ namespace Dradevio
             }
             if (key == KeyInfo.Measure)
             {
-                var sample = new SampleDataPack { name = "Sample" + (device.Samples.Count + 1), date = DateTime.Now };
-                sample.data[DataId.DATAID_SCI] = Enumerable.Range(0, WavelengthCount(device.Model)).Select(i => 40.0 + i).ToList();
-                device.Samples.Add(sample);
+                device.Samples.Add(Measure(device, "Sample", device.Samples.Count + 1));
             }
             device.Values["LastKey"] = key;
             return Ok();
@@ -540,6 +601,14 @@ namespace Dradevio
         #region wireless
 
         private static ComIP IpOf(int index) => new ComIP { IpAddress = new List<int> { 127, 0, 0, index + 1 } };
+
+        // Where an instrument answers: its own address on the simulated network and those its ad-hoc
+        // and infrastructure settings hold.
+        private static IEnumerable<string> Addresses(Device device, int index)
+        {
+            var held = device.Values.Values.Select(v => (v as AdHocInfo)?.IpAddress ?? (v as InfrastructureInfo)?.IpAddress).Where(ip => ip != null);
+            return held.Prepend(IpOf(index)).Select(ip => string.Join(".", ip.IpAddress));
+        }
 
         public ReturnMessage SetWLANBroadcast(ComIP address) => Ok();
 

@@ -13,8 +13,9 @@ namespace Dradevio
     public partial class ColorManagementMISDK
     {
         /// <summary>
-        /// Names the simulated instruments, e.g. "CM-26d:1001:1.30.0000;CM-M6:1002": model, serial number
-        /// and, optionally, firmware version (else 1.10.0000), listed on ports 1, 2, ... in that order.
+        /// Names the simulated instruments, e.g. "CM-26d:1001:1.30.0000:3;CM-M6:1002": model, serial number
+        /// and, optionally, firmware version (else 1.10.0000) and the number of targets it holds (else
+        /// none), listed on ports 1, 2, ... in that order.
         /// </summary>
         public const string DevicesVariable = "CMMISDK_DEVICES";
 
@@ -97,7 +98,11 @@ namespace Dradevio
                 string[] parts = entry.Trim().Split(':');
                 int serial = parts.Length > 1 && int.TryParse(parts[1], out int s) ? s : 1;
                 Device device = FindOrCreate(parts[0].Trim(), serial);
-                device.Firmware = parts.Length > 2 ? parts[2].Trim() : "1.10.0000";
+                device.Firmware = parts.Length > 2 && parts[2].Trim() != "" ? parts[2].Trim() : "1.10.0000";
+                if (parts.Length > 3 && int.TryParse(parts[3], out int targets) && !device.Values.ContainsKey("TargetNumbers"))
+                {
+                    StoreTargets(device, targets);
+                }
                 list.Add(device);
             }
             return list;
@@ -158,10 +163,12 @@ namespace Dradevio
         private ReturnMessage Get<T>(int port, string key, out T value, Func<T> initial = null)
         {
             value = default;
-            if (!TryDevice(port, out Device device))
-            {
-                return Error(ErrorCode.NO_DEVICE);
-            }
+            return TryDevice(port, out Device device) ? Get(device, key, out value, initial) : Error(ErrorCode.NO_DEVICE);
+        }
+
+        private static ReturnMessage Get<T>(Device device, string key, out T value, Func<T> initial = null)
+        {
+            value = default;
             if (!Supports(device, key))
             {
                 return Error(ErrorCode.CANNOT_COMMAND);

@@ -175,7 +175,14 @@ namespace Dradevio
         DATAID_UVFULL = 5,
         DATAID_UVCUT = 6,
         GLOSS60G = 7,
-        BankC3 = 8
+        BankC3 = 8,
+        // The CM-M6's banks, one per measurement angle; the stand-in's own names (the program names none).
+        ANGLE_M15 = 9,
+        ANGLE_15 = 10,
+        ANGLE_25 = 11,
+        ANGLE_45 = 12,
+        ANGLE_75 = 13,
+        ANGLE_110 = 14
     }
 
     public enum DataType

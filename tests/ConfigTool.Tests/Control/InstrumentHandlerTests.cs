@@ -231,7 +231,7 @@ namespace ConfigTool.Tests.Control
             handler.DeleteAllSampleData();
 
             Assert.Equal(2, samples.Count);
-            Assert.Equal(39, samples[0].SampleData.data[DataId.DATAID_SCI].Count);
+            Assert.Equal(39, samples[0].SampleData.data.Values.First().Count);
             Assert.Empty(handler.GetAllSampleData());
         }
 
@@ -246,6 +246,27 @@ namespace ConfigTool.Tests.Control
             var reloaded = ConnectListed("CM-26d", 1011);
 
             Assert.Equal("secret12", reloaded.WirelessSettingsData.AdHocInfo.PassKey);
+        }
+
+        /// <summary>
+        /// The ad-hoc tab's connection test: after the address is written, the instrument is
+        /// reconnected at that address.
+        /// </summary>
+        [Fact]
+        public void InstrumentAnswersAtTheAdHocAddressWrittenToIt()
+        {
+            ColorManagementMISDK.GetInstance().SetOfflineMode(OnOff.OFF);
+            var handler = ConnectListed("CM-26d", 1021, ":1.30.0000");
+            handler.WirelessSettingsData.AdHocInfo.IpAddress = new ComIP { IpAddress = new List<int> { 192, 168, 10, 26 } };
+            handler.WirelessSettingsData.Modifies.IsModifiedAdHocInfo.IsModifiedIpAddress = true;
+            handler.SetWiewlessSettings();
+            handler.SetWakeOnModeDisableForConnectTest();
+            handler.Disconnect(handler.ConnectedInstInfo.ComPort);
+
+            handler.ConnectInstrument("IP192.168.10.26");
+
+            Assert.Equal(1021, handler.ConnectedInstInfo.SerialNum);
+            Assert.Throws<SDKException>(() => handler.ConnectInstrument("IP192.168.10.27"));
         }
 
         [Fact]

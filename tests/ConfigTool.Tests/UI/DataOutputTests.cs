@@ -61,11 +61,85 @@ namespace ConfigTool.Tests.UI
             handler.Disconnect(handler.ConnectedInstInfo.ComPort);
 
             string[] header = Cells(lines[0]);
-            Assert.Equal(2, lines.Length);
+            Assert.Equal(model == "CM-M6" ? 7 : 2, lines.Length); // the CM-M6: a row per angle
             Assert.Equal(firstWave, header.First(x => x.EndsWith("[nm]")));
             Assert.Equal(lastHeader, header.Last());
             Assert.Equal("Sample1", Cells(lines[1])[0]);
             Assert.Equal(header.Length, Cells(lines[1]).Length);
+        }
+
+        private static InstrumentHandler Connect(string entry)
+        {
+            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, entry);
+            var handler = new InstrumentHandler();
+            handler.Connect(handler.GetConnectableInstInfoList().Single().ComPort);
+            handler.LoadInstrumentInfoAndSettings();
+            return handler;
+        }
+
+        private static void ApplyAndMeasure(InstrumentHandler handler)
+        {
+            handler.ApplyStandaloneConfigSettings();
+            handler.RemoteModeON();
+            handler.MeasureBtn();
+            handler.RemoteModeOFF();
+        }
+
+        private static List<string[]> Rows(InstrumentHandler handler, bool samples)
+        {
+            string[] lines = Output(file => new DataOutputViewModel(handler) { IsAllSamplesOutput = samples }.OutputFile(file));
+            return lines.Skip(1).Select(Cells).ToList();
+        }
+
+        /// <summary>
+        /// Each sample is measured under the instrument's conditions of the time: its banks and
+        /// its condition column follow the specular component applied, and its values differ.
+        /// </summary>
+        [Fact]
+        public void SamplesAreWrittenWithTheConditionsTheyWereMeasuredUnder()
+        {
+            var handler = Connect("CM-26d:3002");
+            foreach (string component in new[] { "ID_STCONFIG_MEASCOND_SC_IE", "ID_STCONFIG_MEASCOND_SC_E" })
+            {
+                handler.InstSettingsData.SpecComp = component;
+                handler.InstSettingsData.Modifies.IsModifiedSpecComp = true;
+                ApplyAndMeasure(handler);
+            }
+
+            var rows = Rows(handler, true);
+
+            Assert.Equal(new[] { "Sample1 ID_STCONFIG_MEASCOND_SC_IE ID_STCONFIG_MEASCOND_SC_I", "Sample1 ID_STCONFIG_MEASCOND_SC_IE ID_STCONFIG_MEASCOND_SC_E", "Sample2 ID_STCONFIG_MEASCOND_SC_E ID_STCONFIG_MEASCOND_SC_E" },
+                rows.Select(r => $"{r[0]} {r[5]} {r[6]}"));
+            Assert.Equal(3, rows.Select(r => r[7]).Distinct().Count());
+        }
+
+        /// <summary>
+        /// The targets an instrument holds are written, one row per bank, under their names.
+        /// </summary>
+        [Fact]
+        public void StoredTargetsAreWritten()
+        {
+            var rows = Rows(Connect("CM-26d:3003::2"), false);
+
+            Assert.Equal(new[] { "Target1", "Target2" }, rows.Select(r => r[0]));
+            Assert.All(rows, r => Assert.Equal("ID_STCONFIG_MEASCOND_SC_E", r[5]));
+        }
+
+        /// <summary>
+        /// A CM-M6 sample is written one row per angle measured; an angle switched off gives none.
+        /// </summary>
+        [Fact]
+        public void MultiAngleSampleIsWrittenOneRowPerMeasuredAngle()
+        {
+            var handler = Connect("CM-M6:3004");
+            handler.InstSettingsData.IsMeasurementAngle110 = false;
+            handler.InstSettingsData.Modifies.IsModifiedIsMeasurementAngle110 = true;
+            ApplyAndMeasure(handler);
+
+            var rows = Rows(handler, true);
+
+            Assert.Equal(5, rows.Count);
+            Assert.Equal(5, rows.Select(r => r[7]).Distinct().Count());
         }
 
         [Fact]
