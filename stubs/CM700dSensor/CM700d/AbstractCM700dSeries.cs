@@ -1,6 +1,7 @@
 // Stand-in for the CM-700d series driver base (DradeVio.Hathor.Sensors.CM700dSensor.CM700d.AbstractCM700dSeries).
 // No instrument is reached: each model and port opens a simulated instrument kept for the life of the
-// process, which stores what every Set writes and answers the matching Get with it.
+// process, which stores what every Set writes and answers the matching Get with it. It holds as many
+// samples and targets as the settings CM700D_SAMPLES and CM700D_TARGETS (environment) say, none without them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -168,12 +169,52 @@ namespace DradeVio.Hathor.Sensors.CM700dSensor.CM700d
 
         public IEnumerable<Sample> ReadSamples()
         {
-            return Open().Samples.ToList();
+            Instrument instrument = Open();
+            instrument.Samples ??= Measure(instrument, "CM700D_SAMPLES", n => new Sample { Name = new DataName("Sample" + n) });
+            return instrument.Samples.ToList();
         }
 
         public IEnumerable<Target> ReadTargets()
         {
-            return Open().Targets.ToList();
+            Instrument instrument = Open();
+            instrument.Targets ??= Measure(instrument, "CM700D_TARGETS", n => new Target { Name = new DataName("Target" + n) });
+            return instrument.Targets.ToList();
+        }
+
+        /// <summary>
+        /// The samples or targets the setting says the instrument holds, measured when first read under
+        /// condition 1's mode: an SCI and/or SCE bank, each spectrum's level set by the bank and the item's number.
+        /// </summary>
+        private static List<T> Measure<T>(Instrument instrument, string setting, Func<int, T> make) where T : Sample
+        {
+            int.TryParse(Environment.GetEnvironmentVariable(setting), out int count);
+            EnvironmentCondition_MeasCondModeEnum mode = instrument.Conditions[EnvironmentCondition_KeyNumberEnum.CONDITION_1].MeasCondMode;
+            var components = mode == EnvironmentCondition_MeasCondModeEnum.SCIE ? new[] { SpecularComponent.SCI, SpecularComponent.SCE }
+                : new[] { mode == EnvironmentCondition_MeasCondModeEnum.SCE ? SpecularComponent.SCE : SpecularComponent.SCI };
+            var items = new List<T>();
+            for (int n = 1; n <= count; n++)
+            {
+                T item = make(n);
+                item.Data = new MeasuredData(DataAttribute.Sample, components.Select(c => Bank(c, 30 + 3 * (n % 10) - (c == SpecularComponent.SCE ? 2 : 0))));
+                items.Add(item);
+            }
+            return items;
+        }
+
+        private static SpectrumBank Bank(SpecularComponent component, double level)
+        {
+            var bank = new SpectrumBank
+            {
+                From = 400,
+                Pitch = 10,
+                Size = WhiteCalibrationDataCount,
+                Data = Enumerable.Range(0, WhiteCalibrationDataCount).Select(i => level + 0.5 * i).ToArray(),
+            };
+            bank.Properties[PropertyCode.SpecularComponent] = component;
+            bank.Properties[PropertyCode.MeasurementArea] = MeasurementArea.MAV_8mm;
+            bank.Properties[PropertyCode.MeasuredType] = MeasuredType.Reflectance;
+            bank.Properties[PropertyCode.MeasuredDate] = new MeasuredDate(DateTimeOffset.Now);
+            return bank;
         }
 
         public void Dispose()
@@ -227,8 +268,8 @@ namespace DradeVio.Hathor.Sensors.CM700dSensor.CM700d
             public bool IsManualCalEnabled { get; set; }
             public int CalibrationPeriodMonths { get; set; } = 12;
             public DateTime LastCalibrationDate { get; set; } = new DateTime(2026, 1, 15);
-            public List<Sample> Samples { get; } = new List<Sample>();
-            public List<Target> Targets { get; } = new List<Target>();
+            public List<Sample> Samples { get; set; }
+            public List<Target> Targets { get; set; }
         }
     }
 }

@@ -6,6 +6,7 @@ using System.Linq;
 using Control;
 using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Core.Property;
+using DradeVio.Hathor.Libs.Sensor;
 using UI;
 using Xunit;
 
@@ -69,6 +70,32 @@ namespace ConfigTool.Tests.UI
             Assert.Equal(5 + 31, lines[0].Split(',').Length);
         }
     
+        /// <summary>
+        /// The samples and targets a CM-700d holds are read through its handler and written, a row
+        /// per bank the first condition's mode gives.
+        /// </summary>
+        [Fact]
+        public void StoredSamplesAndTargetsOfACM700dAreWritten()
+        {
+            Environment.SetEnvironmentVariable("CM700D_SAMPLES", "2");
+            Environment.SetEnvironmentVariable("CM700D_TARGETS", "1");
+            var handler = (CM700dInstrumentHandler)InstrumentHandlerFactory.Create(InstrumentHandlerFactory.CM700d);
+            handler.Connect(new SerialSensorArg() { ComPort = "COM60" });
+            handler.LoadInstrumentInfoAndSettings();
+            handler.InstSettingsData.CM700dConditionDataDictionary[CM700dInstSettingsData.CM700dConditionDataKeyEnum.Number1].Mode = "ID_STCONFIG_MEASCOND_SC_IE";
+            handler.InstSettingsData.Modifies.IsModifiedCM700dConditionDataDictionary[CM700dInstSettingsData.CM700dConditionDataKeyEnum.Number1].IsModifiedMode = true;
+            handler.ApplyStandaloneConfigSettings();
+            var writer = new CSVDataOutput_700dSeries(new CM700dIDResourceConverterAdapter(), InstrumentHandlerFactory.CM700d);
+
+            var samples = Output(file => writer.SampleDataOutput(file, handler.GetAllSampleData())).Skip(1).Select(l => l.Split(',')).ToList();
+            var targets = Output(file => writer.TargetDataOutput(file, handler.GetAllTargetData())).Skip(1).Select(l => l.Split(',')).ToList();
+
+            Assert.Equal(new[] { "Sample1", "Sample1", "Sample2", "Sample2" }, samples.Select(r => r[0]));
+            Assert.All(samples, r => Assert.Equal("ID_STCONFIG_MEASCOND_SC_IE", r[3]));
+            Assert.Equal(4, samples.Select(r => r[5]).Distinct().Count());
+            Assert.Equal(new[] { "Target1", "Target1" }, targets.Select(r => r[0]));
+        }
+
         /// <summary>
         /// CM-5 targets held as colour values only (no spectrum) still get a row, with "---" in
         /// every wavelength column, after the measured targets' rows.
