@@ -103,6 +103,23 @@ namespace ConfigTool.Tests.CM5Sensor
                 Assert.Empty(core.ReadTargets());
             }
         }
+
+        [Fact]
+        public void OneTargetWrittenWithoutTolerancesIsReadWithThemUnused()
+        {
+            using (var core = CM5Core.Connect(_instrument.PortName, 2000))
+            {
+                core.DarkCalibration();
+                core.WhiteCalibration();
+                var target = new DradeVio.Hathor.Libs.Core.Target { Data = core.MeasureByCurrentMeasurementCondition(), Name = new DataName("Red tile") };
+                core.WriteTargetLegacy(target, 4, new LegacyParametricCoefficientCollection());
+
+                var read = core.ReadTarget(4, null, null, out _, out _);
+
+                Assert.Equal("Red tile", read.Name.Value);
+                Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), read.Data.Spectrums.Single().Data);
+            }
+        }
     
         [Fact]
         public void UpdatedTargetKeepsItsDataWithNewNameAndTolerance()
