@@ -503,8 +503,12 @@ namespace Dradevio
             device.Values["TargetNumbers"] = Enumerable.Range(1, count).ToList();
             for (int num = 1; num <= count; num++)
             {
-                SampleDataPack m = Measure(device, "Target", num);
-                device.Values["Target" + num] = new TargetDataPack { name = m.name, date = m.date, meas_mode = m.meas_mode, meas_area = m.meas_area, meas_scie = m.meas_scie, meas_uv = m.meas_uv, data = m.data };
+                SampleDataPack measured = Measure(device, "Target", num);
+                device.Values["Target" + num] = new TargetDataPack
+                {
+                    name = measured.name, date = measured.date, meas_mode = measured.meas_mode, meas_area = measured.meas_area,
+                    meas_scie = measured.meas_scie, meas_uv = measured.meas_uv, data = measured.data,
+                };
             }
         }
 
@@ -532,14 +536,18 @@ namespace Dradevio
                 meas_scie = Condition<MeasCondScie>(device, "SpecularComponent"),
                 meas_uv = Condition<MeasCondUv>(device, "Uv"),
             };
-            var banks = new List<DataId> { pack.meas_scie == MeasCondScie.MEASCOND_SC_E ? DataId.DATAID_SCE : DataId.DATAID_SCI };
-            if (pack.meas_scie == MeasCondScie.MEASCOND_SCE_SCI)
-            {
-                banks.Add(DataId.DATAID_SCE);
-            }
+            List<DataId> banks;
             if (Get(device, "MeasurementAngle", out MeasAngle measured, () => AllAngles).errorCode == (int)ErrorCode.NORMAL)
             {
                 banks = Angles.Where(a => measured.HasFlag(a.Angle)).Select(a => a.Bank).ToList();
+            }
+            else if (pack.meas_scie == MeasCondScie.MEASCOND_SCE_SCI)
+            {
+                banks = new List<DataId> { DataId.DATAID_SCI, DataId.DATAID_SCE };
+            }
+            else
+            {
+                banks = new List<DataId> { pack.meas_scie == MeasCondScie.MEASCOND_SC_E ? DataId.DATAID_SCE : DataId.DATAID_SCI };
             }
             double slope = 0.5 + 0.1 * Math.Max(0, (int)pack.meas_uv);
             foreach (DataId bank in banks)
