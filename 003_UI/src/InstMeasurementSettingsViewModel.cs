@@ -8,10 +8,11 @@ using Control;
 namespace UI
 {
     /// <summary>
-    /// View model of the measurement condition tab of the SDK models (CM-16d ... CM-26dG).
-    /// Holds the measurement mode, specular component, UV and SMC settings and the fourteen
-    /// custom display items, loads them from InstSettingsData and writes them back to the
-    /// handler's data with their modified flags.
+    /// View model of the measurement and display condition tabs of the SDK models (CM-16d ...
+    /// CM-26dG). Holds the measurement mode, specular component, UV, SMC, observer/illuminant,
+    /// averaging, auto target and output minus settings, the color space, equation, display types
+    /// and the fourteen custom display items, loads them from InstSettingsData and writes them back
+    /// to the handler's data with their modified flags.
     /// </summary>
     public class InstMeasurementSettingsViewModel : INotifyPropertyChanged
     {
@@ -39,6 +40,12 @@ namespace UI
         public ObservableCollection<ComboBoxItem> SCIETable { get; private set; }
         public ObservableCollection<ComboBoxItem> UVTable { get; private set; }
         public ObservableCollection<ComboBoxItem> CustomTable { get; private set; }
+        public ObservableCollection<ComboBoxItem> Observer1Table { get; private set; }
+        public ObservableCollection<ComboBoxItem> Illuminant1Table { get; private set; }
+        public ObservableCollection<ComboBoxItem> Observer2Table { get; private set; }
+        public ObservableCollection<ComboBoxItem> Illuminant2Table { get; private set; }
+        public ObservableCollection<ComboBoxItem> ColorSpaceTable { get; private set; }
+        public ObservableCollection<ComboBoxItem> EquationTable { get; private set; }
 
         public ComboBoxItem SelectedMeasMode { get; set; }
         public ComboBoxItem SelectedSCIE { get; set; }
@@ -130,6 +137,33 @@ namespace UI
         public ApplicableProperty<int> SelectedCustom12Index { get; private set; }
         public ApplicableProperty<int> SelectedCustom13Index { get; private set; }
         public ApplicableProperty<int> SelectedCustom14Index { get; private set; }
+
+        public ApplicableProperty<int> SMCNum { get; private set; }
+        public ApplicableProperty<double> SMCThreshold { get; private set; }
+        public ApplicableProperty<int> SelectedObserver1Index { get; private set; }
+        public ApplicableProperty<int> SelectedIlluminant1Index { get; private set; }
+        public ApplicableProperty<int> SelectedObserver2Index { get; private set; }
+        public ApplicableProperty<int> SelectedIlluminant2Index { get; private set; }
+        public ApplicableProperty<int> SelectedColorSpaceIndex { get; private set; }
+        public ApplicableProperty<int> SelectedEquationIndex { get; private set; }
+        public ApplicableProperty<int> AutoAverageNum { get; private set; }
+        public ApplicableProperty<int> ManualAverageNum { get; private set; }
+        public ApplicableProperty<bool> IsManualSave { get; private set; }
+        public ApplicableProperty<bool> IsAutoTargetOn { get; private set; }
+        public ApplicableProperty<float> AutoTargetThreshold { get; private set; }
+        public ApplicableProperty<bool> IsOutputMinusOn { get; private set; }
+        public ApplicableProperty<bool> IsDisplayAbs { get; private set; }
+        public ApplicableProperty<bool> IsDisplayDif { get; private set; }
+        public ApplicableProperty<bool> IsDisplayAbsDif { get; private set; }
+        public ApplicableProperty<bool> IsDisplayPassFail { get; private set; }
+        public ApplicableProperty<bool> IsDisplayCustom { get; private set; }
+        public ApplicableProperty<bool> IsDisplayAbsGraph { get; private set; }
+        public ApplicableProperty<bool> IsDisplayDifGraph { get; private set; }
+        public ApplicableProperty<bool> IsDisplaySpecGraph { get; private set; }
+        public ApplicableProperty<bool> IsDisplayMI { get; private set; }
+        public ApplicableProperty<bool> IsDisplayLineGraph { get; private set; }
+        public ApplicableProperty<bool> IsDisplayAudi2000Ec { get; private set; }
+        public ApplicableProperty<bool> IsDisplayAudi2000Ep { get; private set; }
         #endregion Fields and Properties
 
         #region event
@@ -150,9 +184,22 @@ namespace UI
             SCIETable = new ObservableCollection<ComboBoxItem>();
             UVTable = new ObservableCollection<ComboBoxItem>();
             CustomTable = new ObservableCollection<ComboBoxItem>();
+            Observer1Table = new ObservableCollection<ComboBoxItem>();
+            Illuminant1Table = new ObservableCollection<ComboBoxItem>();
+            Observer2Table = new ObservableCollection<ComboBoxItem>();
+            Illuminant2Table = new ObservableCollection<ComboBoxItem>();
+            ColorSpaceTable = new ObservableCollection<ComboBoxItem>();
+            EquationTable = new ObservableCollection<ComboBoxItem>();
             InitMeasModeTable();
             InitScieTable();
             InitUVTable();
+            CapabilityofSettingItemList capability = myHandler.CapabilityofSettingItemList;
+            InitTable(Observer1Table, capability.Observer1Table);
+            InitTable(Illuminant1Table, capability.Illuminant1Table);
+            InitTable(Observer2Table, capability.Observer2Table);
+            InitTable(Illuminant2Table, capability.Illuminant2Table);
+            InitTable(ColorSpaceTable, capability.ColorSpaceTable);
+            InitTable(EquationTable, capability.EquationTable);
         }
         #endregion constructor
 
@@ -202,6 +249,34 @@ namespace UI
             SelectedCustom13Index = CustomProperty(settingData.CustomItem13, settingData.Modifies.IsModifiedCustomItem13);
             SelectedCustom14Index = CustomProperty(settingData.CustomItem14, settingData.Modifies.IsModifiedCustomItem14);
 
+            InstSettingsDataModifies modifies = settingData.Modifies;
+            SMCNum = new ApplicableProperty<int>(settingData.SMCNum, modifies.IsModifiedSMCNum);
+            SMCThreshold = new ApplicableProperty<double>(settingData.SMCThreshold, modifies.IsModifiedSMCThreshold);
+            SelectedObserver1Index = CodeProperty(settingData.Observer1, Observer1Table, modifies.IsModifiedObserver1);
+            SelectedIlluminant1Index = CodeProperty(settingData.Illminant1, Illuminant1Table, modifies.IsModifiedIllminant1);
+            SelectedObserver2Index = CodeProperty(settingData.Observer2, Observer2Table, modifies.IsModifiedObserver2);
+            SelectedIlluminant2Index = CodeProperty(settingData.Illminant2, Illuminant2Table, modifies.IsModifiedIllminant2);
+            SelectedColorSpaceIndex = CodeProperty(settingData.ColorSpace, ColorSpaceTable, modifies.IsModifiedColorSpace);
+            SelectedEquationIndex = CodeProperty(settingData.Equation, EquationTable, modifies.IsModifiedEquation);
+            AutoAverageNum = new ApplicableProperty<int>(settingData.AutoAverageNum, modifies.IsModifiedAutoAverageNum);
+            ManualAverageNum = new ApplicableProperty<int>(settingData.ManualAverageNum, modifies.IsModifiedManualAverageNum);
+            IsManualSave = new ApplicableProperty<bool>(settingData.IsManualSave, modifies.IsModifiedIsManualSave);
+            IsAutoTargetOn = new ApplicableProperty<bool>(settingData.IsAutoTargetOn, modifies.IsModifiedIsAutoTargetOn);
+            AutoTargetThreshold = new ApplicableProperty<float>(settingData.AutoTargetThreshold, modifies.IsModifiedAutoTargetThreshold);
+            IsOutputMinusOn = new ApplicableProperty<bool>(settingData.IsOutputMinusOn, modifies.IsModifiedIsOutputMinusOn);
+            IsDisplayAbs = new ApplicableProperty<bool>(settingData.IsDisplayAbs, modifies.IsModifiedIsDisplayAbs);
+            IsDisplayDif = new ApplicableProperty<bool>(settingData.IsDisplayDif, modifies.IsModifiedIsDisplayDif);
+            IsDisplayAbsDif = new ApplicableProperty<bool>(settingData.IsDisplayAbsDif, modifies.IsModifiedIsDisplayAbsDif);
+            IsDisplayPassFail = new ApplicableProperty<bool>(settingData.IsDisplayPassFail, modifies.IsModifiedIsDisplayPassFail);
+            IsDisplayCustom = new ApplicableProperty<bool>(settingData.IsDisplayCustom, modifies.IsModifiedIsDisplayCustom);
+            IsDisplayAbsGraph = new ApplicableProperty<bool>(settingData.IsDisplayAbsGraph, modifies.IsModifiedIsDisplayAbsGraph);
+            IsDisplayDifGraph = new ApplicableProperty<bool>(settingData.IsDisplayDifGraph, modifies.IsModifiedIsDisplayDifGraph);
+            IsDisplaySpecGraph = new ApplicableProperty<bool>(settingData.IsDisplaySpecGraph, modifies.IsModifiedIsDisplaySpecGraph);
+            IsDisplayMI = new ApplicableProperty<bool>(settingData.IsDisplayMI, modifies.IsModifiedIsDisplayMI);
+            IsDisplayLineGraph = new ApplicableProperty<bool>(settingData.IsDisplayLineGraph, modifies.IsModifiedIsDisplayLineGraph);
+            IsDisplayAudi2000Ec = new ApplicableProperty<bool>(settingData.IsDisplayAudi2000Ec, modifies.IsModifiedIsDisplayAudi2000Ec);
+            IsDisplayAudi2000Ep = new ApplicableProperty<bool>(settingData.IsDisplayAudi2000Ep, modifies.IsModifiedIsDisplayAudi2000Ep);
+
             OnPropertyChanged(null);
             OnPropertyChanged("SelectedUVIndex");
         }
@@ -231,6 +306,32 @@ namespace UI
             data.CustomItem12 = CustomTable.ElementAtOrDefault(SelectedCustom12Index.Value).ItemCode;
             data.CustomItem13 = CustomTable.ElementAtOrDefault(SelectedCustom13Index.Value).ItemCode;
             data.CustomItem14 = CustomTable.ElementAtOrDefault(SelectedCustom14Index.Value).ItemCode;
+            data.SMCNum = SMCNum.Value;
+            data.SMCThreshold = SMCThreshold.Value;
+            data.Observer1 = Observer1Table.ElementAtOrDefault(SelectedObserver1Index.Value).ItemCode;
+            data.Illminant1 = Illuminant1Table.ElementAtOrDefault(SelectedIlluminant1Index.Value).ItemCode;
+            data.Observer2 = Observer2Table.ElementAtOrDefault(SelectedObserver2Index.Value).ItemCode;
+            data.Illminant2 = Illuminant2Table.ElementAtOrDefault(SelectedIlluminant2Index.Value).ItemCode;
+            data.ColorSpace = ColorSpaceTable.ElementAtOrDefault(SelectedColorSpaceIndex.Value).ItemCode;
+            data.Equation = EquationTable.ElementAtOrDefault(SelectedEquationIndex.Value).ItemCode;
+            data.AutoAverageNum = AutoAverageNum.Value;
+            data.ManualAverageNum = ManualAverageNum.Value;
+            data.IsManualSave = IsManualSave.Value;
+            data.IsAutoTargetOn = IsAutoTargetOn.Value;
+            data.AutoTargetThreshold = AutoTargetThreshold.Value;
+            data.IsOutputMinusOn = IsOutputMinusOn.Value;
+            data.IsDisplayAbs = IsDisplayAbs.Value;
+            data.IsDisplayDif = IsDisplayDif.Value;
+            data.IsDisplayAbsDif = IsDisplayAbsDif.Value;
+            data.IsDisplayPassFail = IsDisplayPassFail.Value;
+            data.IsDisplayCustom = IsDisplayCustom.Value;
+            data.IsDisplayAbsGraph = IsDisplayAbsGraph.Value;
+            data.IsDisplayDifGraph = IsDisplayDifGraph.Value;
+            data.IsDisplaySpecGraph = IsDisplaySpecGraph.Value;
+            data.IsDisplayMI = IsDisplayMI.Value;
+            data.IsDisplayLineGraph = IsDisplayLineGraph.Value;
+            data.IsDisplayAudi2000Ec = IsDisplayAudi2000Ec.Value;
+            data.IsDisplayAudi2000Ep = IsDisplayAudi2000Ep.Value;
 
             data.Modifies.IsModifiedMeasMode = isModifiedMeasMode;
             data.Modifies.IsModifiedSpecComp = isModifiedSpecComp;
@@ -250,6 +351,32 @@ namespace UI
             data.Modifies.IsModifiedCustomItem12 = SelectedCustom12Index.Modified;
             data.Modifies.IsModifiedCustomItem13 = SelectedCustom13Index.Modified;
             data.Modifies.IsModifiedCustomItem14 = SelectedCustom14Index.Modified;
+            data.Modifies.IsModifiedSMCNum = SMCNum.Modified;
+            data.Modifies.IsModifiedSMCThreshold = SMCThreshold.Modified;
+            data.Modifies.IsModifiedObserver1 = SelectedObserver1Index.Modified;
+            data.Modifies.IsModifiedIllminant1 = SelectedIlluminant1Index.Modified;
+            data.Modifies.IsModifiedObserver2 = SelectedObserver2Index.Modified;
+            data.Modifies.IsModifiedIllminant2 = SelectedIlluminant2Index.Modified;
+            data.Modifies.IsModifiedColorSpace = SelectedColorSpaceIndex.Modified;
+            data.Modifies.IsModifiedEquation = SelectedEquationIndex.Modified;
+            data.Modifies.IsModifiedAutoAverageNum = AutoAverageNum.Modified;
+            data.Modifies.IsModifiedManualAverageNum = ManualAverageNum.Modified;
+            data.Modifies.IsModifiedIsManualSave = IsManualSave.Modified;
+            data.Modifies.IsModifiedIsAutoTargetOn = IsAutoTargetOn.Modified;
+            data.Modifies.IsModifiedAutoTargetThreshold = AutoTargetThreshold.Modified;
+            data.Modifies.IsModifiedIsOutputMinusOn = IsOutputMinusOn.Modified;
+            data.Modifies.IsModifiedIsDisplayAbs = IsDisplayAbs.Modified;
+            data.Modifies.IsModifiedIsDisplayDif = IsDisplayDif.Modified;
+            data.Modifies.IsModifiedIsDisplayAbsDif = IsDisplayAbsDif.Modified;
+            data.Modifies.IsModifiedIsDisplayPassFail = IsDisplayPassFail.Modified;
+            data.Modifies.IsModifiedIsDisplayCustom = IsDisplayCustom.Modified;
+            data.Modifies.IsModifiedIsDisplayAbsGraph = IsDisplayAbsGraph.Modified;
+            data.Modifies.IsModifiedIsDisplayDifGraph = IsDisplayDifGraph.Modified;
+            data.Modifies.IsModifiedIsDisplaySpecGraph = IsDisplaySpecGraph.Modified;
+            data.Modifies.IsModifiedIsDisplayMI = IsDisplayMI.Modified;
+            data.Modifies.IsModifiedIsDisplayLineGraph = IsDisplayLineGraph.Modified;
+            data.Modifies.IsModifiedIsDisplayAudi2000Ec = IsDisplayAudi2000Ec.Modified;
+            data.Modifies.IsModifiedIsDisplayAudi2000Ep = IsDisplayAudi2000Ep.Modified;
         }
 
         public bool IsModified()
@@ -261,7 +388,20 @@ namespace UI
                 || SelectedCustom7Index.Modified || SelectedCustom8Index.Modified
                 || SelectedCustom9Index.Modified || SelectedCustom10Index.Modified
                 || SelectedCustom11Index.Modified || SelectedCustom12Index.Modified
-                || SelectedCustom13Index.Modified || SelectedCustom14Index.Modified;
+                || SelectedCustom13Index.Modified || SelectedCustom14Index.Modified
+                || SMCNum.Modified || SMCThreshold.Modified
+                || SelectedObserver1Index.Modified || SelectedIlluminant1Index.Modified
+                || SelectedObserver2Index.Modified || SelectedIlluminant2Index.Modified
+                || SelectedColorSpaceIndex.Modified || SelectedEquationIndex.Modified
+                || AutoAverageNum.Modified || ManualAverageNum.Modified
+                || IsManualSave.Modified || IsAutoTargetOn.Modified
+                || AutoTargetThreshold.Modified || IsOutputMinusOn.Modified
+                || IsDisplayAbs.Modified || IsDisplayDif.Modified
+                || IsDisplayAbsDif.Modified || IsDisplayPassFail.Modified
+                || IsDisplayCustom.Modified || IsDisplayAbsGraph.Modified
+                || IsDisplayDifGraph.Modified || IsDisplaySpecGraph.Modified
+                || IsDisplayMI.Modified || IsDisplayLineGraph.Modified
+                || IsDisplayAudi2000Ec.Modified || IsDisplayAudi2000Ep.Modified;
         }
 
         public ComboBoxItem GetDefaultMeasMode()
@@ -316,7 +456,12 @@ namespace UI
 
         private ApplicableProperty<int> CustomProperty(string code, bool modified)
         {
-            return new ApplicableProperty<int>(IndexFor(code, CustomTable), modified);
+            return CodeProperty(code, CustomTable, modified);
+        }
+
+        private static ApplicableProperty<int> CodeProperty(string code, ObservableCollection<ComboBoxItem> table, bool modified)
+        {
+            return new ApplicableProperty<int>(IndexFor(code, table), modified);
         }
 
         private bool SetSelection(ref int field, int value, ObservableCollection<ComboBoxItem> table, Action<ComboBoxItem> setItem, string name)
