@@ -336,7 +336,7 @@ namespace Control
         {
             connectedInstInfo.WhiteCalDate = GetWhiteCalibrationDate();
             connectedInstInfo.ZeroCalDate = GetZeroCalibrationDate();
-            connectedInstInfo.AnnualCalDate = GetAnnualCalibrationDate();
+            connectedInstInfo.PeriodicalCalDate = connectedInstInfo.AnnualCalDate = GetAnnualCalibrationDate();
 
             var calDat = GetUserCalibrationData(CalDataType.CALDATA_COLORANDGLOSS);
 
