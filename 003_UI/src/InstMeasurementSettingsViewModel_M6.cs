@@ -73,6 +73,9 @@ namespace UI
             IsTiltDetection = new ApplicableProperty<bool>(settingsData.IsTiltDetection, settingsData.Modifies.IsModifiedIsTiltDetection);
             AutoAverageNum = new ApplicableProperty<int>(settingsData.AutoAverageNum, settingsData.Modifies.IsModifiedAutoAverageNum);
             ManualAverageNum = new ApplicableProperty<int>(settingsData.ManualAverageNum, settingsData.Modifies.IsModifiedManualAverageNum);
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         public void ApplyMeasureConditionSettings()
