@@ -10,8 +10,8 @@ namespace UI
     /// <summary>
     /// View model of the measurement and display condition tabs of the SDK models (CM-16d ...
     /// CM-26dG). Holds the measurement mode, specular component, UV, SMC, observer/illuminant,
-    /// averaging, auto target and output minus settings, the color space, equation, display types
-    /// and the fourteen custom display items, loads them from InstSettingsData and writes them back
+    /// averaging, auto target and output minus settings, the color space, equation, display types,
+    /// the fourteen custom display items and their admin checks, loads them from InstSettingsData and writes them back
     /// to the handler's data with their modified flags.
     /// </summary>
     public class InstMeasurementSettingsViewModel : INotifyPropertyChanged
@@ -164,6 +164,27 @@ namespace UI
         public ApplicableProperty<bool> IsDisplayLineGraph { get; private set; }
         public ApplicableProperty<bool> IsDisplayAudi2000Ec { get; private set; }
         public ApplicableProperty<bool> IsDisplayAudi2000Ep { get; private set; }
+
+        /// <summary>
+        /// The admin checks below lock an item for worker users; the instrument takes them only
+        /// when its admin function is enabled.
+        /// </summary>
+        public bool IsEnableCheckAdmin { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminObsIllmi1 { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminObsIllmi2 { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminMeasMode { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminAutoAveNum { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminManAveNum { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminIsManualSave { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminUV { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminSpecComp { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminSMC { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminCustomItem { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminDisplayItems { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminColorSpace { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminEquation { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminAutoTarget { get; private set; }
+        public ApplicableProperty<bool> IsCheckedAdminOutputMinus { get; private set; }
         #endregion Fields and Properties
 
         #region event
@@ -276,6 +297,22 @@ namespace UI
             IsDisplayLineGraph = new ApplicableProperty<bool>(settingData.IsDisplayLineGraph, modifies.IsModifiedIsDisplayLineGraph);
             IsDisplayAudi2000Ec = new ApplicableProperty<bool>(settingData.IsDisplayAudi2000Ec, modifies.IsModifiedIsDisplayAudi2000Ec);
             IsDisplayAudi2000Ep = new ApplicableProperty<bool>(settingData.IsDisplayAudi2000Ep, modifies.IsModifiedIsDisplayAudi2000Ep);
+            IsEnableCheckAdmin = settingData.IsEnableAdminFunctionEnable;
+            IsCheckedAdminObsIllmi1 = new ApplicableProperty<bool>(settingData.IsCheckedAdminObsIllmi1, modifies.IsModifiedIsCheckedAdminObsIllmi1);
+            IsCheckedAdminObsIllmi2 = new ApplicableProperty<bool>(settingData.IsCheckedAdminObsIllmi2, modifies.IsModifiedIsCheckedAdminObsIllmi2);
+            IsCheckedAdminMeasMode = new ApplicableProperty<bool>(settingData.IsCheckedAdminMeasMode, modifies.IsModifiedIsCheckedAdminMeasMode);
+            IsCheckedAdminAutoAveNum = new ApplicableProperty<bool>(settingData.IsCheckedAdminAutoAveNum, modifies.IsModifiedIsCheckedAdminAutoAveNum);
+            IsCheckedAdminManAveNum = new ApplicableProperty<bool>(settingData.IsCheckedAdminManAveNum, modifies.IsModifiedIsCheckedAdminManAveNum);
+            IsCheckedAdminIsManualSave = new ApplicableProperty<bool>(settingData.IsCheckedAdminIsManualSave, modifies.IsModifiedIsCheckedAdminIsManualSave);
+            IsCheckedAdminUV = new ApplicableProperty<bool>(settingData.IsCheckedAdminUV, modifies.IsModifiedIsCheckedAdminUV);
+            IsCheckedAdminSpecComp = new ApplicableProperty<bool>(settingData.IsCheckedAdminSpecComp, modifies.IsModifiedIsCheckedAdminSpecComp);
+            IsCheckedAdminSMC = new ApplicableProperty<bool>(settingData.IsCheckedAdminSMC, modifies.IsModifiedIsCheckedAdminSMC);
+            IsCheckedAdminCustomItem = new ApplicableProperty<bool>(settingData.IsCheckedAdminCustomItem, modifies.IsModifiedIsCheckedAdminCustomItem);
+            IsCheckedAdminDisplayItems = new ApplicableProperty<bool>(settingData.IsCheckedAdminDisplayItems, modifies.IsModifiedIsCheckedAdminDisplayItems);
+            IsCheckedAdminColorSpace = new ApplicableProperty<bool>(settingData.IsCheckedAdminColorSpace, modifies.IsModifiedIsCheckedAdminColorSpace);
+            IsCheckedAdminEquation = new ApplicableProperty<bool>(settingData.IsCheckedAdminEquation, modifies.IsModifiedIsCheckedAdminEquation);
+            IsCheckedAdminAutoTarget = new ApplicableProperty<bool>(settingData.IsCheckedAdminAutoTarget, modifies.IsModifiedIsCheckedAdminAutoTarget);
+            IsCheckedAdminOutputMinus = new ApplicableProperty<bool>(settingData.IsCheckedAdminOutputMinus, modifies.IsModifiedIsCheckedAdminOutputMinus);
 
             OnPropertyChanged(null);
             OnPropertyChanged("SelectedUVIndex");
@@ -332,6 +369,21 @@ namespace UI
             data.IsDisplayLineGraph = IsDisplayLineGraph.Value;
             data.IsDisplayAudi2000Ec = IsDisplayAudi2000Ec.Value;
             data.IsDisplayAudi2000Ep = IsDisplayAudi2000Ep.Value;
+            data.IsCheckedAdminObsIllmi1 = IsCheckedAdminObsIllmi1.Value;
+            data.IsCheckedAdminObsIllmi2 = IsCheckedAdminObsIllmi2.Value;
+            data.IsCheckedAdminMeasMode = IsCheckedAdminMeasMode.Value;
+            data.IsCheckedAdminAutoAveNum = IsCheckedAdminAutoAveNum.Value;
+            data.IsCheckedAdminManAveNum = IsCheckedAdminManAveNum.Value;
+            data.IsCheckedAdminIsManualSave = IsCheckedAdminIsManualSave.Value;
+            data.IsCheckedAdminUV = IsCheckedAdminUV.Value;
+            data.IsCheckedAdminSpecComp = IsCheckedAdminSpecComp.Value;
+            data.IsCheckedAdminSMC = IsCheckedAdminSMC.Value;
+            data.IsCheckedAdminCustomItem = IsCheckedAdminCustomItem.Value;
+            data.IsCheckedAdminDisplayItems = IsCheckedAdminDisplayItems.Value;
+            data.IsCheckedAdminColorSpace = IsCheckedAdminColorSpace.Value;
+            data.IsCheckedAdminEquation = IsCheckedAdminEquation.Value;
+            data.IsCheckedAdminAutoTarget = IsCheckedAdminAutoTarget.Value;
+            data.IsCheckedAdminOutputMinus = IsCheckedAdminOutputMinus.Value;
 
             data.Modifies.IsModifiedMeasMode = isModifiedMeasMode;
             data.Modifies.IsModifiedSpecComp = isModifiedSpecComp;
@@ -377,6 +429,21 @@ namespace UI
             data.Modifies.IsModifiedIsDisplayLineGraph = IsDisplayLineGraph.Modified;
             data.Modifies.IsModifiedIsDisplayAudi2000Ec = IsDisplayAudi2000Ec.Modified;
             data.Modifies.IsModifiedIsDisplayAudi2000Ep = IsDisplayAudi2000Ep.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminObsIllmi1 = IsCheckedAdminObsIllmi1.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminObsIllmi2 = IsCheckedAdminObsIllmi2.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminMeasMode = IsCheckedAdminMeasMode.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminAutoAveNum = IsCheckedAdminAutoAveNum.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminManAveNum = IsCheckedAdminManAveNum.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminIsManualSave = IsCheckedAdminIsManualSave.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminUV = IsCheckedAdminUV.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminSpecComp = IsCheckedAdminSpecComp.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminSMC = IsCheckedAdminSMC.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminCustomItem = IsCheckedAdminCustomItem.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminDisplayItems = IsCheckedAdminDisplayItems.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminColorSpace = IsCheckedAdminColorSpace.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminEquation = IsCheckedAdminEquation.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminAutoTarget = IsCheckedAdminAutoTarget.Modified;
+            data.Modifies.IsModifiedIsCheckedAdminOutputMinus = IsCheckedAdminOutputMinus.Modified;
         }
 
         public bool IsModified()
@@ -401,7 +468,15 @@ namespace UI
                 || IsDisplayCustom.Modified || IsDisplayAbsGraph.Modified
                 || IsDisplayDifGraph.Modified || IsDisplaySpecGraph.Modified
                 || IsDisplayMI.Modified || IsDisplayLineGraph.Modified
-                || IsDisplayAudi2000Ec.Modified || IsDisplayAudi2000Ep.Modified;
+                || IsDisplayAudi2000Ec.Modified || IsDisplayAudi2000Ep.Modified
+                || IsCheckedAdminObsIllmi1.Modified || IsCheckedAdminObsIllmi2.Modified
+                || IsCheckedAdminMeasMode.Modified || IsCheckedAdminAutoAveNum.Modified
+                || IsCheckedAdminManAveNum.Modified || IsCheckedAdminIsManualSave.Modified
+                || IsCheckedAdminUV.Modified || IsCheckedAdminSpecComp.Modified
+                || IsCheckedAdminSMC.Modified || IsCheckedAdminCustomItem.Modified
+                || IsCheckedAdminDisplayItems.Modified || IsCheckedAdminColorSpace.Modified
+                || IsCheckedAdminEquation.Modified || IsCheckedAdminAutoTarget.Modified
+                || IsCheckedAdminOutputMinus.Modified;
         }
 
         public ComboBoxItem GetDefaultMeasMode()
