@@ -163,6 +163,9 @@ namespace UI
                 IsCheckedAdminGroupName = new ApplicableProperty<bool>(settingData.IsCheckedAdminGroupName, settingData.Modifies.IsModifiedIsCheckedAdminGroupName);
                 IsCheckedAdminTargetFilter = new ApplicableProperty<bool>(settingData.IsCheckedAdminTargetFilter, settingData.Modifies.IsModifiedIsCheckedAdminTargetFilter);
             }
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         #endregion

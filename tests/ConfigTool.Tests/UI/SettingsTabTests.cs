@@ -85,14 +85,18 @@ namespace ConfigTool.Tests.UI
         }
 
         /// <summary>
-        /// The group tab renames a group; Apply writes the name to the instrument.
+        /// The group tab renames a group; Apply writes the name to the instrument. The page is
+        /// built before the load, so the load tells it to read every binding again.
         /// </summary>
         [Fact]
         public void RenamedGroupIsWrittenAndReadBack()
         {
             var handler = ConnectListed("CM-26d", 3003);
             var viewModel = new InstGroupSettingsViewModel(handler);
+            var notified = new List<string>();
+            viewModel.PropertyChanged += (sender, e) => notified.Add(e.PropertyName);
             viewModel.LoadGroupSettingsData(handler.InstSettingsData);
+            Assert.Contains(null, notified);
             viewModel.GetGroupSettingsData[4].Name.Value = "Paint";
             Assert.True(viewModel.IsModified());
             viewModel.ApplyGroupSetting();
