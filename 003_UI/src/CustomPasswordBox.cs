@@ -5,7 +5,7 @@ namespace UI
 {
     /// <summary>
     /// Password box whose Password can be bound (PasswordBox.Password is not a dependency
-    /// property), with an IsChanged flag so styles can mark an edited setting.
+    /// property), with an IsChanged flag that a user's edit sets.
     /// </summary>
     public class CustomPasswordBox : UserControl
     {
@@ -26,7 +26,15 @@ namespace UI
         public CustomPasswordBox()
         {
             this.Content = this.passwordBox;
-            this.passwordBox.PasswordChanged += (sender, e) => this.Password = this.passwordBox.Password;
+            this.passwordBox.PasswordChanged += (sender, e) =>
+            {
+                // A bound value already equals Password here; only typing changes it.
+                if (this.Password != this.passwordBox.Password)
+                {
+                    this.Password = this.passwordBox.Password;
+                    this.IsChanged = true;
+                }
+            };
         }
 
         public string Password

@@ -70,6 +70,9 @@ namespace UI
             ParametricE00l = new ApplicableProperty<double>(settingsData.ParametricE00l, settingsData.Modifies.IsModifiedParametricE00l);
             ParametricE00c = new ApplicableProperty<double>(settingsData.ParametricE00c, settingsData.Modifies.IsModifiedParametricE00c);
             ParametricE00h = new ApplicableProperty<double>(settingsData.ParametricE00h, settingsData.Modifies.IsModifiedParametricE00h);
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         public void ApplyColorConditionSettings()

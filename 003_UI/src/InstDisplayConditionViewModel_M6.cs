@@ -50,6 +50,9 @@ namespace UI
             IsDisplaySpecGraph = new ApplicableProperty<bool>(settingsData.IsDisplaySpecGraph, settingsData.Modifies.IsModifiedIsDisplaySpecGraph);
             IsDisplayMI = new ApplicableProperty<bool>(settingsData.IsDisplayMI, settingsData.Modifies.IsModifiedIsDisplayMI);
             IsDisplayLineGraph = new ApplicableProperty<bool>(settingsData.IsDisplayLineGraph, settingsData.Modifies.IsModifiedIsDisplayLineGraph);
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         public void ApplyDisplayConditionSettings()

@@ -85,7 +85,7 @@ namespace UI
         /// <summary>
         /// All ApplicableProperty members stay null until this runs. IsModified and
         /// ApplyDisplaySettings must not be called before it. Each value keeps the modified flag
-        /// stored in the data. This replaces the property objects without raising PropertyChanged.
+        /// stored in the data. This replaces the property objects, then tells the page to read them again.
         /// </summary>
         public void LoadDisplaySettings(CM5InstSettingsData settingsData)
         {
@@ -111,6 +111,9 @@ namespace UI
             SelectedSpecificWavelength2Index = new ApplicableProperty<int>(IndexFor(settingsData.SpectralWavelength2, SpecificWavelengthTable), settingsData.Modifies.IsModifiedSpectralWavelength2);
             SelectedSpecificWavelength3Index = new ApplicableProperty<int>(IndexFor(settingsData.SpectralWavelength3, SpecificWavelengthTable), settingsData.Modifies.IsModifiedSpectralWavelength3);
             IsColorAssesment = new ApplicableProperty<bool>(settingsData.IsColorAssesment, settingsData.Modifies.IsModifiedIsColorAssesment);
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         /// <summary>

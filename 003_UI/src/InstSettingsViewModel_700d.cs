@@ -232,12 +232,15 @@ namespace UI
             LowPowerMin = new ApplicableProperty<int>(settingData.LowPowerMin,
                 settingData.Modifies.IsModifiedLowPowerMin);
 
-            // This is set through the field, so no PropertyChanged is raised. The option has no
-            // modified flag, so IsModified never reports it.
+            // This is set through the field. The option has no modified flag, so IsModified
+            // never reports it.
             this.isApplyPCDate = settingData.IsApplyPCDate;
 
             IsTargetDataOptionOn = new ApplicableProperty<bool>(settingData.IsTargetDataOptionOn,
                 settingData.Modifies.IsModifiedIsTargetDataOptionOn);
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         public void ApplySystemSettings()

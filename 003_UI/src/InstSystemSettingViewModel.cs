@@ -268,8 +268,8 @@ namespace UI
             this.SelectedDisplayDirIndex =
                 new ApplicableProperty<int>(IndexFor(settingData.DisplayDir, DisplayDirTable), settingData.Modifies.IsModifiedDisplayDir);
 
-            // This is assigned to the field directly, so no PropertyChanged is raised for PassWord
-            // during load.
+            // This is assigned to the field directly; the notification at the end of the load
+            // covers PassWord.
             this.adminPassword = settingData.Password;
 
             this.IsPasswordModified = settingData.Modifies.IsModifiedPassword;
@@ -282,8 +282,8 @@ namespace UI
             this.CalIntervalHour = 
                 new ApplicableProperty<int>(settingData.CalIntervalHour, settingData.Modifies.IsModifiedCalIntervalHour);
 
-			// This is assigned to the field directly, so no PropertyChanged is raised for
-			// IsApplyPCDate during load.
+			// This is assigned to the field directly; the notification at the end of the load
+			// covers IsApplyPCDate.
 			this.isApplyPCDate = settingData.IsApplyPCDate;
 
 			this.IsAnnualCalOn = new ApplicableProperty<bool>(settingData.IsAnualCalOn, settingData.Modifies.IsModifiedIsAnualCalOn);
@@ -335,6 +335,9 @@ namespace UI
                 this.IsCheckedAdminWakeOnMode =
                     new ApplicableProperty<bool>(settingData.IsCheckedAdminWakeOnMode, settingData.Modifies.IsModifiedIsCheckedAdminWakeOnMode);
             }
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         /// <summary>

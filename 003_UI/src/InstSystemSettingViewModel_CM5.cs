@@ -76,6 +76,9 @@ namespace UI
             IsKeySettingBack = new ApplicableProperty<bool>(settingsData.IsKeySettingBack, settingsData.Modifies.IsModifiedIsKeySettingBack);
             IsAutoTargetOn = new ApplicableProperty<bool>(settingsData.IsAutoTargetOn, settingsData.Modifies.IsModifiedIsAutoTargetOn);
             IsTargetProtectOn = new ApplicableProperty<bool>(settingsData.IsTargetProtectOn, settingsData.Modifies.IsModifiedIsTargetProtectOn);
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         public void ApplySystemSettings()

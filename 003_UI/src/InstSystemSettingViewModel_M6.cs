@@ -129,6 +129,9 @@ namespace UI
                 IsCheckedAdminZeroCalSkip = new ApplicableProperty<bool>(settingData.IsCheckedAdminZeroCalSkip, settingData.Modifies.IsModifiedIsCheckedAdminZeroCalSkip);
                 IsCheckedAdminTargetProtect = new ApplicableProperty<bool>(settingData.IsCheckedAdminTargetProtect, settingData.Modifies.IsModifiedIsCheckedAdminTargetProtect);
             }
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         /// <summary>
