@@ -1,19 +1,12 @@
-using System.Windows.Controls;
-
 namespace UI
 {
     /// <summary>
-    /// InstrumentInfoViewer.xaml の相互作用ロジック
+    /// Instrument information panel of the SDK models, the same panel as the CM-700d's.
     /// </summary>
-    public partial class InstrumentInfoViewer : UserControl
+    public class InstrumentInfoViewer : InstrumentInfoViewer_700d
     {
-        private InstrumentInfoViewModel myViewModel;
-
-        public InstrumentInfoViewer(InstrumentInfoViewModel viewModel)
+        public InstrumentInfoViewer(InstrumentInfoViewModel viewModel) : base(viewModel)
         {
-            myViewModel = viewModel;
-            this.DataContext = myViewModel;
-            InitializeComponent();
         }
     }
 }

@@ -1,19 +1,12 @@
-using System.Windows.Controls;
-
 namespace UI
 {
     /// <summary>
-    /// InstrumentInfoViewer_CM5.xaml の相互作用ロジック
+    /// Instrument information panel of the CM-5 and CR-5, the same panel as the CM-700d's.
     /// </summary>
-    public partial class InstrumentInfoViewer_CM5 : UserControl
+    public class InstrumentInfoViewer_CM5 : InstrumentInfoViewer_700d
     {
-        private InstrumentInfoViewModel_CM5 myViewModel;
-
-        public InstrumentInfoViewer_CM5(InstrumentInfoViewModel_CM5 viewModel)
+        public InstrumentInfoViewer_CM5(InstrumentInfoViewModel_CM5 viewModel) : base(viewModel)
         {
-            myViewModel = viewModel;
-            this.DataContext = myViewModel;
-            InitializeComponent();
         }
     }
 }
