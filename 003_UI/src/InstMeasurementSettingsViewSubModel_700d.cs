@@ -439,6 +439,9 @@ namespace UI
             // IsModifiedIsDisplayDif set gives true.
             IsModifiedTitleDisplayType = IsDisplayTypeModified(conditionDataModifies);
             measWaitTimeWording = "/ " + WAIT_TIME_MIN.ToString("F1") + "~" + WAIT_TIME_MAX.ToString("F1");
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         /// <summary>
