@@ -50,6 +50,9 @@ namespace UI
             SelectedCalibrationModeIndex = new ApplicableProperty<int>(IndexFor(settingsData.CalibrationMode, CalibrationModeTable), settingsData.Modifies.IsModifiedCalibrationMode);
             MeasurementAutoAverage = new ApplicableProperty<int>(settingsData.MeasurementAutoAverage, settingsData.Modifies.IsModifiedMeasurementAutoAverage);
             MeasurementManualAverage = new ApplicableProperty<int>(settingsData.MeasurementManualAverage, settingsData.Modifies.IsModifiedMeasurementManualAverage);
+
+            // The page is built before this runs, so its bindings read every value again.
+            OnPropertyChanged(null);
         }
 
         public void ApplyMeasureConditionSettings()
