@@ -12,10 +12,10 @@ namespace ConfigTool.Tests
     /// <summary>The steps several test classes share: connecting as the program does, and reading a written CSV file.</summary>
     internal static class TestHelpers
     {
-        /// <summary>Lists the SDK instrument (firmware: ":1.30.0000", or none for the default) beside another, connects to it as the connect page does and loads it.</summary>
-        public static InstrumentHandler ConnectListed(string model, int serial, string firmware = "")
+        /// <summary>Lists the SDK instrument (fields: its entry's firmware and targets, e.g. ":1.30.0000" or "::2") beside another, connects to it as the connect page does and loads it.</summary>
+        public static InstrumentHandler ConnectListed(string model, int serial, string fields = "")
         {
-            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"CM-23d:500;{model}:{serial}{firmware}");
+            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, $"CM-23d:500;{model}:{serial}{fields}");
             var handler = new InstrumentHandler();
             var instrument = handler.GetConnectableInstInfoList().Single(x => x.InstName == $"{model}({serial})");
             handler.Connect(instrument.ComPort);

@@ -37,20 +37,11 @@ namespace ConfigTool.Tests.UI
             handler.Disconnect(handler.ConnectedInstInfo.ComPort);
 
             string[] header = Cells(lines[0]);
-            Assert.Equal(model == "CM-M6" ? 7 : 2, lines.Length); // the CM-M6: a row per angle
+            Assert.Equal(2, lines.Length);
             Assert.Equal(firstWave, header.First(x => x.EndsWith("[nm]")));
             Assert.Equal(lastHeader, header.Last());
             Assert.Equal("Sample1", Cells(lines[1])[0]);
             Assert.Equal(header.Length, Cells(lines[1]).Length);
-        }
-
-        private static InstrumentHandler Connect(string entry)
-        {
-            Environment.SetEnvironmentVariable(ColorManagementMISDK.DevicesVariable, entry);
-            var handler = new InstrumentHandler();
-            handler.Connect(handler.GetConnectableInstInfoList().Single().ComPort);
-            handler.LoadInstrumentInfoAndSettings();
-            return handler;
         }
 
         private static void ApplyAndMeasure(InstrumentHandler handler)
@@ -74,7 +65,7 @@ namespace ConfigTool.Tests.UI
         [Fact]
         public void SamplesAreWrittenWithTheConditionsTheyWereMeasuredUnder()
         {
-            var handler = Connect("CM-26d:3002");
+            var handler = ConnectListed("CM-26d", 3002);
             foreach (string component in new[] { "ID_STCONFIG_MEASCOND_SC_IE", "ID_STCONFIG_MEASCOND_SC_E" })
             {
                 handler.InstSettingsData.SpecComp = component;
@@ -95,7 +86,7 @@ namespace ConfigTool.Tests.UI
         [Fact]
         public void StoredTargetsAreWritten()
         {
-            var rows = Rows(Connect("CM-26d:3003::2"), false);
+            var rows = Rows(ConnectListed("CM-26d", 3003, "::2"), false);
 
             Assert.Equal(new[] { "Target1", "Target2" }, rows.Select(r => r[0]));
             Assert.All(rows, r => Assert.Equal("ID_STCONFIG_MEASCOND_SC_E", r[5]));
@@ -107,7 +98,7 @@ namespace ConfigTool.Tests.UI
         [Fact]
         public void MultiAngleSampleIsWrittenOneRowPerMeasuredAngle()
         {
-            var handler = Connect("CM-M6:3004");
+            var handler = ConnectListed("CM-M6", 3004);
             handler.InstSettingsData.IsMeasurementAngle110 = false;
             handler.InstSettingsData.Modifies.IsModifiedIsMeasurementAngle110 = true;
             ApplyAndMeasure(handler);
