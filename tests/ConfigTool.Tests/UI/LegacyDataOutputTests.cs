@@ -4,7 +4,6 @@ using System.Linq;
 using Control;
 using DradeVio.Hathor.Libs.Core;
 using DradeVio.Hathor.Libs.Core.Property;
-using DradeVio.Hathor.Libs.Sensor;
 using UI;
 using Xunit;
 using static ConfigTool.Tests.TestHelpers;
@@ -61,9 +60,7 @@ namespace ConfigTool.Tests.UI
         {
             Environment.SetEnvironmentVariable("CM700D_SAMPLES", "2");
             Environment.SetEnvironmentVariable("CM700D_TARGETS", "1");
-            var handler = (CM700dInstrumentHandler)InstrumentHandlerFactory.Create(InstrumentHandlerFactory.CM700d);
-            handler.Connect(new SerialSensorArg() { ComPort = "COM60" });
-            handler.LoadInstrumentInfoAndSettings();
+            var handler = ConnectAndLoad<CM700dInstrumentHandler>(InstrumentHandlerFactory.CM700d, "COM60");
             handler.InstSettingsData.CM700dConditionDataDictionary[CM700dInstSettingsData.CM700dConditionDataKeyEnum.Number1].Mode = "ID_STCONFIG_MEASCOND_SC_IE";
             handler.InstSettingsData.Modifies.IsModifiedCM700dConditionDataDictionary[CM700dInstSettingsData.CM700dConditionDataKeyEnum.Number1].IsModifiedMode = true;
             handler.ApplyStandaloneConfigSettings();
