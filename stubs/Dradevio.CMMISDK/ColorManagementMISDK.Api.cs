@@ -491,8 +491,6 @@ namespace Dradevio
                 data.meas_scie = stored.meas_scie;
                 data.meas_uv = stored.meas_uv;
                 data.data = stored.data;
-                data.data_attr = stored.data_attr;
-                data.data_color = stored.data_color;
             }
             return ret;
         }
