@@ -336,7 +336,8 @@ namespace Control
         {
             connectedInstInfo.WhiteCalDate = GetWhiteCalibrationDate();
             connectedInstInfo.ZeroCalDate = GetZeroCalibrationDate();
-            connectedInstInfo.PeriodicalCalDate = connectedInstInfo.AnnualCalDate = GetAnnualCalibrationDate();
+            connectedInstInfo.AnnualCalDate = GetAnnualCalibrationDate();
+            connectedInstInfo.PeriodicalCalDate = connectedInstInfo.AnnualCalDate;
 
             var calDat = GetUserCalibrationData(CalDataType.CALDATA_COLORANDGLOSS);
 
