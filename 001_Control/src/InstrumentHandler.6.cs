@@ -900,8 +900,6 @@ namespace Control
                 if ( this.IsSetUserEquationName() == true )
                 {
                     string formula, userClass, formulaName, userClassName;
-                    // On success, as when not supported, the names read are kept with formula and
-                    // class, so writing back an entry marked modified keeps the instrument's names.
                     errorCode = ExecuteSdkGetApi(theSdk.GetUserEquation(i, out formula, out userClass, out formulaName, out userClassName, connectedInstInfo.ComPort),
                                                 () =>
                                                 {
