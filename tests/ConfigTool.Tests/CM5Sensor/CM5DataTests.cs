@@ -71,7 +71,7 @@ namespace ConfigTool.Tests.CM5Sensor
         }
 
         [Fact]
-        public void OneTargetWrittenWithoutTolerancesIsReadWithThemUnused()
+        public void OneTargetWrittenWithoutTolerancesIsRead()
         {
             using (var core = CM5Core.Connect(_instrument.PortName, 2000))
             {

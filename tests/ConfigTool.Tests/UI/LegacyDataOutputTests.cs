@@ -27,12 +27,11 @@ namespace ConfigTool.Tests.UI
         }
 
         /// <summary>
-        /// A CM-700d sample is written one row per spectral bank; a sample holding both SCI and
-        /// SCE is labelled with the SCI+SCE condition on both rows.
+        /// A CM-700d sample is written one row per spectral bank (a sample holding both SCI and
+        /// SCE: see StoredSamplesAndTargetsOfACM700dAreWritten).
         /// </summary>
         [Theory]
         [InlineData(1, "ID_STCONFIG_MEASCOND_SC_I")]
-        [InlineData(2, "ID_STCONFIG_MEASCOND_SC_IE")]
         public void SampleBanksAreWrittenWithTheirMeasurementCondition(int banks, string condition)
         {
             var sample = new Sample
