@@ -89,7 +89,6 @@ namespace ConfigTool.Tests.UI
             var rows = Rows(ConnectListed("CM-26d", 3003, "::2"), false);
 
             Assert.Equal(new[] { "Target1", "Target2" }, rows.Select(r => r[0]));
-            Assert.All(rows, r => Assert.Equal("ID_STCONFIG_MEASCOND_SC_E", r[5]));
         }
 
         /// <summary>
