@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace UI
 {
     /// <summary>
@@ -27,6 +29,22 @@ namespace UI
         {
             ItemCode = code;
             DisplayText = displayText;
+        }
+
+        /// <summary>
+        /// Index of a code in a table; 0 when the code is null or not there.
+        /// </summary>
+        public static int IndexFor(string code, IList<ComboBoxItem> from)
+        {
+            if (code == null) return 0;
+            for (int i = 0; i < from.Count; i++)
+            {
+                if (from[i].ItemCode == code)
+                {
+                    return i;
+                }
+            }
+            return 0;
         }
 
         /// <summary>

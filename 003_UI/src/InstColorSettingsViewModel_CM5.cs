@@ -55,13 +55,13 @@ namespace UI
 
         public void LoadColorConditionSettings(CM5InstSettingsData settingsData)
         {
-            SelectedObserverIndex = new ApplicableProperty<int>(IndexFor(settingsData.Observer, ObserverTable), settingsData.Modifies.IsModifiedObserver);
-            SelectedIlluminant1Index = new ApplicableProperty<int>(IndexFor(settingsData.Illuminant1, Illuminant1Table), settingsData.Modifies.IsModifiedIlluminant1);
-            SelectedIlluminant2Index = new ApplicableProperty<int>(IndexFor(settingsData.Illuminant2, Illuminant2Table), settingsData.Modifies.IsModifiedIlluminant2);
-            SelectedColorSpaceIndex = new ApplicableProperty<int>(IndexFor(settingsData.ColorSpace, ColorSpaceTable), settingsData.Modifies.IsModifiedColorSpace);
-            SelectedEquationIndex = new ApplicableProperty<int>(IndexFor(settingsData.Equation, EquationTable), settingsData.Modifies.IsModifiedEquation);
-            SelectedColorIndexIndex = new ApplicableProperty<int>(IndexFor(settingsData.ColorIndex, ColorIndexTable), settingsData.Modifies.IsModifiedColorIndex);
-            SelectedHueModeIndex = new ApplicableProperty<int>(IndexFor(settingsData.HueMode, HueModeTable), settingsData.Modifies.IsModifiedHueMode);
+            SelectedObserverIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Observer, ObserverTable), settingsData.Modifies.IsModifiedObserver);
+            SelectedIlluminant1Index = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Illuminant1, Illuminant1Table), settingsData.Modifies.IsModifiedIlluminant1);
+            SelectedIlluminant2Index = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Illuminant2, Illuminant2Table), settingsData.Modifies.IsModifiedIlluminant2);
+            SelectedColorSpaceIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.ColorSpace, ColorSpaceTable), settingsData.Modifies.IsModifiedColorSpace);
+            SelectedEquationIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Equation, EquationTable), settingsData.Modifies.IsModifiedEquation);
+            SelectedColorIndexIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.ColorIndex, ColorIndexTable), settingsData.Modifies.IsModifiedColorIndex);
+            SelectedHueModeIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.HueMode, HueModeTable), settingsData.Modifies.IsModifiedHueMode);
             ParametricCMCl = new ApplicableProperty<double>(settingsData.ParametricCMCl, settingsData.Modifies.IsModifiedParametricCMCl);
             ParametricCMCc = new ApplicableProperty<double>(settingsData.ParametricCMCc, settingsData.Modifies.IsModifiedParametricCMCc);
             ParametricE94l = new ApplicableProperty<double>(settingsData.ParametricE94l, settingsData.Modifies.IsModifiedParametricE94l);
@@ -135,25 +135,6 @@ namespace UI
             settingsData.Modifies.IsModifiedParametricE00h = ParametricE00h.Modified;
         }
 
-        /// <summary>
-        /// Index of a code in a table; 0 when the code is null or not there.
-        /// </summary>
-        private int IndexFor(string iD, ObservableCollection<ComboBoxItem> from)
-        {
-            if (iD == null)
-            {
-                return 0;
-            }
-
-            for (int i = 0; i < from.Count; i++)
-            {
-                if (from[i].ItemCode == iD)
-                {
-                    return i;
-                }
-            }
-            return 0;
-        }
 
         private void LoadComboBoxItems()
         {

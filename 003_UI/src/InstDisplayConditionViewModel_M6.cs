@@ -39,7 +39,7 @@ namespace UI
 
         public void LoadDisplayConditionSettings(InstSettingsData settingsData, CapabilityofSettingItemList capabilityofSettingItemList)
         {
-            SelectedDisplayDataIndex = new ApplicableProperty<int>(IndexFor(settingsData.DisplayData, DisplayDataTable), settingsData.Modifies.IsModifiedDisplayData);
+            SelectedDisplayDataIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.DisplayData, DisplayDataTable), settingsData.Modifies.IsModifiedDisplayData);
             IsDisplayAbs = new ApplicableProperty<bool>(settingsData.IsDisplayAbs, settingsData.Modifies.IsModifiedIsDisplayAbs);
             IsDisplayDif = new ApplicableProperty<bool>(settingsData.IsDisplayDif, settingsData.Modifies.IsModifiedIsDisplayDif);
             IsDisplayAbsDif = new ApplicableProperty<bool>(settingsData.IsDisplayAbsDif, settingsData.Modifies.IsModifiedIsDisplayAbsDif);
@@ -103,25 +103,6 @@ namespace UI
             settingsData.Modifies.IsModifiedIsDisplayLineGraph = IsDisplayLineGraph.Modified;
         }
 
-        /// <summary>
-        /// Index of a code in a table; 0 when the code is null or not there.
-        /// </summary>
-        private int IndexFor(string iD, ObservableCollection<ComboBoxItem> from)
-        {
-            if (iD == null)
-            {
-                return 0;
-            }
-
-            for (int i = 0; i < from.Count; i++)
-            {
-                if (from[i].ItemCode == iD)
-                {
-                    return i;
-                }
-            }
-            return 0;
-        }
 
         private void LoadComboBoxItems()
         {

@@ -241,9 +241,9 @@ namespace UI
             }
 
             isCheckingParameter = true;
-            selectedMeasModeIndex = IndexFor(settingData.MeasMode, MeasModeTable);
-            selectedSCIEIndex = IndexFor(settingData.SpecComp, SCIETable);
-            selectedUVIndex = IndexFor(settingData.UV, UVTable);
+            selectedMeasModeIndex = ComboBoxItem.IndexFor(settingData.MeasMode, MeasModeTable);
+            selectedSCIEIndex = ComboBoxItem.IndexFor(settingData.SpecComp, SCIETable);
+            selectedUVIndex = ComboBoxItem.IndexFor(settingData.UV, UVTable);
             SelectedMeasMode = MeasModeTable.ElementAtOrDefault(selectedMeasModeIndex);
             SelectedSCIE = SCIETable.ElementAtOrDefault(selectedSCIEIndex);
             SelectedUV = UVTable.ElementAtOrDefault(selectedUVIndex);
@@ -536,7 +536,7 @@ namespace UI
 
         private static ApplicableProperty<int> CodeProperty(string code, ObservableCollection<ComboBoxItem> table, bool modified)
         {
-            return new ApplicableProperty<int>(IndexFor(code, table), modified);
+            return new ApplicableProperty<int>(ComboBoxItem.IndexFor(code, table), modified);
         }
 
         private bool SetSelection(ref int field, int value, ObservableCollection<ComboBoxItem> table, Action<ComboBoxItem> setItem, string name)
@@ -576,21 +576,6 @@ namespace UI
             }
         }
 
-        /// <summary>
-        /// Index of a code in a table; 0 when the code is null or not there.
-        /// </summary>
-        private static int IndexFor(string code, ObservableCollection<ComboBoxItem> from)
-        {
-            if (code == null) return 0;
-            for (int i = 0; i < from.Count; i++)
-            {
-                if (from[i].ItemCode == code)
-                {
-                    return i;
-                }
-            }
-            return 0;
-        }
         #endregion Methods
 
         #region notifyPropertyChanged

@@ -43,11 +43,11 @@ namespace UI
 
         public void LoadMeasureConditionSettings(CM5InstSettingsData settingsData)
         {
-            SelectedMeasurementTypeIndex = new ApplicableProperty<int>(IndexFor(settingsData.MeasurementType, MeasurementTypeTable), settingsData.Modifies.IsModifiedMeasurementType);
-            SelectedMeasurementAreaIndex = new ApplicableProperty<int>(IndexFor(settingsData.MeasurementArea, MeasurementAreaTable), settingsData.Modifies.IsModifiedMeasurementArea);
-            SelectedSpecularComponentIndex = new ApplicableProperty<int>(IndexFor(settingsData.SpecularComponent, SpecularComponentTable), settingsData.Modifies.IsModifiedSpecularComponent);
-            SelectedShutterStatusIndex = new ApplicableProperty<int>(IndexFor(settingsData.ShutterSetatus, ShutterStatusTable), settingsData.Modifies.IsModifiedShutterSetatus);
-            SelectedCalibrationModeIndex = new ApplicableProperty<int>(IndexFor(settingsData.CalibrationMode, CalibrationModeTable), settingsData.Modifies.IsModifiedCalibrationMode);
+            SelectedMeasurementTypeIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.MeasurementType, MeasurementTypeTable), settingsData.Modifies.IsModifiedMeasurementType);
+            SelectedMeasurementAreaIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.MeasurementArea, MeasurementAreaTable), settingsData.Modifies.IsModifiedMeasurementArea);
+            SelectedSpecularComponentIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.SpecularComponent, SpecularComponentTable), settingsData.Modifies.IsModifiedSpecularComponent);
+            SelectedShutterStatusIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.ShutterSetatus, ShutterStatusTable), settingsData.Modifies.IsModifiedShutterSetatus);
+            SelectedCalibrationModeIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.CalibrationMode, CalibrationModeTable), settingsData.Modifies.IsModifiedCalibrationMode);
             MeasurementAutoAverage = new ApplicableProperty<int>(settingsData.MeasurementAutoAverage, settingsData.Modifies.IsModifiedMeasurementAutoAverage);
             MeasurementManualAverage = new ApplicableProperty<int>(settingsData.MeasurementManualAverage, settingsData.Modifies.IsModifiedMeasurementManualAverage);
 
@@ -91,25 +91,6 @@ namespace UI
             settingsData.Modifies.IsModifiedMeasurementManualAverage = MeasurementManualAverage.Modified;
         }
 
-        /// <summary>
-        /// Index of a code in a table; 0 when the code is null or not there.
-        /// </summary>
-        private int IndexFor(string iD, ObservableCollection<ComboBoxItem> from)
-        {
-            if (iD == null)
-            {
-                return 0;
-            }
-
-            for (int i = 0; i < from.Count; i++)
-            {
-                if (from[i].ItemCode == iD)
-                {
-                    return i;
-                }
-            }
-            return 0;
-        }
 
         private void LoadComboBoxItems()
         {

@@ -58,12 +58,12 @@ namespace UI
             Dictionary<string, bool> hasUVCCoefficient,
             string userIlluName)
         {
-            SelectedObserver1Index = new ApplicableProperty<int>(IndexFor(settingsData.Observer1, Observer1Table), settingsData.Modifies.IsModifiedObserver1);
-            SelectedIlluminant1Index = new ApplicableProperty<int>(IndexFor(settingsData.Illminant1, Illuminant1Table), settingsData.Modifies.IsModifiedIllminant1);
-            SelectedObserver2Index = new ApplicableProperty<int>(IndexFor(settingsData.Observer2, Observer2Table), settingsData.Modifies.IsModifiedObserver2);
-            SelectedIlluminant2Index = new ApplicableProperty<int>(IndexFor(settingsData.Illminant2, Illuminant2Table), settingsData.Modifies.IsModifiedIllminant2);
-            SelectedColorSpaceIndex = new ApplicableProperty<int>(IndexFor(settingsData.ColorSpace, ColorSpaceTable), settingsData.Modifies.IsModifiedColorSpace);
-            SelectedEquationIndex = new ApplicableProperty<int>(IndexFor(settingsData.Equation, EquationTable), settingsData.Modifies.IsModifiedEquation);
+            SelectedObserver1Index = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Observer1, Observer1Table), settingsData.Modifies.IsModifiedObserver1);
+            SelectedIlluminant1Index = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Illminant1, Illuminant1Table), settingsData.Modifies.IsModifiedIllminant1);
+            SelectedObserver2Index = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Observer2, Observer2Table), settingsData.Modifies.IsModifiedObserver2);
+            SelectedIlluminant2Index = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Illminant2, Illuminant2Table), settingsData.Modifies.IsModifiedIllminant2);
+            SelectedColorSpaceIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.ColorSpace, ColorSpaceTable), settingsData.Modifies.IsModifiedColorSpace);
+            SelectedEquationIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Equation, EquationTable), settingsData.Modifies.IsModifiedEquation);
             IsMeasurementAngleM15 = new ApplicableProperty<bool>(settingsData.IsMeasurementAngleM15, settingsData.Modifies.IsModifiedIsMeasurementAngleM15);
             IsMeasurementAngle15 = new ApplicableProperty<bool>(settingsData.IsMeasurementAngle15, settingsData.Modifies.IsModifiedIsMeasurementAngle15);
             IsMeasurementAngle25 = new ApplicableProperty<bool>(settingsData.IsMeasurementAngle25, settingsData.Modifies.IsModifiedIsMeasurementAngle25);
@@ -138,25 +138,6 @@ namespace UI
             settingsData.Modifies.IsModifiedManualAverageNum = ManualAverageNum.Modified;
         }
 
-        /// <summary>
-        /// Index of a code in a table; 0 when the code is null or not there.
-        /// </summary>
-        private int IndexFor(string iD, ObservableCollection<ComboBoxItem> from)
-        {
-            if (iD == null)
-            {
-                return 0;
-            }
-
-            for (int i = 0; i < from.Count; i++)
-            {
-                if (from[i].ItemCode == iD)
-                {
-                    return i;
-                }
-            }
-            return 0;
-        }
 
         private void LoadComboBoxItems()
         {

@@ -55,13 +55,13 @@ namespace UI
 
         public void LoadSystemSettings(CM5InstSettingsData settingsData)
         {
-            SelectedLanguageIndex = new ApplicableProperty<int>(IndexFor(settingsData.Language, LanguageTable), settingsData.Modifies.IsModifiedLanguage);
-            SelectedDateFormatIndex = new ApplicableProperty<int>(IndexFor(settingsData.DateFormat, DateFormatTable), settingsData.Modifies.IsModifiedDateFormat);
+            SelectedLanguageIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Language, LanguageTable), settingsData.Modifies.IsModifiedLanguage);
+            SelectedDateFormatIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.DateFormat, DateFormatTable), settingsData.Modifies.IsModifiedDateFormat);
             IsApplyPCDate = new ApplicableProperty<bool>(settingsData.IsApplyPCDate, settingsData.Modifies.IsModifiedIsApplyPCDate);
             Brightness = new ApplicableProperty<int>(settingsData.Brightness, settingsData.Modifies.IsModifiedBrightness);
-            SelectedUsbMemoryFileFormatIndex = new ApplicableProperty<int>(IndexFor(settingsData.UsbMemoryFileFormat, FileFormatTable), settingsData.Modifies.IsModifiedUsbMemoryFileFormat);
+            SelectedUsbMemoryFileFormatIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.UsbMemoryFileFormat, FileFormatTable), settingsData.Modifies.IsModifiedUsbMemoryFileFormat);
             IsAutoPrintOn = new ApplicableProperty<bool>(settingsData.IsAutoPrintOn, settingsData.Modifies.IsModifiedIsAutoPrintOn);
-            SelectedBaudrateIndex = new ApplicableProperty<int>(IndexFor(settingsData.Baudrate, BaudrateTable), settingsData.Modifies.IsModifiedBaudrate);
+            SelectedBaudrateIndex = new ApplicableProperty<int>(ComboBoxItem.IndexFor(settingsData.Baudrate, BaudrateTable), settingsData.Modifies.IsModifiedBaudrate);
             IsSimpleWizardScreenOn = new ApplicableProperty<bool>(settingsData.IsSimpleWizardScreenOn, settingsData.Modifies.IsModifiedIsSimpleWizardScreenOn);
             IsAutoWhiteCalibrationOn = new ApplicableProperty<bool>(settingsData.IsAutoWhiteCalibrationOn, settingsData.Modifies.IsModifiedIsAutoWhiteCalibrationOn);
             IsPeriodicMessageOn = new ApplicableProperty<bool>(settingsData.IsPeriodicMessageOn, settingsData.Modifies.IsModifiedIsPeriodicMessageOn);
@@ -159,25 +159,6 @@ namespace UI
             settingsData.Modifies.IsModifiedIsTargetProtectOn = IsTargetProtectOn.Modified;
         }
 
-        /// <summary>
-        /// Index of a code in a table; 0 when the code is null or not there.
-        /// </summary>
-        private int IndexFor(string iD, ObservableCollection<ComboBoxItem> from)
-        {
-            if (iD == null)
-            {
-                return 0;
-            }
-
-            for (int i = 0; i < from.Count; i++)
-            {
-                if (from[i].ItemCode == iD)
-                {
-                    return i;
-                }
-            }
-            return 0;
-        }
 
         private void LoadComboBoxItems()
         {
