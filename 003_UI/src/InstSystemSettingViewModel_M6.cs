@@ -91,9 +91,8 @@ namespace UI
             SelectedDisplayDirIndex = new ApplicableProperty<int>(IndexFor(settingData.DisplayDir, displayDirTable), settingData.Modifies.IsModifiedDisplayDir);
 
             // The password has no ApplicableProperty. Its change is tracked only by
-            // IsPasswordModified, which takes the loaded flag, so an imported password is applied.
+            // IsPasswordModified, which this method leaves unchanged.
             adminPassword = settingData.Password;
-            IsPasswordModified = settingData.Modifies.IsModifiedPassword;
             Brightness = new ApplicableProperty<int>(settingData.Brightness, settingData.Modifies.IsModifiedBrightness);
             AutoPowerOffMin = new ApplicableProperty<int>(settingData.AutoPowerOffMin, settingData.Modifies.IsModifiedAutoPowerOffMin);
             CalIntervalHour = new ApplicableProperty<int>(settingData.CalIntervalHour, settingData.Modifies.IsModifiedCalIntervalHour);
