@@ -31,9 +31,9 @@ namespace Control
             try
             {
                 var validator = new CM5ImportDataValidator();
-                // File.OpenWrite opens an existing file without truncating it. If an older, longer
-                // file is already at this path, its trailing bytes remain after the new content.
-                using (Stream fs = File.OpenWrite(fileName))
+                // FileMode.Create truncates an existing file, so no bytes of an older, longer
+                // file at this path remain after the new content.
+                using (Stream fs = File.Open(fileName, FileMode.Create, FileAccess.Write))
                 {
                     using (BinaryWriter bw = new BinaryWriter(fs))
                     {
