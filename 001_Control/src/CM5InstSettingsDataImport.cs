@@ -32,8 +32,8 @@ namespace Control
 
         /// <summary>
         /// Per-import flags for fields that only newer, longer files carry. They start false and
-        /// are set true while a file is read. They are never reset, so an instance that once read a
-        /// long file keeps treating these fields as present on later imports.
+        /// are set true while a file is read. They are reset to false at the start of each file
+        /// read, so each import reflects only the fields of its own file.
         /// </summary>
         private Dictionary<string, bool> _hasPropertyList = new Dictionary<string, bool>()
         {
@@ -276,6 +276,10 @@ namespace Control
         private CM5InstSettingsExportData SetInstSettingsExportData(BinaryReader binary, string instName, string firmwareVersion, long fileLength)
         {
             CM5InstSettingsExportData instSettingsExportData = new CM5InstSettingsExportData();
+            foreach (var key in _hasPropertyList.Keys.ToList())
+            {
+                _hasPropertyList[key] = false;
+            }
             // A 14-byte ASCII tag padded with NULs.
             instSettingsExportData.FileInfoTag = Encoding.ASCII.GetString(binary.ReadBytes(14)).TrimEnd('\0');// ファイル情報の開始を表す識別子
             instSettingsExportData.FileVersion = binary.ReadInt32(); // ファイルバージョン
