@@ -508,13 +508,13 @@ namespace Control
 
         /// <summary>
         /// Scales a coefficient to hundredths for a 16-bit field, e.g. 1.5 becomes 150 and 0.333
-        /// becomes 33 because the cast drops the fraction.
+        /// becomes 33 because the product is rounded to the nearest whole number.
         /// </summary>
         private UInt16 SetMultiplyParametric(Double parametric)
         {
             // The cast runs in the default unchecked context, so a negative value or one above
             // 655.35 wraps instead of throwing.
-            return (UInt16)(parametric * 100);
+            return (UInt16)Math.Round(parametric * 100);
         }
     }
     

@@ -126,6 +126,7 @@ namespace ConfigTool.Tests.Control.Legacy
             string version = handler.ConnectedInstInfo().Version;
             handler.InstSettingsData.MeasurementManualAverage = 7;
             handler.InstSettingsData.Observer = handler.ObserverTable.First(o => o != handler.InstSettingsData.Observer);
+            handler.InstSettingsData.ParametricCMCl = 1.15;
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".cnd");
             try
             {
@@ -140,6 +141,7 @@ namespace ConfigTool.Tests.Control.Legacy
                 Assert.True(difference.Modifies.IsModifiedMeasurementManualAverage);
                 Assert.Equal(handler.InstSettingsData.Observer, difference.Observer);
                 Assert.True(difference.Modifies.IsModifiedObserver);
+                Assert.Equal(1.15, difference.ParametricCMCl);
                 Assert.Equal(loaded.Language, difference.Language);
                 Assert.False(difference.Modifies.IsModifiedLanguage);
             }
