@@ -570,6 +570,11 @@ namespace Control
                 }
 
                 err = Expres(ref userIndexFormula, ref tokenNext, isInvariantCulture);
+                if (err != ErrorUserEqu.NO_ERROR)
+                {
+                    return err;
+                }
+                intCount++;
             } while (tokenNext == Token.TOKEN_COMMA && intCount < FUNC_MULTI_ARGUMENT_COUNT_MAX);
 
             if (err != ErrorUserEqu.NO_ERROR)

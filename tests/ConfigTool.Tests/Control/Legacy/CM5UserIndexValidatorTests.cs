@@ -27,6 +27,7 @@ namespace ConfigTool.Tests.Control.Legacy
         [InlineData("SQRT(L", false, "SQRT(L")]
         [InlineData("L+", false, "L+")]
         [InlineData("POW2(L)", false, "POW2(L)")]
+        [InlineData("MAX(,L)", false, "MAX(,L)")]
         public void FormulaIsUpperCasedAndParsed(string formula, bool valid, string converted)
         {
             Assert.Equal(valid, new CM5UserIndexValidator().ValidateUserIndexFormula(Index(formula), out string newFormula, true));
