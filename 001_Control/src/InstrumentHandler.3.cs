@@ -182,7 +182,7 @@ namespace Control
         private void GetDefaultParametricSCIE(DataForm dataForm)
         {
             //SCIの初期値取得
-            dataForm.DataType = DataType.DATATYPE_NA;
+            dataForm.DataType = DataType.DATATYPE_SCI;
             dataForm.IrradiationDirection = IrradiationDirection.IRDIR_NA;
             ParametricCoef dummyParamSci;
 
