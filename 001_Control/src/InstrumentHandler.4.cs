@@ -484,6 +484,7 @@ namespace Control
                 coef.CMC = new List<double>();
                 coef.DeltaE00 = new List<double>();
                 coef.DeltaE94 = new List<double>();
+                coef.DeltaE94SP = new List<double>();
                 // The list order is significant: CMC takes l then c, and ΔE00 and ΔE94 take l, c,
                 // then h.
                 coef.CMC.Add(this.instSettingsData.SCIParametricCMCl);
@@ -510,6 +511,7 @@ namespace Control
                 coef.CMC = new List<double>();
                 coef.DeltaE00 = new List<double>();
                 coef.DeltaE94 = new List<double>();
+                coef.DeltaE94SP = new List<double>();
                 coef.CMC.Add(this.instSettingsData.SCEParametricCMCl);
                 coef.CMC.Add(this.instSettingsData.SCEParametricCMCc);
                 coef.DeltaE00.Add(this.instSettingsData.SCEParametricE00l);
@@ -544,6 +546,7 @@ namespace Control
                 coef.CMC = new List<double>();
                 coef.DeltaE00 = new List<double>();
                 coef.DeltaE94 = new List<double>();
+                coef.DeltaE94SP = new List<double>();
                 coef.CMC.Add(this.instSettingsData.ParametricCMCl);
                 coef.CMC.Add(this.instSettingsData.ParametricCMCc);
                 coef.DeltaE00.Add(this.instSettingsData.ParametricE00l);
