@@ -313,6 +313,7 @@ namespace Control
             GetCalibrationPlateData();            
             GetStandaloneConfigSettings();            
             GetUserEquationItem();
+            connectedInstInfo.ZeroCalDate = GetZeroCalibrationDate();
 
             GetWirelessSettings();
         }
@@ -335,7 +336,6 @@ namespace Control
         public void GetCalibrationInfo()
         {
             connectedInstInfo.WhiteCalDate = GetWhiteCalibrationDate();
-            connectedInstInfo.ZeroCalDate = GetZeroCalibrationDate();
             connectedInstInfo.AnnualCalDate = GetAnnualCalibrationDate();
             connectedInstInfo.PeriodicalCalDate = connectedInstInfo.AnnualCalDate;
 
