@@ -26,13 +26,15 @@ namespace Control
             InvariantArgumentSeparator = ",";
             SemiColonArgumentSeparator = ";";
 
-            // The current-culture separators start equal to the invariant ones, which makes every
-            // conversion below return its input unchanged.
-            _currentCultureNumberDecimalSeparator = InvariantNumberDecimalSeparator;
-            _currentCultureArgumentSeparator = InvariantArgumentSeparator;
             // The culture is read once here, so later changes to the thread culture are not seen
             // by these conversions.
             _currentCultureInfo = Thread.CurrentThread.CurrentCulture;
+            // The current-culture separators come from that culture; when its decimal separator
+            // differs from the invariant one, arguments are separated by semicolons.
+            _currentCultureNumberDecimalSeparator = _currentCultureInfo.NumberFormat.NumberDecimalSeparator;
+            _currentCultureArgumentSeparator = _currentCultureNumberDecimalSeparator == InvariantNumberDecimalSeparator
+                ? InvariantArgumentSeparator
+                : SemiColonArgumentSeparator;
         }
 
         public static string NumberDecimalSeparator(bool isInvariantCulture)
