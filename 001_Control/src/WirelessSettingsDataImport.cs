@@ -121,15 +121,18 @@ namespace Control
                 }
                 else if (property.Name.Equals("InfrastructureInfo"))
                 {
-                    // Both lists are walked by the primary list's count, so the secondary list
-                    // needs at least as many entries or indexing throws. Each call appends new
+                    // Both lists are walked by the primary list's count; entries beyond the end of
+                    // the secondary list get a flag entry but are not compared. Each call appends new
                     // flag entries, so calling twice for the same primary grows the flag list
                     // beyond the data list.
                     for (int index = 0; index < primary.InfrastructureInfo.Count; ++index)
                     {
                         primary.Modifies.IsModifiedInfrastructureInfo.Add(new IsModifiedInfrastructureInfo());
-                        this.SetModified(primary.InfrastructureInfo[index], secondary.InfrastructureInfo[index],
-                            primary.Modifies.IsModifiedInfrastructureInfo[index]);
+                        if (index < secondary.InfrastructureInfo.Count)
+                        {
+                            this.SetModified(primary.InfrastructureInfo[index], secondary.InfrastructureInfo[index],
+                                primary.Modifies.IsModifiedInfrastructureInfo[index]);
+                        }
                     }
                 }
                 else if (property.Name.Equals("InstrumentInfo"))
