@@ -86,7 +86,8 @@ namespace UI
         {
             // Any failure (a missing, locked or malformed file) deletes the file and writes
             // defaults. The value returned then comes from the field, which SafeCreateConfigFile
-            // resets to defaults only when it writes a new file.
+            // resets to defaults only when it writes a new file, or from defaults when nothing
+            // has been read yet.
             try
             {
                 // Xmlの読み込みを可能とするインスタンスを生成する
@@ -104,6 +105,7 @@ namespace UI
                 SafeDeleteFile(appSettingFilePath);
                 SafeCreateConfigFile(appSettingFilePath);
 
+                appConfigData = appConfigData ?? new AppConfigData();
                 return appConfigData.LanguageCode;
             }
         }
@@ -131,6 +133,7 @@ namespace UI
                 SafeDeleteFile(appSettingFilePath);
                 SafeCreateConfigFile(appSettingFilePath);
 
+                appConfigData = appConfigData ?? new AppConfigData();
                 return appConfigData.InstrumentType;
             }
         }
@@ -157,6 +160,7 @@ namespace UI
                 SafeDeleteFile(appSettingFilePath);
                 SafeCreateConfigFile(appSettingFilePath);
 
+                appConfigData = appConfigData ?? new AppConfigData();
                 return appConfigData.ComPort;
             }
         }
@@ -195,6 +199,11 @@ namespace UI
         /// </summary>
         public void SetLanguageSetting(string culturecode)
         {
+            if (appConfigData == null)
+            {
+                GetLanguageSetting();
+            }
+
             // Xmlの書き込みを可能とするインスタンスを生成する
             appConfigData = CreateAppConfigData(appConfigData);
 
@@ -231,6 +240,11 @@ namespace UI
         /// </summary>
         public void SetDefaultCommunicationInfo(string instrumentType, string comPort)
         {
+            if (appConfigData == null)
+            {
+                GetLanguageSetting();
+            }
+
             // Xmlの書き込みを可能とするインスタンスを生成する
             appConfigData = CreateAppConfigData(appConfigData);
 
@@ -421,8 +435,8 @@ namespace UI
             // values are copied over, so any other property starts from its default.
             AppConfigData data = new AppConfigData();
 
-            // The data is null when the file already existed at construction and no getter has run
-            // yet. A setter then writes defaults for the values it does not set.
+            // The data is null only when nothing has been read or created yet. The setters read
+            // the file first, so this is not expected from them.
             if (oldData == null)
             {
                 return data;
