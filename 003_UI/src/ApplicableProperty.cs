@@ -67,9 +67,9 @@ namespace UI
             }
             set
             {
-                // Assigning an equal value raises no event and leaves Modified as it was. Equals
-                // is called on the current value, so this assumes it is not null.
-                if (_value.Equals(value))
+                // Assigning an equal value raises no event and leaves Modified as it was. The
+                // static Equals is used so that a null current value is compared safely.
+                if (object.Equals(_value, value))
                 {
                     return;
                 }
