@@ -128,9 +128,9 @@ namespace UI
 
         private string MakeHeader()
         {
-            // The header ends with a separator, but rows do not, so the header has one more column
-            // than the rows.
-            return ResourceConverter.LocalResourceConvert("ID_DATAOUTPUT_FILEHEADER_NAME") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_DATAOUTPUT_FILEHEADER_DATE") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_MEASCOND_AREA") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_MEASCOND_MEASUREMENT_TYPE") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_MEASCOND_SC") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_GROUP_GROUPNAME") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_MEASCOND_DISPLAY_COLORSPACE") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_OUTPUT_MEASDATA_CSV_HEADER_TITLE_VALUE1") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_OUTPUT_MEASDATA_CSV_HEADER_TITLE_VALUE2") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_OUTPUT_MEASDATA_CSV_HEADER_TITLE_VALUE3") + this._sepatator;
+            // Like the rows, the header does not end with a separator, so both have the same
+            // number of columns.
+            return ResourceConverter.LocalResourceConvert("ID_DATAOUTPUT_FILEHEADER_NAME") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_DATAOUTPUT_FILEHEADER_DATE") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_MEASCOND_AREA") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_MEASCOND_MEASUREMENT_TYPE") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_MEASCOND_SC") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_GROUP_GROUPNAME") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_STCONFIG_MEASCOND_DISPLAY_COLORSPACE") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_OUTPUT_MEASDATA_CSV_HEADER_TITLE_VALUE1") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_OUTPUT_MEASDATA_CSV_HEADER_TITLE_VALUE2") + this._sepatator + ResourceConverter.LocalResourceConvert("ID_OUTPUT_MEASDATA_CSV_HEADER_TITLE_VALUE3");
         }
 
         private string EncloseDoubleQuotesIfNeed(string @field)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Control;
 using DradeVio.Hathor.Libs.Core;
+using DradeVio.Hathor.Libs.Core.Color;
 using DradeVio.Hathor.Libs.Core.Property;
 using UI;
 using Xunit;
@@ -91,6 +92,25 @@ namespace ConfigTool.Tests.UI
             Assert.Equal(6 + 31, lines[0].Split(',').Length);
             Assert.Equal(new[] { "t1", "42.00" }, new[] { lines[1].Split(',')[0], lines[1].Split(',')[6] });
             Assert.Equal(new[] { "t2", "ID_STCONFIG_MEASCOND_SC_E", "---" }, new[] { lines[2].Split(',')[0], lines[2].Split(',')[4], lines[2].Split(',')[6] });
+        }
+
+        /// <summary>
+        /// A CR-5 sample is written one row per colour value, with its X, Y and Z in the header's
+        /// last three columns and no more cells than the header.
+        /// </summary>
+        [Fact]
+        public void CR5ColourRowsFillTheHeadersColumns()
+        {
+            var bank = Described(new ColorBank(), SpecularComponent.SCI);
+            bank.Add(new ColorXYZ(41.5, 43.25, 40.0, ObserverEnum.Angle10, IlluminantEnum.C));
+            var sample = new Sample { Name = new DataName("s1"), Data = new MeasuredData(DataAttribute.Sample, new[] { bank }) };
+            var writer = new CSVDataOutput_CR5(new CM5IDResourceConverterAdapter(), InstrumentHandlerFactory.CR5);
+
+            string[] lines = Output(file => writer.SampleDataOutput(file, new List<Sample> { sample }));
+
+            Assert.Equal(2, lines.Length);
+            Assert.Equal(10, lines[0].Split(',').Length);
+            Assert.Equal(new[] { "s1", "41.50", "43.25", "40.00" }, lines[1].Split(',').Where((cell, i) => i == 0 || i >= 7));
         }
     }
 }
