@@ -18,9 +18,9 @@ namespace UI
         {
             // store viewmodel
             instSettingsViewModel = vm;
-            // GroupVM is read during construction, so vm must not be null. The xaml binds to this
+            // GroupVM is read during construction when vm is given. The xaml binds to this
             // group view model, not to vm.
-            myViewModel = vm.GroupVM;
+            myViewModel = vm?.GroupVM;
             // initialize xaml
             InitializeComponent();
             // set datacontext for xaml
