@@ -599,7 +599,7 @@ namespace UI
                     return true;
                 }
 
-                char decimalSeparator = '.';
+                char decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
                 string prevThreshold = string.Empty;
                 double prevValue = 0;
                 bool isThresholdContainInvalid = false;
@@ -716,8 +716,8 @@ namespace UI
                 out int digitCount)
             {
                 digitCount = 0;
-                // The split uses the given separator, which the only caller fixes to '.', not the
-                // current culture's separator.
+                // The split uses the given separator, which the only caller takes from the
+                // current culture.
                 string[] splitNumbers = value.Split(decimalSeparator);
                 if (splitNumbers.Length > 0 && !string.IsNullOrEmpty(splitNumbers[0]))
                 {
