@@ -1204,8 +1204,8 @@ namespace UI
         /// </summary>
         private void ClosePage()
         {
-            myTab.Items.Clear();
-            myControl.Content = null;
+            myTab?.Items.Clear();
+            if (myControl != null) myControl.Content = null;
             InitialScreen.Visibility = System.Windows.Visibility.Visible;
             InitialMessage.Visibility = System.Windows.Visibility.Visible;
             menuBorder.Visibility = System.Windows.Visibility.Visible;
