@@ -35,7 +35,7 @@ namespace UI
         public void LoadSettings(Control.WirelessSettingsData info)
         {
             InstrumentPin = info.InstrumentInfo.Pin;
-            PrinterAddr = info.PrinterInfo.Addr;
+            PrinterAddr = info.PrinterInfo.Addr ?? string.Empty;
             PrinterPin = info.PrinterInfo.Pin;
 
             // The scanner area is hidden only when both values are null. Empty strings are stored
@@ -49,7 +49,7 @@ namespace UI
             else
             {
                 VisiblityScannerArea = true;
-                ScannerAddr = info.ScannerInfo.Addr;
+                ScannerAddr = info.ScannerInfo.Addr ?? string.Empty;
                 ScannerPin = info.ScannerInfo.Pin;
             }
             // The flags are copied after the values on purpose, so any flag raised by the setters

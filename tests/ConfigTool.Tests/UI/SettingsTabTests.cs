@@ -109,6 +109,25 @@ namespace ConfigTool.Tests.UI
         }
 
         /// <summary>
+        /// The Bluetooth tab loads a printer and a scanner that have a PIN but no address: both
+        /// show an empty address, and the scanner area is shown.
+        /// </summary>
+        [Fact]
+        public void PairingsWithAPinButNoAddressAreShown()
+        {
+            var handler = ConnectListed("CM-26d", 3005);
+            handler.WirelessSettingsData.PrinterInfo = new Dradevio.BluetoothInfo { Pin = "5678" };
+            handler.WirelessSettingsData.ScannerInfo = new Dradevio.BluetoothInfo { Pin = "1234" };
+            var viewModel = new WirelessSettingsBluetoothViewModel(handler);
+
+            viewModel.LoadSettings(handler.WirelessSettingsData);
+            handler.Disconnect(handler.ConnectedInstInfo.ComPort);
+
+            Assert.True(viewModel.VisiblityScannerArea);
+            Assert.Equal(new[] { string.Empty, "5678", string.Empty, "1234" }, new[] { viewModel.PrinterAddr, viewModel.PrinterPin, viewModel.ScannerAddr, viewModel.ScannerPin });
+        }
+
+        /// <summary>
         /// The user index tab validates an edited formula on tab change with the culture flag it
         /// passes (the text it shows is in the current culture).
         /// </summary>
