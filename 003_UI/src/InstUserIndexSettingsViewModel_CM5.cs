@@ -528,7 +528,7 @@ namespace UI
                     return true;
                 }
 
-                const char DECIMAL_TOKEN = '.';         // 小数点
+                char decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0]; // 小数点
                 string greaterThreshold = string.Empty; // 大閾値
                 double dGreaterThreshold = 0;           // 大閾値（double）
                 bool isError = false;                   // エラー
@@ -557,7 +557,7 @@ namespace UI
                     }
 
                     int digitCount;
-                    GetDigitCount(UserClassTable[i].Threshold.Value, DECIMAL_TOKEN, out digitCount);
+                    GetDigitCount(UserClassTable[i].Threshold.Value, decimalSeparator, out digitCount);
                     // At most 5 digits are allowed, counted as in GetDigitCount.
                     if (digitCount > MAX_THRESHOLD_DIGIT_COUNT)
                     {
