@@ -151,11 +151,14 @@ namespace UI
         }
 
         /// <summary>
-        /// Rejects typed characters outside the range space to '}' before they reach the TextBox.
+        /// Rejects typed text with characters outside the range space to '}', or that would make
+        /// the name longer than the limit, before it reaches the TextBox.
         /// </summary>
         private void NameInputBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            if (!IsCanInputKey(e.Text))
+            TextBox source = sender as TextBox;
+            string text = source == null ? e.Text : source.Text.Remove(source.SelectionStart, source.SelectionLength).Insert(source.SelectionStart, e.Text);
+            if (!IsCanInputString(text))
             {
                 e.Handled = true;
             }

@@ -161,8 +161,10 @@ namespace UI
 
         private void NameInputBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            // e.Text can hold several characters and each is checked. Length is not checked here.
-            if (!IsCanInputKey(e.Text))
+            // The text as it would be after the input is checked for characters and length.
+            TextBox source = sender as TextBox;
+            string text = source == null ? e.Text : source.Text.Remove(source.SelectionStart, source.SelectionLength).Insert(source.SelectionStart, e.Text);
+            if (!IsCanInputString(text))
             {
                 // ここで打ち止め
                 e.Handled = true;

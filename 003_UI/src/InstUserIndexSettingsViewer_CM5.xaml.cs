@@ -179,10 +179,12 @@ namespace UI
         private void NameInputBox_PreviewTextInput(object sender, System.Windows.Input.TextCompositionEventArgs e)
         {
             // 入力キーチェック
-            if (this.IsCanInputKey(e.Text) == false)
+            TextBox source = sender as TextBox;
+            string text = source == null ? e.Text : source.Text.Remove(source.SelectionStart, source.SelectionLength).Insert(source.SelectionStart, e.Text);
+            if (this.IsCanInputString(text) == false)
             {
-                // Marking the event handled keeps the character out of the TextBox. Length is not
-                // checked for typed characters here.
+                // Marking the event handled keeps the character out of the TextBox. The text as
+                // it would be after the input is checked for characters and length.
                 e.Handled = true;
             }
         }
