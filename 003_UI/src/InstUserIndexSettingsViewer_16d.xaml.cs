@@ -52,6 +52,10 @@ namespace UI
         {
             // Num is 1-based and SelectedUserEquationNumIndex is 0-based, so Num 3 corresponds to
             // index 2.
+            if (this.UserIndexNoComboBox.SelectedItem == null)
+            {
+                return;
+            }
             InstUserIndexSettingsViewModel.ComboBoxItem currentItem = (InstUserIndexSettingsViewModel.ComboBoxItem)this.UserIndexNoComboBox.SelectedItem;
             // If the view model index differs from the picked item, the combo box is set back to
             // the view model's entry. That assignment raises SelectionChanged again.

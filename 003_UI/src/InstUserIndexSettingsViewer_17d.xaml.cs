@@ -55,6 +55,10 @@ namespace UI
             // The cast assumes every ComboBox item is an
             // InstUserIndexSettingsViewModel.ComboBoxItem. Num is one-based and
             // SelectedUserEquationNumIndex is zero-based, so item Num 3 pairs with index 2.
+            if (UserIndexNoComboBox.SelectedItem == null)
+            {
+                return;
+            }
             var newSelected = (InstUserIndexSettingsViewModel.ComboBoxItem)UserIndexNoComboBox.SelectedItem;
 
             // 選択変更

@@ -46,6 +46,10 @@ namespace UI
         {
             // Num is 1-based and SelectedUserEquationNumIndex is 0-based, so Num 3 corresponds to
             // index 2.
+            if (this.UserIndexNoComboBox.SelectedItem == null)
+            {
+                return;
+            }
             InstUserIndexSettingsViewModel.ComboBoxItem currentItem = (InstUserIndexSettingsViewModel.ComboBoxItem)this.UserIndexNoComboBox.SelectedItem;
             // On a mismatch the selection is reset to the view model's entry, which raises
             // SelectionChanged again.

@@ -54,6 +54,10 @@ namespace UI
         // プルダウンが変わったときの処理
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (UserIndexNoComboBox.SelectedItem == null)
+            {
+                return;
+            }
             InstUserIndexSettingsViewModel.ComboBoxItem comboboxData = (InstUserIndexSettingsViewModel.ComboBoxItem)UserIndexNoComboBox.SelectedItem;
 
             // Num is 1-based and the bound index is 0-based, so Num 3 pairs with index 2. On a
