@@ -460,14 +460,15 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 
         private void GetColorAbsoluteTriggerTransparentIndexReadForPhamaEu(Dictionary<ColorimetricTypeEnum, string> values)
         {
-            // Unlike the TIR version, this loop never changes the mode. Each pass sends the same
-            // RTR request, and only the dictionary key changes with the mode.
+            // As in the TIR version, the mode is set before each read and restored afterwards.
             CM5Const.CM5HueModeEnum preHueModeValue = GetCalibratioCurVeModeForEuropeanPharmacopoeia();
 
             foreach (CM5Const.CM5HueModeEnum enumValue in _hueModeToVmsHueMode.Keys)
             {
                 if (enumValue != preHueModeValue)
                 {
+                    SetCalibratioCurVeModeForEuropeanPharmacopoeia(enumValue);
+
                     RTR_Command rtrCommand = new RTR_Command();
                     rtrCommand.Send_Index.Value = RTR_ColorAbsoluteEnum.PHAMA_EU;
 
@@ -484,6 +485,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
                     values.Add(_hueModeToColorimetricType[enumValue], value);
                 }
             }
+
+            SetCalibratioCurVeModeForEuropeanPharmacopoeia(preHueModeValue);
         }
 
         /// <summary>
