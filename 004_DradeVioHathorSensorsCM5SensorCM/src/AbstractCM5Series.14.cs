@@ -895,15 +895,14 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5 {
         };
 
         /// <summary>
-        /// This table does not carry hue modes over name for name. AUTO becomes DE1976 and B_FIXED
-        /// becomes plain DE2000. Only BY_FIXED, Y_FIXED, GY_FIXED and R_FIXED reach a DE2000
-        /// variant that names a fixed hue. Check every row against the colour-difference type it
-        /// should select before adding or reordering hue modes.
+        /// AUTO becomes plain DE2000, and each fixed hue mode reaches the DE2000 variant that names
+        /// its fixed hue. Check every row against the colour-difference type it should select
+        /// before adding or reordering hue modes.
         /// </summary>
         private static readonly Dictionary<CM5Const.CM5HueModeEnum, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum> _hueModeToColorimetricType = new Dictionary<CM5Const.CM5HueModeEnum, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum>()
         {
-            { CM5Const.CM5HueModeEnum.AUTO, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum.DE1976 },
-            { CM5Const.CM5HueModeEnum.B_FIXED, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum.DE2000 },
+            { CM5Const.CM5HueModeEnum.AUTO, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum.DE2000 },
+            { CM5Const.CM5HueModeEnum.B_FIXED, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum.DE2000BFixed },
             { CM5Const.CM5HueModeEnum.BY_FIXED, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum.DE2000BYFixed },
             { CM5Const.CM5HueModeEnum.Y_FIXED, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum.DE2000YFixed },
             { CM5Const.CM5HueModeEnum.GY_FIXED, DradeVio.Hathor.Libs.Core.Colorimetric.ColorimetricTypeEnum.DE2000GYFixed },

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using CM5Instrument;
+using DradeVio.Hathor.Libs.Core.Colorimetric;
 using DradeVio.Hathor.Libs.Core.Property;
 using DradeVio.Hathor.Libs.Core.QC;
 using DradeVio.Hathor.Libs.Sensor;
@@ -115,6 +117,26 @@ namespace ConfigTool.Tests.CM5Sensor
                 Assert.Equal(_instrument.NextMeasurement.Select(v => Math.Round(v, 2)), target.Data.Spectrums.Single().Data);
                 // L* (6): upper limit 1.2 and lower limit 0.8 below, both in use, in tenths.
                 Assert.Contains("TTS,00002,1,6,1,0012,1,0008", _instrument.Received);
+            }
+        }
+
+        [Fact]
+        public void PharmacopoeiaIndexOfATriggerReadingIsReadAndLabelledInEachHueMode()
+        {
+            using (var core = CM5Core.SimpleConnect(_instrument.PortName, 2000))
+            {
+                core.SetCalibratioCurVeModeForEuropeanPharmacopoeia(CM5Const.CM5HueModeEnum.Y_FIXED);
+                var values = core.GetColorAbsoluteTriggerTransparentIndexRead().Item2;
+
+                // The current mode's reading is labelled by its hue mode, the others by the DE2000 type of theirs.
+                Assert.Subset(new HashSet<ColorimetricTypeEnum>(values.Keys), new HashSet<ColorimetricTypeEnum>
+                {
+                    ColorimetricTypeEnum.EUROPEAN_PHARMACOPOEIA_Y, ColorimetricTypeEnum.DE2000, ColorimetricTypeEnum.DE2000BFixed,
+                    ColorimetricTypeEnum.DE2000BYFixed, ColorimetricTypeEnum.DE2000GYFixed, ColorimetricTypeEnum.DE2000RFixed,
+                });
+                // After the main reads (the last is US_PHAMA, 5), each other mode is set before its PHAMA_EU read (4), then Y again.
+                var sent = _instrument.Received.SkipWhile(p => p != "RTR,5").Skip(1).Where(p => p.StartsWith("VMS") || p.StartsWith("RTR"));
+                Assert.Equal(new[] { "VMS,1", "RTR,4", "VMS,2", "RTR,4", "VMS,3", "RTR,4", "VMS,5", "RTR,4", "VMS,6", "RTR,4", "VMS,4" }, sent);
             }
         }
     }
