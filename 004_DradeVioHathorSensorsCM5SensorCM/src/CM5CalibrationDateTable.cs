@@ -240,16 +240,18 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
                 // Rows that already carry a user calibration date are left untouched.
                 if (!row.UserCalibrationDate.HasValue)
                 {
-                    UpdateCalibrationStatusMain(row.CalibrationStatus);
+                    var calibrationStatus = row.CalibrationStatus;
+                    UpdateCalibrationStatusMain(ref calibrationStatus);
+                    row.CalibrationStatus = calibrationStatus;
                 }
             }
         }
 
         /// <summary>
         /// Maps WhiteCalibratied and UserCalibratied to each other according to
-        /// _userCalibrationMode; the result goes only to the parameter.
+        /// _userCalibrationMode; the result is written back through the parameter.
         /// </summary>
-        private void UpdateCalibrationStatusMain(SensorCalibrationStatus sensorCalibrationStatus)
+        private void UpdateCalibrationStatusMain(ref SensorCalibrationStatus sensorCalibrationStatus)
         {
             switch (sensorCalibrationStatus)
             {
