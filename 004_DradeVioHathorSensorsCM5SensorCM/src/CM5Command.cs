@@ -506,8 +506,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             // <!--[[ コマンドパラメータ・レスポンスショートコード回答パラメータ ]]-->
             RecvParams.Add(Recv_ResponseCode = new ResponseCommandParameter(4));
             // <!--[[ コマンドパラメータ・測定データ情報 ]]-->
-            SendParams.Add(Send_SampleNo = IntCommandParameter.CreateFixedLength(2));
-            // The sample number is bounded to 1 through 4000 and is sent as a fixed two-character
+            SendParams.Add(Send_SampleNo = IntCommandParameter.CreateFixedLength(5));
+            // The sample number is bounded to 1 through 4000 and is sent as a fixed five-character
             // field.
             Send_SampleNo.Min = 1;
             Send_SampleNo.Max = 4000;
@@ -557,9 +557,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             // <!--[[ コマンドパラメータ・レスポンスショートコード回答パラメータ ]]-->
             RecvParams.Add(Recv_ResponseCode = new ResponseCommandParameter(4));
             // <!--[[ コマンドパラメータ・サンプル番号情報 ]]-->
-            SendParams.Add(Send_SampleNo = IntCommandParameter.CreateFixedLength(2));
+            SendParams.Add(Send_SampleNo = IntCommandParameter.CreateFixedLength(5));
             // The sample to delete is bounded to 1 through 4000 and is sent as a fixed
-            // two-character field.
+            // five-character field.
             Send_SampleNo.Min = 1;
             Send_SampleNo.Max = 4000;
         }
