@@ -490,8 +490,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             return command;
         }
         /// <summary>
-        /// Scaling uses ColorValue even though this form sends an equation, so the divisor depends
-        /// on whatever ColorValue holds on this instance.
+        /// Scaling uses the default ColorValue, as the receive side does for this form, so the
+        /// factor is always 10 here.
         /// </summary>
         internal TOS_2_Command SetTOSCommand2()
         {
@@ -501,7 +501,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             // set Equation
             command.Send_ToleranceColorTypeValue.Value = SetEquationTOS();
             // set UpperLimitValue
-            command.Send_UpperLimitValue.Value = SetDefaultToleranceTOS(this.UpperLimitValue, this.ColorValue);
+            command.Send_UpperLimitValue.Value = SetDefaultToleranceTOS(this.UpperLimitValue, default(DefaultToleranceColorValueEnum));
             // set UpperLimitUsePresence
             command.Send_UpperLimitUsePresence.Value = SetUsePresenceTOS(this.UpperLimitUsePresence);
 
