@@ -105,12 +105,15 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
                 else
                 {
                     // Only reflectance-type readings outside user calibration mode carry the white
-                    // plate ID and white calibration date. The plate ID is read without a null
-                    // check here, unlike in the sample and target paths.
+                    // plate ID and white calibration date. The plate ID is skipped when it is null,
+                    // as in the sample and target paths.
                     calibratedDate = GetCalibrationDate(status.CalibrationHistories
                         , measuredType, measuredArea, sceComp, CalibrationTypeEnum.Default);
-                    dataBuilder.Property(new WhiteCalibrationPlateID(status.WhiteCalibrationPlateID.DispString))
-                        .Property(new WhiteCalibratedDate(calibratedDate));
+                    if (status.WhiteCalibrationPlateID != null)
+                    {
+                        dataBuilder.Property(new WhiteCalibrationPlateID(status.WhiteCalibrationPlateID.DispString));
+                    }
+                    dataBuilder.Property(new WhiteCalibratedDate(calibratedDate));
                 }
                 // GetGeometry already returns Geo_di0 for the four transmittance and haze modes,
                 // which are exactly the ones that map to Transmittance or Liquid, so this
