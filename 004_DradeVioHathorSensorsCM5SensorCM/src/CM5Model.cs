@@ -499,6 +499,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
                 .Property(_info.FirmwareVersion)
                 .Property(DeviceManufacture.DradeVio)
                 .Property(measuredDataProperties.MeasurementArea)
+                .Property(measuredDataProperties.IlluminationArea)
                 .Property(measuredDataProperties.MeasuredType)
                 .Property(BandPassCorrection.HasCorrection)
                 .Property(DeviceLightSource.Xenon)
@@ -517,8 +518,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             SensorUserCalibrationMode sensorUserCalibrationMode)
         {
             // This sets the same fixed properties as the spectrum overload but no wavelength
-            // range, because tristimulus data has no spectral grid. IlluminationArea is again left
-            // unapplied.
+            // range, because tristimulus data has no spectral grid. IlluminationArea is applied
+            // as well.
             var builder = NewColor();
 
             // Set properties to builder
@@ -528,6 +529,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
                 .Property(_info.FirmwareVersion)
                 .Property(DeviceManufacture.DradeVio)
                 .Property(measuredDataProperties.MeasurementArea)
+                .Property(measuredDataProperties.IlluminationArea)
                 .Property(measuredDataProperties.MeasuredType)
                 .Property(BandPassCorrection.HasCorrection)
                 .Property(DeviceLightSource.Xenon)
