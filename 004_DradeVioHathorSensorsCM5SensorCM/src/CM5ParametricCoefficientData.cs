@@ -1,3 +1,4 @@
+using System;
 using DradeVio.Hathor.Libs.Sensor.SerialCommand;
 
 namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
@@ -79,10 +80,10 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         // CM5に対する値 = Hathorから受け取った値 * 100
         private int SetParametricPCS(double parametric)
         {
-            // The cast truncates toward zero, so precision beyond two decimals is lost: 1.237
-            // gives 123, and a value that is not exactly representable, such as 1.15, can give
-            // 114.
-            return (int)(parametric * 100d);
+            // The value is rounded to the nearest integer, so precision beyond two decimals is
+            // lost: 1.237 gives 124, and a value that is not exactly representable, such as 1.15,
+            // gives 115.
+            return (int)Math.Round(parametric * 100d);
         }
     }
 }

@@ -53,6 +53,13 @@ namespace ConfigTool.Tests.CM5Sensor
                     return (p.ParametricCMCl, p.ParametricE1994l, p.ParametricE2000l);
                 },
                 (2.0, 1.5, 0.5));
+            yield return Case("parametric coefficient read back as two decimals", s => s.SetParametricCoefficientData(new CM5ParametricCoefficientData(1.15, 1, 1, 1, 1, 1, 1, 1)),
+                s =>
+                {
+                    s.GetParametricCoefficientData(out var p);
+                    return p.ParametricCMCl;
+                },
+                1.15);
             yield return Case("wavelength graph", s => s.SetWavelengthSpectralGraph(CM5WavelengthEnum.WAVE_360, CM5WavelengthEnum.NONE, CM5WavelengthEnum.WAVE_740),
                 s =>
                 {
