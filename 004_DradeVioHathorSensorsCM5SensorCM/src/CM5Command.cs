@@ -631,8 +631,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             // <!--[[ コマンドパラメータ・レスポンスショートコード回答パラメータ ]]-->
             RecvParams.Add(Recv_ResponseCode = new ResponseCommandParameter(4));
             // <!--[[ コマンドパラメータ・現在のターゲット番号情報 ]]-->
-            RecvParams.Add(Recv_TargetNo = IntCommandParameter.CreateFixedLength(2));
-            // The current target number is read as a fixed two-character field and bounded to 1
+            RecvParams.Add(Recv_TargetNo = IntCommandParameter.CreateFixedLength(5));
+            // The current target number is read as a fixed five-character field and bounded to 1
             // through 1000.
             Recv_TargetNo.Min = 1;
             Recv_TargetNo.Max = 1000;

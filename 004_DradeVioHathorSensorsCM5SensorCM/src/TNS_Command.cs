@@ -16,9 +16,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         {
             // The response code is the first received field, ahead of any data.
             RecvParams.Add(Recv_ResponseCode = new ResponseCommandParameter(4));
-            // The target number is written as a fixed-length field of 2 and limited to 1 through
+            // The target number is written as a fixed-length field of 5 and limited to 1 through
             // 1000.
-            SendParams.Add(Send_TargetNo = IntCommandParameter.CreateFixedLength(2));
+            SendParams.Add(Send_TargetNo = IntCommandParameter.CreateFixedLength(5));
             Send_TargetNo.Min = 1;
             Send_TargetNo.Max = 1000;
         }
