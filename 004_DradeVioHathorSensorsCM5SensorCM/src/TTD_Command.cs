@@ -11,9 +11,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             : base("TTD", 1, ',')
         {
             RecvParams.Add(Recv_ResponseCode = new ResponseCommandParameter(4));
-            // The reference number field is two characters wide while the allowed range goes up to
+            // The reference number field is five characters wide and the allowed range goes up to
             // 1000.
-            SendParams.Add(Send_TargetNo = IntCommandParameter.CreateFixedLength(2, ""));
+            SendParams.Add(Send_TargetNo = IntCommandParameter.CreateFixedLength(5, ""));
             Send_TargetNo.Min = 1;
             Send_TargetNo.Max = 1000;
         }
