@@ -131,7 +131,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5.ViewModel
 
             // Taken before the list is cleared so the previous area can be reselected if the new
             // mode still offers it.
-            var prevMeasArea = MeasurementArea.Value.Value;
+            var prevMeasArea = MeasurementArea.Value?.Value;
 
             MeasurementArea.Items.Clear();
             // Modes outside the listed cases get the same three-area list as reflectance.
@@ -205,8 +205,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5.ViewModel
                     break;
             }
 
-            // SetGeometry reads the mode from MeasCondMode itself and uses the condMode argument
-            // only as passed.
+            // SetGeometry picks the geometry from the condMode and spec arguments.
             SetGeometry(MeasCondMode.Value.Value, SpecularComponent.Value.Value);
 
             SetIsGetTransmittanceIndex(MeasCondMode.Value.Value);
@@ -530,10 +529,10 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5.ViewModel
             // Transmittance and haze modes always show the transmission geometry, whatever the
             // specular component. Other modes pick the geometry by specular component, and SCI_SCE
             // shares the SCE text.
-            if (MeasCondMode.Value.Value == CM5Const.CM5MeasCondModeEnum.HAZE ||
-                MeasCondMode.Value.Value == CM5Const.CM5MeasCondModeEnum.HAZE_LIQUID ||
-                MeasCondMode.Value.Value == CM5Const.CM5MeasCondModeEnum.TRANSMITTANCE ||
-                MeasCondMode.Value.Value == CM5Const.CM5MeasCondModeEnum.TRANSMITTANCE_LIQUID)
+            if (condMode == CM5Const.CM5MeasCondModeEnum.HAZE ||
+                condMode == CM5Const.CM5MeasCondModeEnum.HAZE_LIQUID ||
+                condMode == CM5Const.CM5MeasCondModeEnum.TRANSMITTANCE ||
+                condMode == CM5Const.CM5MeasCondModeEnum.TRANSMITTANCE_LIQUID)
             {
                 Geometry.Value.Value = TheGlobalization.Default.T("IDS_SENSORS_PLUGIN_CM5_GEOMETRY_GEO_D0_TRA");
             }
