@@ -343,9 +343,9 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 
         private int GetParametricCoefficientValue(double value)
         {
-            // This truncates rather than rounds. For example, 1.999 becomes 199, unlike
-            // GetTdsValue.
-            return (int)(value * 100.0);
+            // This rounds to the nearest integer, so a coefficient read back as 1.15 goes out as
+            // 115 again.
+            return (int)Math.Round(value * 100.0);
         }
 
         /// <summary>
