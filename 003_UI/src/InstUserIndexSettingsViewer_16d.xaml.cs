@@ -52,6 +52,10 @@ namespace UI
         {
             // Num is 1-based and SelectedUserEquationNumIndex is 0-based, so Num 3 corresponds to
             // index 2.
+            if (this.UserIndexNoComboBox.SelectedItem == null)
+            {
+                return;
+            }
             InstUserIndexSettingsViewModel.ComboBoxItem currentItem = (InstUserIndexSettingsViewModel.ComboBoxItem)this.UserIndexNoComboBox.SelectedItem;
             // If the view model index differs from the picked item, the combo box is set back to
             // the view model's entry. That assignment raises SelectionChanged again.
@@ -151,11 +155,14 @@ namespace UI
         }
 
         /// <summary>
-        /// Rejects typed characters outside the range space to '}' before they reach the TextBox.
+        /// Rejects typed text with characters outside the range space to '}', or that would make
+        /// the name longer than the limit, before it reaches the TextBox.
         /// </summary>
         private void NameInputBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            if (!IsCanInputKey(e.Text))
+            TextBox source = sender as TextBox;
+            string text = source == null ? e.Text : source.Text.Remove(source.SelectionStart, source.SelectionLength).Insert(source.SelectionStart, e.Text);
+            if (!IsCanInputString(text))
             {
                 e.Handled = true;
             }

@@ -54,6 +54,10 @@ namespace UI
         // プルダウンが変わったときの処理
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (UserIndexNoComboBox.SelectedItem == null)
+            {
+                return;
+            }
             InstUserIndexSettingsViewModel.ComboBoxItem comboboxData = (InstUserIndexSettingsViewModel.ComboBoxItem)UserIndexNoComboBox.SelectedItem;
 
             // Num is 1-based and the bound index is 0-based, so Num 3 pairs with index 2. On a
@@ -161,8 +165,10 @@ namespace UI
 
         private void NameInputBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            // e.Text can hold several characters and each is checked. Length is not checked here.
-            if (!IsCanInputKey(e.Text))
+            // The text as it would be after the input is checked for characters and length.
+            TextBox source = sender as TextBox;
+            string text = source == null ? e.Text : source.Text.Remove(source.SelectionStart, source.SelectionLength).Insert(source.SelectionStart, e.Text);
+            if (!IsCanInputString(text))
             {
                 // ここで打ち止め
                 e.Handled = true;
