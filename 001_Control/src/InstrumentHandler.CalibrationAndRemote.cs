@@ -828,7 +828,7 @@ namespace Control
 		private bool IsSupported(int retCode)
 		{
 			// サポートしていない場合
-			if (retCode == 30)
+			if (retCode == (int)Dradevio.ErrorCode.CANNOT_COMMAND)
 			{
 				// Only return code 30 counts as unsupported. Every other code returns true,
 				// including error codes.

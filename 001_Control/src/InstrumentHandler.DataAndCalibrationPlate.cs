@@ -200,7 +200,7 @@ namespace Control
 
             return measAreaNames;
          }
-         else if(ret.errorCode == 30 && IsMeasurementAreaMAVOnly(connectedInstInfo.InstName))
+         else if(ret.errorCode == (int)Dradevio.ErrorCode.CANNOT_COMMAND && IsMeasurementAreaMAVOnly(connectedInstInfo.InstName))
          {
             return new List<string>(){IDResourceConverter.MeasAreaResourceTable[MeasArea.MEASAREA_LARGE]};
          }

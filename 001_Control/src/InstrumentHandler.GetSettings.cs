@@ -78,8 +78,8 @@ namespace Control
             // The second observer/illuminant pair is accepted on any return value other than 30,
             // unlike the IsSupported checks used elsewhere. Because of &&, the illuminant
             // capability is queried only when the observer query does not return 30.
-            if (GetCapabilityOfObserver(1, out List<string> observer2Table) != 30
-            && GetCapabilityOfIllminant(1, out List<string> illuminant2Table) != 30)
+            if (GetCapabilityOfObserver(1, out List<string> observer2Table) != (int)Dradevio.ErrorCode.CANNOT_COMMAND
+            && GetCapabilityOfIllminant(1, out List<string> illuminant2Table) != (int)Dradevio.ErrorCode.CANNOT_COMMAND)
             {
                 this.capabilityofSettingFunctionHashSet.Add(FunctionID.FUNCID_COND_OBSILL2);
                 this.capabilityofSettingItemList.Observer2Table = observer2Table;

@@ -782,7 +782,7 @@ namespace Control
             {
                 return tmp;
             }
-            else if(ret.errorCode == 190)
+            else if(ret.errorCode == RESULT_NOT_SUPPORTED)
             {
                 AddNotSupportItemList("ID_STCONFIG_SYSTEM_INSTMODE");
                 return defultSettingParam.GetInstrumentModeDefault();
@@ -932,7 +932,7 @@ namespace Control
 
                 // A result of 30 ends the loop, so later slots are not read and the lists can hold
                 // fewer than three entries. The returned code is the one from the last call made.
-                if(errorCode == 30)
+                if(errorCode == (int)Dradevio.ErrorCode.CANNOT_COMMAND)
                 {
                     break;
                 }
