@@ -19,7 +19,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             this.RecvParams.Add(this.Recv_ResponseCode = new ResponseCommandParameter(4));
             // The identifier is a variable-length string of up to 7 characters, the same size CIS
             // sends.
-            this.RecvParams.Add(this.Recv_WhiteCalId = new VariableLengthStringCommandParameter(7));
+            this.RecvParams.Add(this.Recv_WhiteCalId = new VariableLengthStringCommandParameter(CIS_Command.SIZE_WHITE_CAL_ID));
         }
         public string Id => "CalibrationPlateIdentificationRead";
         public string Info => string.Empty;

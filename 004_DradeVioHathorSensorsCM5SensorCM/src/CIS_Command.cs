@@ -8,10 +8,6 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
     /// </summary>
     internal class CIS_Command : SerialCommandBase
     {
-        /// <summary>
-        /// The same size is passed as a literal to the identifier parameter below, so change both
-        /// together.
-        /// </summary>
         public const int SIZE_WHITE_CAL_ID = 7;  // 7byte 固定
 
         public CIS_Command() :
@@ -22,7 +18,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             this.Send_WhiteCalType.Max = CIS_WhiteCalTypeEnum.USERCAL_WHITECAL_PLATE;
             // The identifier is sent after the plate type, which gives the field order on the
             // wire.
-            this.SendParams.Add(this.Send_WhiteCalId = new VariableLengthStringCommandParameter(7));
+            this.SendParams.Add(this.Send_WhiteCalId = new VariableLengthStringCommandParameter(SIZE_WHITE_CAL_ID));
             this.RecvParams.Add(this.Recv_ResponseCode = new ResponseCommandParameter(4));
         }
 
