@@ -45,9 +45,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
 
             // The raw on/off byte from the device is mapped back to the enum. An unknown value
             // throws KeyNotFoundException, which the Execute aspect sees like any other failure.
-            var aa = _cerOnOffAttributeToOnOffAttribute[command.Recv_OnOffAttribute.Value];
-
-            return aa;
+            return _cerOnOffAttributeToOnOffAttribute[command.Recv_OnOffAttribute.Value];
         }
 
         [Execute]
