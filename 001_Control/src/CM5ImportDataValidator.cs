@@ -48,7 +48,7 @@ namespace Control
         public double SetParametricValue(ushort parametric)
         {
             // Stored value is hundredths, e.g. 250 becomes 2.5; a ushort gives 0 to 655.35.
-            return (double)((double)parametric / 100.0);
+            return parametric / 100.0;
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace Control
                 // default.
                 using (StreamWriter streamWriter = new StreamWriter(filename))
                 {
-                    xmlSerializer.Serialize((TextWriter)streamWriter, (object)this);
+                    xmlSerializer.Serialize(streamWriter, this);
                 }
             }
             catch (Exception)

@@ -88,11 +88,11 @@ namespace Control
                 PreserveWhitespace = true,
                 XmlResolver = null
             };
-            xmlDocument.Load((Stream)myFileStream);
+            xmlDocument.Load(myFileStream);
             // The serializer reads from the already loaded DOM root, so whitespace kept by
             // PreserveWhitespace reaches string values unchanged.
-            XmlNodeReader xmlNodeReader = new XmlNodeReader((XmlNode)xmlDocument.DocumentElement);
-            return (WirelessSettingsDataExport)mySerializer.Deserialize((XmlReader)xmlNodeReader);
+            XmlNodeReader xmlNodeReader = new XmlNodeReader(xmlDocument.DocumentElement);
+            return (WirelessSettingsDataExport)mySerializer.Deserialize(xmlNodeReader);
         }
 
         // File check
@@ -113,7 +113,7 @@ namespace Control
             // Modifies is skipped because it holds the result flags, not data. Any other new
             // public property must get a branch here, or the assert below fires.
             foreach (PropertyInfo property in typeof(WirelessSettingsData).GetProperties(BindingFlags.Instance |
-                BindingFlags.Public).Where<PropertyInfo>((Func<PropertyInfo, bool>)(x => x.Name != "Modifies")))
+                BindingFlags.Public).Where<PropertyInfo>(x => x.Name != "Modifies"))
             {
                 if (property.Name.Equals("AdHocInfo"))
                 {
@@ -155,7 +155,7 @@ namespace Control
                     // This assert is reached only when WirelessSettingsData gains a property that
                     // has no branch above.
                     HathorAssert.Assert2(false,
-                        string.Format("Unchecked Type {0}", (object)property.Name));
+                        string.Format("Unchecked Type {0}", property.Name));
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace Control
                     // Flags are only ever set to true, never cleared, so a flag object that is
                     // reused keeps earlier differences.
                     modified.GetType().GetProperty("IsModified" + property.Name,
-                        BindingFlags.Instance | BindingFlags.Public).SetValue(modified, (object)true);
+                        BindingFlags.Instance | BindingFlags.Public).SetValue(modified, true);
                 }
             }
         }
@@ -235,8 +235,8 @@ namespace Control
             // same leading values counts as the same, and a shorter one makes ElementAt throw.
             for (int index = 0; index < comIp1.IpAddress.Count; ++index)
             {
-                if (!this.IsSame((object)comIp1.IpAddress.ElementAt<int>(index),
-                        (object)comIp2.IpAddress.ElementAt<int>(index)))
+                if (!this.IsSame(comIp1.IpAddress.ElementAt<int>(index),
+                        comIp2.IpAddress.ElementAt<int>(index)))
                 {
                     return false;
                 }
