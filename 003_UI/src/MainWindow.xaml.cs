@@ -971,7 +971,7 @@ namespace UI
             // The connected firmware is compared as a parsed FirmwareVersion, and the result is
             // true when it is equal to or newer than the given version. For example, connected
             // 1.30.0000 against "1.30.0000" gives true.
-            if (Control.FirmwareVersion.Parse(((Control.ConnectableInstInfo)myViewModel.GetInstrumentInfo).Version).CompareTo(Control.FirmwareVersion.Parse(version)) >= 0)
+            if (Control.FirmwareVersion.Parse(myViewModel.GetInstrumentInfo.Version).CompareTo(Control.FirmwareVersion.Parse(version)) >= 0)
             {
                 return true;
             }

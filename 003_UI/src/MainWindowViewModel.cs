@@ -60,7 +60,7 @@ namespace UI
             {
                 // The cast assumes the NEW handler's info is always a ConnectableInstInfo; any
                 // other type throws InvalidCastException here.
-                return ((ConnectableInstInfo)myHandler.ConnectedInstInfo).InstName;
+                return myHandler.ConnectedInstInfo.InstName;
             }
 
             if (connectedCommunicationType == CommunicationType.LEGACY)
@@ -278,7 +278,7 @@ namespace UI
                 {
                     if (myHandler.IsConnected)
                     {
-                        myHandler.Disconnect(((ConnectableInstInfo)myHandler.ConnectedInstInfo).ComPort);
+                        myHandler.Disconnect(myHandler.ConnectedInstInfo.ComPort);
                     }
                 }
                 

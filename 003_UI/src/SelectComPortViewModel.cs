@@ -81,7 +81,7 @@ namespace UI
             {
                 // A connection already open is closed first, on the port stored in its
                 // ConnectedInstInfo.
-                this.myHandler.Disconnect(((ConnectableInstInfo)myHandler.ConnectedInstInfo).ComPort);
+                this.myHandler.Disconnect(myHandler.ConnectedInstInfo.ComPort);
             }
 
             // Takes the first digit run in the selected text, so "COM3: USB Serial (COM3)" gives

@@ -27,7 +27,7 @@ namespace UI.Factory
                 try
                 {
                     // Version 1.30 or later
-                    if (FirmwareVersion.Parse(((ConnectableInstInfo)viewModel.GetInstrumentInfo).Version).CompareTo(FirmwareVersion.Parse("1.30.0000")) < 0)
+                    if (FirmwareVersion.Parse(viewModel.GetInstrumentInfo.Version).CompareTo(FirmwareVersion.Parse("1.30.0000")) < 0)
                     {
                         return new InstSystemSettingsViewer_26dG_V1_2(viewModel);
                     }
@@ -59,7 +59,7 @@ namespace UI.Factory
                 try
                 {
                     // Version 1.20 or later
-                    if (FirmwareVersion.Parse(((ConnectableInstInfo)viewModel.GetInstrumentInfo).Version).CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
+                    if (FirmwareVersion.Parse(viewModel.GetInstrumentInfo.Version).CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
                     {
                         return new InstMeasurementSettingsViewer_26dG_V1_1(viewModel);
                     }
@@ -106,7 +106,7 @@ namespace UI.Factory
                 {
                     // Three bands: below 1.20, from 1.20 up to below 1.30, and 1.30 or later. For
                     // example, 1.20.0000 itself goes to V1_2.
-                    FirmwareVersion version = FirmwareVersion.Parse(((ConnectableInstInfo)viewModel.GetInstrumentInfo).Version);
+                    FirmwareVersion version = FirmwareVersion.Parse(viewModel.GetInstrumentInfo.Version);
                     if (version.CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
                     {
                         return new InstDefaultSettingsViewer_26dG(viewModel);
@@ -156,7 +156,7 @@ namespace UI.Factory
                 try
                 {
                     // Below 1.20 uses the V1_0 page. 1.20 and later use V1_2.
-                    if (FirmwareVersion.Parse(((ConnectableInstInfo)viewModel.GetInstrumentInfo).Version).CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
+                    if (FirmwareVersion.Parse(viewModel.GetInstrumentInfo.Version).CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
                     {
                         return new InstUserIndexSettingsViewer_26dG_V1_0(viewModel);
                     }

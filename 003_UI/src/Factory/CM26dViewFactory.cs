@@ -27,7 +27,7 @@ namespace UI.Factory
                 try
                 {
                     // Version 1.30 or later
-                    if (FirmwareVersion.Parse(((ConnectableInstInfo)viewModel.GetInstrumentInfo).Version).CompareTo(FirmwareVersion.Parse("1.30.0000")) < 0)
+                    if (FirmwareVersion.Parse(viewModel.GetInstrumentInfo.Version).CompareTo(FirmwareVersion.Parse("1.30.0000")) < 0)
                     {
                         return new InstSystemSettingsViewer_26d_V1_2(viewModel);
                     }
@@ -59,7 +59,7 @@ namespace UI.Factory
                 try
                 {
                     // Version 1.20 or later
-                    if (FirmwareVersion.Parse(((ConnectableInstInfo)viewModel.GetInstrumentInfo).Version).CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
+                    if (FirmwareVersion.Parse(viewModel.GetInstrumentInfo.Version).CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
                     {
                         return new InstMeasurementSettingsViewer_26d_V1_1(viewModel);
                     }
@@ -107,7 +107,7 @@ namespace UI.Factory
                 {
                     // Parsed once and compared in ascending order. For example, 1.30.0000 fails
                     // both checks and gets V1_3.
-                    FirmwareVersion version = FirmwareVersion.Parse(((ConnectableInstInfo)viewModel.GetInstrumentInfo).Version);
+                    FirmwareVersion version = FirmwareVersion.Parse(viewModel.GetInstrumentInfo.Version);
                     if (version.CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
                     {
                         return new InstDefaultSettingsViewer_26d(viewModel);
@@ -157,7 +157,7 @@ namespace UI.Factory
                 try
                 {
                     // Below 1.20 uses V1_0. 1.20 and later use V1_2.
-                    if (FirmwareVersion.Parse(((ConnectableInstInfo)viewModel.GetInstrumentInfo).Version).CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
+                    if (FirmwareVersion.Parse(viewModel.GetInstrumentInfo.Version).CompareTo(FirmwareVersion.Parse("1.20.0000")) < 0)
                     {
                         return new InstUserIndexSettingsViewer_26d_V1_0(viewModel);
                     }
