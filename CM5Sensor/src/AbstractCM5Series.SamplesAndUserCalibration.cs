@@ -213,7 +213,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5 {
             }
 
             // CM5は全ての条件に同じユーザ識別IDが適用される
-            SetWhiteCalibrationIdentificationId(CM5WhiteCalPlateTypeEnum.USERCAL_WHITECAL_PLATE, new WhiteCalibrationPlateId(userCalId, 7));
+            SetWhiteCalibrationIdentificationId(CM5WhiteCalPlateTypeEnum.USERCAL_WHITECAL_PLATE, new WhiteCalibrationPlateId(userCalId, CIS_Command.SIZE_WHITE_CAL_ID));
             // Both the plate ID and the status are set only after the response has been validated,
             // so a rejected command leaves the previous ID in place. One ID is stored under the
             // user-cal plate type because it covers every condition.

@@ -114,9 +114,8 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             CommandResponseValidate(command.Recv_ResponseCode.AsString());
             
             // The device pads the ID with NUL bytes; trimming them keeps the displayed ID free of
-            // padding. The 7 matches the fixed buffer length used by
-            // SetWhiteCalibrationIdentificationId.
-            var whiteCalibrationPlateId = new WhiteCalibrationPlateId(command.Recv_WhiteCalId.AsString().TrimEnd('\0'), 7);
+            // padding.
+            var whiteCalibrationPlateId = new WhiteCalibrationPlateId(command.Recv_WhiteCalId.AsString().TrimEnd('\0'), CIS_Command.SIZE_WHITE_CAL_ID);
 
             return whiteCalibrationPlateId;
         }

@@ -772,9 +772,7 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
             int id;
             var commandresponce = DemoLegacySdk.GetWhiteCalibrationPlateId(out id);
             CommandResponseValidate(commandresponce);
-            // The id read from the device is wrapped together with the constant 7, which is used
-            // exactly as given here.
-            _whiteCalibrationPlateId = new WhiteCalibrationPlateId(id, 7);
+            _whiteCalibrationPlateId = new WhiteCalibrationPlateId(id, CIS_Command.SIZE_WHITE_CAL_ID);
             _status.WhiteCalibrationPlateID = _whiteCalibrationPlateId;
         }
 
