@@ -54,10 +54,10 @@ namespace UI
         /// <param name="saveDeletedUserClassTable">削除された時のために保存しておく使用者クラステーブル</param>
         public void SetClassInfo(ApplicableProperty<int> userClassNum, ObservableCollection<InstUserIndexSettingsViewModel.UserClassTableForDisplay> userClassTable, Action<object, PropertyChangedEventArgs, int> changedAction,IList<UserClassData> saveDeletedUserClassTable)
         {
-            // The view model sets InputUserClassNum in this call, which can raise the change
-            // handler and resize the table straight away.
-            _userClassViewModel.SetClassInfo(userClassNum, userClassTable, saveDeletedUserClassTable);
             onChangedAction = changedAction;
+            // The view model sets InputUserClassNum in this call, which can raise the change
+            // handler and resize the table straight away, so the callback is stored first.
+            _userClassViewModel.SetClassInfo(userClassNum, userClassTable, saveDeletedUserClassTable);
         }
 
         // デストラクタ

@@ -148,9 +148,9 @@ namespace UI
 
     public void SetClassInfo(ApplicableProperty<int> userClassNum, ObservableCollection<InstUserIndexSettingsViewModel_CM5.UserClassTableForDisplay> userClassTable, System.Action<object, System.ComponentModel.PropertyChangedEventArgs, int> changedAction, IList<UserClassDataCM5> saveDeletedUserClassTable)
     {
-      _userClassViewModel.SetClassInfo(userClassNum, userClassTable, saveDeletedUserClassTable);
-
       onChangedAction = changedAction;
+
+      _userClassViewModel.SetClassInfo(userClassNum, userClassTable, saveDeletedUserClassTable);
     }
 
     ~UserClassView_CM5()
