@@ -25,8 +25,8 @@ namespace Control
         private List<string> errMessageList;
 
         /// <summary>
-        /// Insertion order fixes the order the angle blocks must appear in the file: all left
-        /// angles in ascending order, then all right angles in ascending order. This order differs
+        /// Insertion order fixes the order the angle blocks must appear in the file: angles in
+        /// ascending order, each as its left block then its right block. This order differs
         /// from the enum declaration order and must not be re-sorted.
         /// </summary>
         private IDictionary<CalibrationPlateData_M6.Angle, string> _angleCommentDictionary = new Dictionary

@@ -751,7 +751,7 @@ namespace Control {
 			// 機器のデフォルト値を変数に代入する)
 			int returnErrCode = ExecuteSdkGetApi(errCode, whenNotSupported: () =>
 			{
-				AddNotSupportItemList(item: "ID_STCONFIG_MEASCOND_MEASSETUP_MANAVOP");
+				AddNotSupportItemList(item: "ID_STCONFIG_MEASCOND_MEASUREMENT_ANGLE");
 				tmpMeasAngle = defultSettingParam.GetMeasurementAngleDefault();
 				tmpIsModified = true;
 				return;
@@ -920,7 +920,7 @@ namespace Control {
 			// 機器のデフォルト値を変数に代入する)
 			int returnErrCode = ExecuteSdkGetApi(errCode, whenNotSupported: () =>
 			{
-				AddNotSupportItemList(item: "ID_STCONFIG_MEASCOND_MEASSETUP_MANAVOP");
+				AddNotSupportItemList(item: "ID_STCONFIG_MEASCOND_TILT_DETECTION");
 				tmpIsTiltDetection = defultSettingParam.GetTiltDetectionDefault();
 				tmpIsModified = true;
 				return;
