@@ -10,13 +10,13 @@ namespace DradeVio.Hathor.Sensors.CM5Sensor.CM5
         public COR_Command()
             : base("COR", 1, ',')
         {
-            // The color space field is added before the response code, so it is the first receive
-            // parameter; receive order sets how the reply is split.
+            // The response code is the first receive parameter, ahead of the color space; receive
+            // order sets how the reply is split.
+            RecvParams.Add(Recv_ResponseCode = new ResponseCommandParameter(4));
             var Recv_DispCondColorSpace_temp = IntCommandParameter.CreateFixedLength(2, "");
             RecvParams.Add(Recv_DispCondColorSpace = Recv_DispCondColorSpace_temp);
             Recv_DispCondColorSpace_temp.Min = 1;
             Recv_DispCondColorSpace_temp.Max = 92;
-            RecvParams.Add(Recv_ResponseCode = new ResponseCommandParameter(4));
             var Recv_ColorAbsolute_temp = IntCommandParameter.CreateFixedLength(2, "");
             RecvParams.Add(Recv_ColorAbsolute = Recv_ColorAbsolute_temp);
             // No range is set for this value, so any two-character integer is accepted.
